@@ -22,8 +22,8 @@ namespace Selriria.Licensing.Hardware
         /// two.
         /// </summary>
         public static (string NoMb, string NoCpu, string NoMac) ComputeLeaveOneOut(HardwareComponents c) => (
-            Hash($"MB={Normalize(c.Mainboard)}|MAC={Normalize(c.Mac)}"),
             Hash($"CPU={Normalize(c.Cpu)}|MAC={Normalize(c.Mac)}"),
+            Hash($"MB={Normalize(c.Mainboard)}|MAC={Normalize(c.Mac)}"),
             Hash($"CPU={Normalize(c.Cpu)}|MB={Normalize(c.Mainboard)}"));
 
         // Uppercase + strip spaces/dashes/colons/tabs/CR/LF.

@@ -64,7 +64,7 @@ namespace Selriria.Licensing.Jwt
             catch { sigOk = false; }
             if (!sigOk) return VerifyOutcome.Fail("bad_signature");
 
-            if (!string.Equals((string?)payload["iss"], "https://license.issuer.example", StringComparison.Ordinal))
+            if (!string.Equals((string?)payload["iss"], LicenseClaimNames.ExpectedIssuer, StringComparison.Ordinal))
                 return VerifyOutcome.Fail("wrong_issuer");
 
             var now = DateTimeOffset.UtcNow;
