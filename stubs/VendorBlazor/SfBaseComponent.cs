@@ -120,13 +120,5 @@ namespace Syncfusion.Blazor
 
             base.Dispose(disposing);
         }
-
-        // The renderer disposes through IAsyncDisposable, which reaches Dispose(false) only; the
-        // managed clean-up of the components runs in Dispose(true), so it is called here.
-        protected override ValueTask DisposeAsyncCore()
-        {
-            Dispose(true);
-            return base.DisposeAsyncCore();
-        }
     }
 }
