@@ -11,13 +11,9 @@ namespace Syncfusion.Blazor.HeatMap
     using System.Threading.Tasks;
     using Microsoft.AspNetCore.Components;
     using Microsoft.JSInterop;
-    using Syncfusion.Blazor.Charts.Internal;
-    using Syncfusion.Blazor.Data;
     using Syncfusion.Blazor.HeatMap.Internal;
     using Syncfusion.Blazor.Internal;
-    using Syncfusion.Blazor.Internal.Js2Net;
     using Syncfusion.Blazor.DataVizCommon;
-    using Syncfusion.Blazor.Themes;
 
     /// <summary>
     /// The HeatMap is a data visualization chart component that transitions color for the given data value.
@@ -40,7 +36,7 @@ namespace Syncfusion.Blazor.HeatMap
             // labels, or for ValueData with data, it is the first dimension of CompleteDataSource.
             int yCellLength = (SfHeatMapYAxis.ValueType == ValueType.DateTime) ?
                 ((SfHeatMapYAxis.Minimum == null && SfHeatMapYAxis.Maximum == null && SfHeatMapYAxis.Interval != 1) ? DateTimeYAxisLabelInterval.Count : GetDateTimeIntervalCount(DateTimeYAxisLabelInterval)) :
-                ((((SfHeatMapYAxis.ValueType == ValueType.Category) && (SfHeatMapYAxis.Labels == null)) || ((SfHeatMapYAxis.ValueType == ValueType.ValueData) && (CompleteDataSource != null)))
+                ((((SfHeatMapYAxis.ValueType == ValueType.Category) && (SfHeatMapYAxis.Labels == null)) || ((SfHeatMapYAxis.ValueType == ValueType.Numeric) && (CompleteDataSource != null)))
                 ? CompleteDataSource.GetLength(0) : ((0 <= YAxisCellLength) ? (CompleteDataSource?.GetLength(0) ?? 0) : YAxisCellLength));
 
             // Column count, chosen by the same rules as the rows. A Category axis that has a
@@ -48,7 +44,7 @@ namespace Syncfusion.Blazor.HeatMap
             // walked.
             int xCellLength = (SfHeatMapXAxis.ValueType == ValueType.DateTime) ?
                 ((SfHeatMapXAxis.Minimum == null && SfHeatMapXAxis.Maximum == null && SfHeatMapXAxis.Interval != 1) ? DateTimeXAxisLabelInterval.Count : GetDateTimeIntervalCount(DateTimeXAxisLabelInterval)) :
-                (((SfHeatMapXAxis.ValueType != ValueType.Category) || (SfHeatMapXAxis.Labels != null)) && ((SfHeatMapXAxis.ValueType != ValueType.ValueData) || ((CompleteDataSource?.GetLength(1) ?? 0) <= XAxisCellLength))
+                (((SfHeatMapXAxis.ValueType != ValueType.Category) || (SfHeatMapXAxis.Labels != null)) && ((SfHeatMapXAxis.ValueType != ValueType.Numeric) || ((CompleteDataSource?.GetLength(1) ?? 0) <= XAxisCellLength))
                 && (SfHeatMapXAxis.ValueType != ValueType.Category || SfHeatMapXAxis.Minimum == null) ? (CompleteDataSource?.GetLength(1) ?? 0) : XAxisCellLength);
 
             // The data source is read once into a list outside the render delegate. Each template
@@ -100,7 +96,7 @@ namespace Syncfusion.Blazor.HeatMap
         private object GetTemplateDataSource(List<object> dataList, double? cell, int i, int j)
         {
             object data = new object();
-            if (((SfDataSourceSettings.AdaptorType == AdaptorType.DataManager || SfDataSourceSettings.AdaptorType == AdaptorType.Table) && SfDataSourceSettings.IsJsonData))
+            if (((SfDataSourceSettings.AdaptorType == AdaptorType.Cell || SfDataSourceSettings.AdaptorType == AdaptorType.Table) && SfDataSourceSettings.IsJsonData))
             {
                 for (int d_i = 0; d_i < dataList.Count; d_i++)
                 {
@@ -111,7 +107,7 @@ namespace Syncfusion.Blazor.HeatMap
                     var x = (this.SfHeatMapXAxis.ValueType != ValueType.DateTime) ? (string)GetValue(datum, this.SfDataSourceSettings.XDataMapping) : this.XAxisLabel[j];
                     // The Y key is taken from the record only for the DataManager adaptor on a
                     // non-DateTime axis. In every other case the axis label is used.
-                    var y = (this.SfDataSourceSettings.AdaptorType == AdaptorType.DataManager) && (this.SfHeatMapYAxis.ValueType != ValueType.DateTime) ? (string)GetValue(datum, this.SfDataSourceSettings.YDataMapping) : this.YAxisLabel[i];
+                    var y = (this.SfDataSourceSettings.AdaptorType == AdaptorType.Cell) && (this.SfHeatMapYAxis.ValueType != ValueType.DateTime) ? (string)GetValue(datum, this.SfDataSourceSettings.YDataMapping) : this.YAxisLabel[i];
                     // This maps row i onto an index into the user's Y labels when there are fewer
                     // labels than axis entries. Rows before the label block map to 0. For example,
                     // with 5 axis entries and 3 labels, row 4 maps to 4 - (5 - 3) = 2.
@@ -122,8 +118,8 @@ namespace Syncfusion.Blazor.HeatMap
                     // The record value that is compared depends on the mapping in use. For
                     // size-and-colour bubbles it is the bubble Size field, otherwise ValueMapping
                     // for DataManager, and in other cases the column named after the Y label.
-                    var cellValue = (this.SfDataSourceSettings.AdaptorType == AdaptorType.DataManager) && this.SfCellSettings.TileType == CellType.Bubble && this.SfCellSettings.BubbleType == BubbleType.SizeAndColor && this.SfDataSourceSettings.SfBubbleDataMapping != null && !string.IsNullOrEmpty(this.SfDataSourceSettings.SfBubbleDataMapping.Size) ?
-                        Convert.ToString(GetValue(datum, this.SfDataSourceSettings.SfBubbleDataMapping.Size), System.Globalization.CultureInfo.InvariantCulture) : (this.SfDataSourceSettings.AdaptorType == AdaptorType.DataManager) && !string.IsNullOrEmpty(this.SfDataSourceSettings.ValueMapping) ? Convert.ToString(GetValue(datum, this.SfDataSourceSettings.ValueMapping), System.Globalization.CultureInfo.InvariantCulture) : Convert.ToString(GetValue(datum, axisYlabel), System.Globalization.CultureInfo.InvariantCulture);
+                    var cellValue = (this.SfDataSourceSettings.AdaptorType == AdaptorType.Cell) && this.SfCellSettings.TileType == CellType.Bubble && this.SfCellSettings.BubbleType == BubbleType.SizeAndColor && this.SfDataSourceSettings.SfBubbleDataMapping != null && !string.IsNullOrEmpty(this.SfDataSourceSettings.SfBubbleDataMapping.Size) ?
+                        Convert.ToString(GetValue(datum, this.SfDataSourceSettings.SfBubbleDataMapping.Size), System.Globalization.CultureInfo.InvariantCulture) : (this.SfDataSourceSettings.AdaptorType == AdaptorType.Cell) && !string.IsNullOrEmpty(this.SfDataSourceSettings.ValueMapping) ? Convert.ToString(GetValue(datum, this.SfDataSourceSettings.ValueMapping), System.Globalization.CultureInfo.InvariantCulture) : Convert.ToString(GetValue(datum, axisYlabel), System.Globalization.CultureInfo.InvariantCulture);
                     // A missing value counts as "0" so that it can match an empty cell that was
                     // coerced to 0 below.
                     cellValue = string.IsNullOrEmpty(cellValue) ? "0" : cellValue;
@@ -496,9 +492,9 @@ namespace Syncfusion.Blazor.HeatMap
                 // narrower than the labels need.
                 double rectWidth = this.InitialClipRect.Width / (this.SfHeatMapXAxis.ValueType == ValueType.DateTime ? (this.SfHeatMapXAxis.Minimum == null && this.SfHeatMapXAxis.Maximum == null && this.SfHeatMapXAxis.Interval != 1) ? DateTimeXAxisLabelInterval.Count : (GetDateTimeIntervalCount(DateTimeXAxisLabelInterval) <= XAxisLabel.Count ? GetDateTimeIntervalCount(DateTimeXAxisLabelInterval) : XAxisLabel.Count) : this.XAxisCellLength);
                 double rectHeight = this.InitialClipRect.Height / (this.SfHeatMapYAxis.ValueType == ValueType.DateTime ? (this.SfHeatMapYAxis.Minimum == null && this.SfHeatMapYAxis.Maximum == null && this.SfHeatMapYAxis.Interval != 1) ? DateTimeYAxisLabelInterval.Count : (GetDateTimeIntervalCount(DateTimeYAxisLabelInterval) <= YAxisLabel.Count ? GetDateTimeIntervalCount(DateTimeYAxisLabelInterval) : YAxisLabel.Count) : this.YAxisCellLength);
-                int yCellLength = this.SfHeatMapYAxis.ValueType != ValueType.DateTime ? ((this.SfHeatMapYAxis.ValueType != ValueType.Category || this.SfHeatMapYAxis.Labels != null) && (this.SfHeatMapYAxis.ValueType != ValueType.ValueData || this.CompleteDataSource.GetLength(0) <= this.YAxisCellLength) ? this.CompleteDataSource.GetLength(0) : this.YAxisCellLength) : (this.SfHeatMapYAxis.Minimum == null && this.SfHeatMapYAxis.Maximum == null && this.SfHeatMapYAxis.Interval != 1) ? DateTimeYAxisLabelInterval.Count : GetDateTimeIntervalCount(DateTimeYAxisLabelInterval) <= YAxisLabel.Count ? GetDateTimeIntervalCount(DateTimeYAxisLabelInterval) : YAxisLabel.Count;
+                int yCellLength = this.SfHeatMapYAxis.ValueType != ValueType.DateTime ? ((this.SfHeatMapYAxis.ValueType != ValueType.Category || this.SfHeatMapYAxis.Labels != null) && (this.SfHeatMapYAxis.ValueType != ValueType.Numeric || this.CompleteDataSource.GetLength(0) <= this.YAxisCellLength) ? this.CompleteDataSource.GetLength(0) : this.YAxisCellLength) : (this.SfHeatMapYAxis.Minimum == null && this.SfHeatMapYAxis.Maximum == null && this.SfHeatMapYAxis.Interval != 1) ? DateTimeYAxisLabelInterval.Count : GetDateTimeIntervalCount(DateTimeYAxisLabelInterval) <= YAxisLabel.Count ? GetDateTimeIntervalCount(DateTimeYAxisLabelInterval) : YAxisLabel.Count;
 
-                int xCellLength = this.SfHeatMapXAxis.ValueType != ValueType.DateTime ? ((this.SfHeatMapXAxis.ValueType != ValueType.Category || this.SfHeatMapXAxis.Labels != null) && (this.SfHeatMapXAxis.ValueType != ValueType.ValueData || this.CompleteDataSource.GetLength(1) <= this.XAxisCellLength) && (this.SfHeatMapXAxis.ValueType != ValueType.Category || this.SfHeatMapXAxis.Minimum == null) ? this.CompleteDataSource.GetLength(1) : this.XAxisCellLength) : (this.SfHeatMapXAxis.Minimum == null && this.SfHeatMapXAxis.Maximum == null && this.SfHeatMapXAxis.Interval != 1) ? DateTimeXAxisLabelInterval.Count : GetDateTimeIntervalCount(DateTimeXAxisLabelInterval) <= XAxisLabel.Count ? GetDateTimeIntervalCount(DateTimeXAxisLabelInterval) : XAxisLabel.Count;
+                int xCellLength = this.SfHeatMapXAxis.ValueType != ValueType.DateTime ? ((this.SfHeatMapXAxis.ValueType != ValueType.Category || this.SfHeatMapXAxis.Labels != null) && (this.SfHeatMapXAxis.ValueType != ValueType.Numeric || this.CompleteDataSource.GetLength(1) <= this.XAxisCellLength) && (this.SfHeatMapXAxis.ValueType != ValueType.Category || this.SfHeatMapXAxis.Minimum == null) ? this.CompleteDataSource.GetLength(1) : this.XAxisCellLength) : (this.SfHeatMapXAxis.Minimum == null && this.SfHeatMapXAxis.Maximum == null && this.SfHeatMapXAxis.Interval != 1) ? DateTimeXAxisLabelInterval.Count : GetDateTimeIntervalCount(DateTimeXAxisLabelInterval) <= XAxisLabel.Count ? GetDateTimeIntervalCount(DateTimeXAxisLabelInterval) : XAxisLabel.Count;
                 for (int i = 0; i < yCellLength; i++)
                 {
                     for (int j = 0; j < xCellLength; j++)

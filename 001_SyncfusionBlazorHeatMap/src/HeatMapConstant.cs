@@ -292,6 +292,11 @@ namespace Syncfusion.Blazor.HeatMap
         internal const string JS_PRINT = "sfExport.print";
 
         /// <summary>
+        /// The JS interop function name for exporting, in the same export script as printing.
+        /// </summary>
+        internal const string JS_EXPORT = "sfExport.export";
+
+        /// <summary>
         /// The color used for a toggled-off legend item.
         /// </summary>
         internal const string TOGGLECOLOR = "#D3D3D3";

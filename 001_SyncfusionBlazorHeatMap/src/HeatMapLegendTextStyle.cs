@@ -2,7 +2,6 @@ using Microsoft.AspNetCore.Components;
 using Syncfusion.Blazor.HeatMap.Internal;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using IComponent = Syncfusion.Blazor.HeatMap.Internal.IComponent;
 
 namespace Syncfusion.Blazor.HeatMap
 {

@@ -1,7 +1,6 @@
 using Microsoft.AspNetCore.Components;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using IComponent = Syncfusion.Blazor.HeatMap.Internal.IComponent;
 
 namespace Syncfusion.Blazor.HeatMap
 {

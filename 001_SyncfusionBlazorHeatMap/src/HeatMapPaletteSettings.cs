@@ -80,7 +80,7 @@ namespace Syncfusion.Blazor.HeatMap
             // Registers this instance with the chart before any change is reported, so the chart
             // reads its settings directly.
             parent?.UpdateChildProperties("paletteSettings", this);
-            UpdateProperties("fillColor", SfFillColor);
+            UpdateProperties("FillColor", SfFillColor);
         }
 
         /// <summary>

@@ -385,6 +385,10 @@ namespace Syncfusion.Blazor.HeatMap
 				// and 500 stays 500.
 				AvailableHeight = string.IsNullOrEmpty(Height) ? availableHeight <= 450 ? 450 : Convert.ToInt32(availableHeight) : Convert.ToInt32(availableHeight);
 			}
+
+			// A Width or Height given in pixels is the size of the host element, so the drawing takes it too.
+			AvailableWidth = !string.IsNullOrEmpty(Width) && !Width.Contains('%', StringComparison.Ordinal) ? Convert.ToInt32(HeatMapHelper.PixelToNumber(Width)) : AvailableWidth;
+			AvailableHeight = !string.IsNullOrEmpty(Height) && !Height.Contains('%', StringComparison.Ordinal) ? Convert.ToInt32(HeatMapHelper.PixelToNumber(Height)) : AvailableHeight;
 		}
 
 		/// <summary>
@@ -507,7 +511,7 @@ namespace Syncfusion.Blazor.HeatMap
 			// Fills the shared character table for every new font key, stepping through character
 			// codes from 33 and moving to the next key after 590, the same stepping the reply
 			// parsing uses.
-			for (int i = 0; i < 557 * uniqueKeys.Count; i++)
+			for (int i = 0; i < 558 * uniqueKeys.Count; i++)
 			{
 				Helper.GetCharacterList.TryAdd(Convert.ToChar(charAsciiNumber) + "_" + uniqueKeys[keyCount], new Size { Width = Convert.ToInt16("64"), Height = 133 });
 				charAsciiNumber++;
@@ -596,95 +600,15 @@ namespace Syncfusion.Blazor.HeatMap
 			}
 		}
 
-		/// <summary>
-		/// Gets or sets the content rendered inside the HeatMap.
-		/// </summary>
-		[Parameter]
-		public RenderFragment ChildContent { get; set; }
-
-		/// <summary>
-		/// Gets or sets a value indicating whether cell selection is allowed.
-		/// </summary>
-		[Parameter]
-		public bool AllowSelection { get; set; }
-
-		private bool allowSelection { get; set; }
-
-		/// <summary>
-		/// Gets or sets the data source of the HeatMap.
-		/// </summary>
-		[Parameter]
-		public TValue DataSource { get; set; }
-
-		private TValue dataSource { get; set; }
-
-		/// <summary>
-		/// Gets or sets the height of the HeatMap.
-		/// </summary>
-		[Parameter]
-		public string Height { get; set; }
-
-		private string height { get; set; }
-
-		/// <summary>
-		/// Gets or sets the theme of the HeatMap.
-		/// </summary>
-		[Parameter]
-		public Theme Theme { get; set; }
-
-		/// <summary>
-		/// Gets or sets a value indicating whether the component is rendered.
-		/// </summary>
-		[EditorBrowsable(EditorBrowsableState.Never)]
-		public bool IsComponentRendered { get; set; }
-
-		/// <summary>
-		/// Gets or sets the width of the HeatMap.
-		/// </summary>
-		[Parameter]
-		public string Width { get; set; }
-
-		private string width { get; set; }
-
-		/// <summary>
-		/// Gets or sets the background color of the HeatMap.
-		/// </summary>
-		[Parameter]
-		public string BackgroundColor { get; set; }
-
-		private string backgroundColor { get; set; }
-
-		internal ElementReference Element { get; set; }
-
-		internal int AvailableWidth { get; set; }
-
 		internal int TitleHeight { get; set; }
-
-		internal bool IsLabelInterSect { get; set; }
-
-		internal bool IsValuePropertyNull { get; set; }
 
 		internal int AvailableHeight { get; set; }
 
 		internal string Style { get; set; }
 
-		internal RenderFragment TooltipContent { get; set; }
-
 		internal bool IsTitleTrimmed { get; set; }
 
-		internal bool AllowTitleTooltipRender { get; set; }
-
-		internal bool IsDevice { get; set; }
-
-		internal string SvgID { get; set; }
-
-		internal Tooltip<TValue> TooltipModule { get; set; }
-
 		internal string TitleText { get; set; }
-
-		internal string[] TrimmedXLabel { get; set; }
-
-		internal string[] TrimmedYLabel { get; set; }
 
 		internal int XAxisMaxWidth { get; set; }
 
@@ -698,8 +622,6 @@ namespace Syncfusion.Blazor.HeatMap
 
 		private int sequence { get; set; }
 
-		internal IEnumerable<TValue> InternalData { get; set; }
-
 		internal int LabelX { get; set; }
 
 		internal int LabelY { get; set; }
@@ -708,17 +630,7 @@ namespace Syncfusion.Blazor.HeatMap
 
 		internal double MouseY { get; set; }
 
-		internal bool IsTooltipRender { get; set; }
-
 		internal bool IsTouch { get; set; }
-
-		internal List<TValue> ProcessedData { get; set; }
-
-		internal double?[,] CompleteDataSource { get; set; }
-
-		internal double?[,] BubbleDataSource { get; set; }
-
-		internal SVGTooltip SvgTooltip { get; set; }
 
 		internal int XAxisCellLength { get; set; }
 

@@ -321,10 +321,8 @@ namespace Syncfusion.Blazor.HeatMap
                                     // To set label transform
                                     string transform = (SfHeatMapXAxis.LabelIntersectAction == LabelIntersectAction.Rotate45 && this.IsLabelInterSect && !SfHeatMapXAxis.EnableTrim) || xAxisLabelSize != 0 ? "rotate(" + string.Format(Culture, "{0}", angle) + "," + string.Format(Culture, "{0}", top) + "," + string.Format(Culture, "{0}", y) + ")" : string.Empty;
                                     // A label is drawn on interval steps or whenever the labels
-                                    // were regenerated from a range or with an interval. The last
-                                    // clause tests the y-axis value type while the rest test the
-                                    // x-axis.
-                                    if (i % SfHeatMapXAxis.Interval == 0 || ((SfHeatMapXAxis.ValueType == ValueType.Category && SfHeatMapXAxis.Labels == null || SfHeatMapXAxis.ValueType == ValueType.Numeric) && (SfHeatMapXAxis.Minimum != null || SfHeatMapXAxis.Maximum != null)) || SfHeatMapYAxis.ValueType == ValueType.Category && SfHeatMapXAxis.Interval != 1 && (SfHeatMapXAxis.Minimum == null || SfHeatMapXAxis.Maximum == null))
+                                    // were regenerated from a range or with an interval.
+                                    if (i % SfHeatMapXAxis.Interval == 0 || ((SfHeatMapXAxis.ValueType == ValueType.Category && SfHeatMapXAxis.Labels == null || SfHeatMapXAxis.ValueType == ValueType.Numeric) && (SfHeatMapXAxis.Minimum != null || SfHeatMapXAxis.Maximum != null)) || SfHeatMapXAxis.ValueType == ValueType.Category && SfHeatMapXAxis.Interval != 1 && (SfHeatMapXAxis.Minimum == null || SfHeatMapXAxis.Maximum == null))
                                     {
                                         // To calculate x,y position of the each labels.
                                         if (Math.Round(top) <= Math.Round(InitialClipRect.Width + InitialClipRect.X))
@@ -555,8 +553,7 @@ namespace Syncfusion.Blazor.HeatMap
                             {
                                 __builder.AddContent(105, HeatMapAxisModule.RenderDateTimeAxis(false, YAxisLabel.ToArray()));
                             }
-                            // This checks the y-axis border width but the x-axis border type.
-                            if (SfHeatMapYAxis.SfHeatMapBorder.Width > 0 && SfHeatMapXAxis.SfHeatMapBorder.Type != BorderType.WithoutBorder)
+                            if (SfHeatMapYAxis.SfHeatMapBorder.Width > 0 && SfHeatMapYAxis.SfHeatMapBorder.Type != BorderType.WithoutBorder)
                             {
                                 __builder.AddContent(106, HeatMapAxisModule.DrawAxisBorder(false));
                             }
@@ -581,7 +578,7 @@ namespace Syncfusion.Blazor.HeatMap
                 __builder.AddAttribute(111, "id", ID + "_Container_RectGroup");
                 // Heat map cells are rebuilt by RenderCell on every render before the rects are
                 // emitted from cellDetails.
-                if (SfCellSettings.TileType == CellType.Heatmap && CompleteDataSource != null && CompleteDataSource.GetLength(0) > 0 && CompleteDataSource.GetLength(1) > 0)
+                if (SfCellSettings.TileType == CellType.Rect && CompleteDataSource != null && CompleteDataSource.GetLength(0) > 0 && CompleteDataSource.GetLength(1) > 0)
                 {
                     RenderCell();
                     int borderWidth = SfCellSettings.SfHeatMapBorder.Width;
@@ -618,7 +615,7 @@ namespace Syncfusion.Blazor.HeatMap
                 // numerator.
                 if (SfCellSettings.LabelTemplate == null && SfCellSettings.ShowLabel && this.CompleteDataSource != null && this.CompleteDataSource.GetLength(0) > 0 && this.CompleteDataSource.GetLength(1) > 0 && this.InitialClipRect.Width != 0 && this.InitialClipRect.Height != 0)
                 {
-                    if (SfCellSettings.TileType == CellType.Heatmap || SfCellSettings.BubbleType != BubbleType.Sector)
+                    if (SfCellSettings.TileType == CellType.Rect || SfCellSettings.BubbleType != BubbleType.Sector)
                     {
                         int index = 0;
                         // DateTime column width uses the interval count capped at the number of
@@ -644,7 +641,7 @@ namespace Syncfusion.Blazor.HeatMap
                                 // The label text is empty when the value is blank or when JSON
                                 // data mapped by JsonAdaptor has no value field for the current
                                 // tile and bubble type.
-                                string rectValue = !string.IsNullOrEmpty(rectValueList[index]) && !string.IsNullOrEmpty(string.Format(Culture, "{0}", this.CompleteDataSource[i, j])) && !(SfDataSourceSettings.IsJsonData && SfDataSourceSettings.AdaptorType == AdaptorType.JsonAdaptor && (string.IsNullOrEmpty(SfDataSourceSettings.ValueMapping) && SfDataSourceSettings.SfBubbleDataMapping == null || (string.IsNullOrEmpty(SfDataSourceSettings.ValueMapping) && SfCellSettings.TileType == CellType.Heatmap) || (SfDataSourceSettings.SfBubbleDataMapping != null && SfCellSettings.TileType == CellType.Bubble && (((string.IsNullOrEmpty(SfDataSourceSettings.ValueMapping) && SfCellSettings.BubbleType != BubbleType.SizeAndColor) || (SfCellSettings.BubbleType == BubbleType.SizeAndColor && string.IsNullOrEmpty(SfDataSourceSettings.SfBubbleDataMapping.Size))))))) ? Legend<TValue>.FormatValue(rectValueList[index], System.Web.HttpUtility.HtmlDecode(SfCellSettings.Format)) : string.Empty;
+                                string rectValue = !string.IsNullOrEmpty(rectValueList[index]) && !string.IsNullOrEmpty(string.Format(Culture, "{0}", this.CompleteDataSource[i, j])) && !(SfDataSourceSettings.IsJsonData && SfDataSourceSettings.AdaptorType == AdaptorType.Cell && (string.IsNullOrEmpty(SfDataSourceSettings.ValueMapping) && SfDataSourceSettings.SfBubbleDataMapping == null || (string.IsNullOrEmpty(SfDataSourceSettings.ValueMapping) && SfCellSettings.TileType == CellType.Rect) || (SfDataSourceSettings.SfBubbleDataMapping != null && SfCellSettings.TileType == CellType.Bubble && (((string.IsNullOrEmpty(SfDataSourceSettings.ValueMapping) && SfCellSettings.BubbleType != BubbleType.SizeAndColor) || (SfCellSettings.BubbleType == BubbleType.SizeAndColor && string.IsNullOrEmpty(SfDataSourceSettings.SfBubbleDataMapping.Size))))))) ? Legend<TValue>.FormatValue(rectValueList[index], System.Web.HttpUtility.HtmlDecode(SfCellSettings.Format)) : string.Empty;
 
                                 // When a cell is selected, only its label stays fully opaque; the
                                 // others drop to 0.3. This writes the component's Opacity
@@ -725,12 +722,11 @@ namespace Syncfusion.Blazor.HeatMap
                 __builder.CloseElement();
                 // The gradient legend is drawn only for a linear gradient palette with heat map
                 // cells or colour-based bubbles.
-                if (this.CompleteDataSource != null && this.CompleteDataSource.GetLength(0) > 0 && this.CompleteDataSource.GetLength(1) > 0 && ((SfCellSettings.TileType == CellType.Bubble && (SfCellSettings.BubbleType == BubbleType.Color || SfCellSettings.BubbleType == BubbleType.SizeAndColor)) || SfCellSettings.TileType == CellType.Heatmap) && SfPaletteSettings.Type == PaletteType.Gradient && SfPaletteSettings.ColorGradientMode == GradientMode.Linear)
+                if (this.CompleteDataSource != null && this.CompleteDataSource.GetLength(0) > 0 && this.CompleteDataSource.GetLength(1) > 0 && ((SfCellSettings.TileType == CellType.Bubble && (SfCellSettings.BubbleType == BubbleType.Color || SfCellSettings.BubbleType == BubbleType.SizeAndColor)) || SfCellSettings.TileType == CellType.Rect) && SfPaletteSettings.Type == PaletteType.Gradient && SfPaletteSettings.ColorGradientMode == ColorGradientMode.Table)
                 {
                     __builder.OpenElement(143, "g");
                     __builder.AddAttribute(144, "id", ID + "_Heatmap_Legend");
-                    // The clip-path url has no closing parenthesis.
-                    __builder.AddAttribute(145, "style", "clip-path:url(#" + ID + "_clipPath");
+                    __builder.AddAttribute(145, "style", "clip-path:url(#" + ID + "_clipPath)");
                     if (this.InitialClipRect != null)
                     {
                         // The legend bounds are computed during rendering and stored, so the
@@ -875,7 +871,7 @@ namespace Syncfusion.Blazor.HeatMap
                 }
                 else if (SfPaletteSettings.Type == PaletteType.Fixed && this.CompleteDataSource != null && this.CompleteDataSource.GetLength(0) > 0 && this.CompleteDataSource.GetLength(1) > 0 && this.SfLegendSettings.Visible)
                 {
-                    if (SfCellSettings.BubbleType == BubbleType.Color || SfCellSettings.BubbleType == BubbleType.SizeAndColor || SfCellSettings.TileType == CellType.Heatmap)
+                    if (SfCellSettings.BubbleType == BubbleType.Color || SfCellSettings.BubbleType == BubbleType.SizeAndColor || SfCellSettings.TileType == CellType.Rect)
                     {
                         LegendRectValues = HeatMapLegendModule.LegendHeightAndWidth(this.InitialClipRect);
                         __builder.AddContent(201, HeatMapLegendModule.RenderFixedTypeLegend(LegendRectValues));

@@ -10,10 +10,8 @@ using Syncfusion.Blazor.Internal;
 using static Syncfusion.Blazor.HeatMap.Internal.HeatMapHelper;
 using System.Linq;
 using System.Globalization;
+using System.ComponentModel;
 using System.Web;
-using Syncfusion.Blazor.Popup;
-using Syncfusion.Blazor.Buttons;
-using Syncfusion.Blazor.Inputs;
 
 namespace Syncfusion.Blazor.HeatMap
 {
@@ -23,10 +21,16 @@ namespace Syncfusion.Blazor.HeatMap
 	public partial class SfHeatMap<TValue> : SfBaseComponent, IHeatMap
     {
         /// <summary>
-        /// Method for chart mouse move
+        /// Mouse downs privately handles the mousedown event and performs the corresponding actions.
         /// </summary>
-        /// <param name="args">HeatMapMouseEventArgs.</param>
-        internal async Task HeatMapMouseMove(HeatMapMouseEventArgs args, Dictionary<string, int> elementSize, bool isTemplateRendered = false, bool isDevice = false)
+        /// <param name="args">Object specifies the mousedown arguments.</param>
+        /// <param name="elementSize">Contains the client element width and height.</param>
+        /// <param name="isTemplateRendered">When it is ture the template is rendered.</param>
+        /// <param name="isDevice">When it is true it is running on mobile.</param>
+        /// <returns>Task.</returns>
+        [JSInvokable]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public async Task HeatMapMouseMove(HeatMapMouseEventArgs args, Dictionary<string, int> elementSize, bool isTemplateRendered, bool isDevice)
         {
             if (args != null && elementSize != null)
             {
@@ -54,12 +58,12 @@ namespace Syncfusion.Blazor.HeatMap
                             double value = this.SfDataSourceSettings.SfBubbleDataMapping != null && !string.IsNullOrEmpty(this.SfDataSourceSettings.SfBubbleDataMapping.Color) && this.SfCellSettings.BubbleType == BubbleType.SizeAndColor && this.BubbleDataSource != null ?
                                 Convert.ToDouble(this.BubbleDataSource[rectModel.XIndex, rectModel.YIndex], CultureInfo.CurrentCulture) :
                                 Convert.ToDouble(this.CompleteDataSource[rectModel.XIndex, rectModel.YIndex], CultureInfo.CurrentCulture);
-                            if (this.SfLegendSettings.ShowGradientPointer && this.SfLegendSettings.Visible && this.SfPaletteSettings.Type == ColorType.Gradient)
+                            if (this.SfLegendSettings.ShowGradientPointer && this.SfLegendSettings.Visible && this.SfPaletteSettings.Type == PaletteType.Gradient)
                             {
-                                if (this.SfCellSettings.BubbleType == BubbleType.Color || this.SfCellSettings.BubbleType == BubbleType.SizeAndColor || this.SfCellSettings.TileType == TileType.Default)
+                                if (this.SfCellSettings.BubbleType == BubbleType.Color || this.SfCellSettings.BubbleType == BubbleType.SizeAndColor || this.SfCellSettings.TileType == CellType.Rect)
                                 {
                                     // The gradient pointer is moved only in Auto gradient mode.
-                                    if (this.SfPaletteSettings.ColorGradientMode == GradientMode.Auto)
+                                    if (this.SfPaletteSettings.ColorGradientMode == ColorGradientMode.Table)
                                     {
                                         this.Visibility = "visible";
                                         this.GradientDirection = this.HeatMapLegendModule.GetGradientDirection(value, this.LegendRectValues);
@@ -208,10 +212,17 @@ namespace Syncfusion.Blazor.HeatMap
         }
 
         /// <summary>
-        /// Method for chart mouse up
+        /// Mouse up perform the corresponding actions.
         /// </summary>
-        /// <param name="e">HeatMapMouseEventArgs</param>
-        internal async Task HeatMapMouseUp(HeatMapMouseEventArgs e, Dictionary<string, double> selectionBounds, Dictionary<string, int> elementSize, bool checkCtrlKey, bool isCellTapHold)
+        /// <param name="e">Object specifies the drag event arguments.</param>
+        /// <param name="selectionBounds">Object specifies the dictionary.</param>
+        /// <param name="elementSize">Client size of HeatMap element.</param>
+        /// <param name="isCellTapHold">Specifies whether is a touch device or not.</param>
+        /// <param name="checkCtrlKey">Specifies whether the Control key is pressed or not.</param>
+        /// <returns>Task.</returns>
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        [JSInvokable]
+        public async Task HeatMapMouseUp(HeatMapMouseEventArgs e, Dictionary<string, double> selectionBounds, Dictionary<string, int> elementSize, bool isCellTapHold, bool checkCtrlKey)
         {
             if (e != null && selectionBounds != null && elementSize != null)
             {
@@ -227,7 +238,7 @@ namespace Syncfusion.Blazor.HeatMap
                 // Selection is only for Default tiles. A touchend selects only after a drag, a
                 // tap-hold, or while a selection already exists, so a plain tap does not change
                 // the selection.
-                if (this.IsHeatMapBoundary(e.ClientX, e.ClientY) && this.AllowSelection && this.SfCellSettings.TileType == TileType.Default && (e.Type == "mouseup" || e.Type == "mouseleave" || (e.Type == "touchend" && (selectionBounds["width"] > 0 || selectionBounds["height"] > 0 || isCellTapHold || this.selectedRectPosition.Count > 0))))
+                if (this.IsHeatMapBoundary(e.ClientX, e.ClientY) && this.AllowSelection && this.SfCellSettings.TileType == CellType.Rect && (e.Type == "mouseup" || e.Type == "mouseleave" || (e.Type == "touchend" && (selectionBounds["width"] > 0 || selectionBounds["height"] > 0 || isCellTapHold || this.selectedRectPosition.Count > 0))))
                 {
                     RectModel currentRect = null;
                     // Without Ctrl, any earlier selection is dropped and replaced by this one.

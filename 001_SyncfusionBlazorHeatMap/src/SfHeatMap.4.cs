@@ -10,7 +10,6 @@ namespace Syncfusion.Blazor.HeatMap
     using Microsoft.JSInterop;
     using Syncfusion.Blazor.HeatMap.Internal;
     using Syncfusion.Blazor;
-    using Syncfusion.Blazor.HeatMap.Internal;
 
     /// <summary>
     /// The HeatMap component is used to visualize complex data through colors in a two-dimensional matrix.
@@ -395,7 +394,7 @@ namespace Syncfusion.Blazor.HeatMap
 
                         if (this.AllowSelection)
                         {
-                            if (this.SfCellSettings.TileType == HeatMapRenderingMode.Shape)
+                            if (this.SfCellSettings.TileType == CellType.Rect)
                             {
                                 // Single-cell selection runs only for shape tiles. A mouse
                                 // qualifies when multi-select is off, unless Ctrl is held with

@@ -269,7 +269,7 @@ namespace Syncfusion.Blazor.HeatMap
                         this.HeatMapAxisModule.GetAxisLabels(this.DataSource);
                         // Mapped JSON data and Minimum or Maximum changes affect which cells are
                         // shown, so the data and palette are processed again.
-                        if ((this.SfDataSourceSettings.IsJsonData && !string.IsNullOrEmpty(this.SfDataSourceSettings.XDataMapping) && (this.SfDataSourceSettings.AdaptorType == AdaptorType.Default || this.SfDataSourceSettings.AdaptorType == AdaptorType.Table)) || (propertyChanges.ContainsKey("Minimum") || propertyChanges.ContainsKey("Maximum")))
+                        if ((this.SfDataSourceSettings.IsJsonData && !string.IsNullOrEmpty(this.SfDataSourceSettings.XDataMapping) && (this.SfDataSourceSettings.AdaptorType == AdaptorType.Cell || this.SfDataSourceSettings.AdaptorType == AdaptorType.Table)) || (propertyChanges.ContainsKey("Minimum") || propertyChanges.ContainsKey("Maximum")))
                         {
                             this.HeatMapDataSourceModule?.DataProcessing(this.DataSource);
                             this.HeatMapPaletteModule?.GetColorCollection();
@@ -316,14 +316,14 @@ namespace Syncfusion.Blazor.HeatMap
                         // Inverting an axis reverses the labels and their trimmed copies together,
                         // keeping their indices aligned.
                         this.XAxisLabel.Reverse();
-                        Array.Reverse(this.TrimmedXLabel);
+                        if (this.TrimmedXLabel != null) { Array.Reverse(this.TrimmedXLabel); }
                     }
 
                     if (propertyChanges.ContainsKey("YIsInversed"))
                     {
                         this.HeatMapDataSourceModule?.DataProcessing(this.DataSource);
                         this.YAxisLabel.Reverse();
-                        Array.Reverse(this.TrimmedYLabel);
+                        if (this.TrimmedYLabel != null) { Array.Reverse(this.TrimmedYLabel); }
                     }
 
                     if (propertyChanges.ContainsKey("AllowSelection") || propertyChanges.ContainsKey("EnableMultiSelect") || propertyChanges.ContainsKey("TileType"))
@@ -455,8 +455,7 @@ namespace Syncfusion.Blazor.HeatMap
             {
                 for (var i = 0; i < text.Length; i++)
                 {
-                    var num = fontInfo.Average;
-                    fontInfo.Chars.TryGetValue(text[i], out num);
+                    var num = fontInfo.Chars.TryGetValue(text[i], out double width) ? width : fontInfo.Average;
                     widthVal += num;
                 }
             }

@@ -43,44 +43,7 @@ namespace Syncfusion.Blazor.HeatMap
 
         private bool isObservableCollectionChanged;
 
-        private Dictionary<string, object> attributes;
-
-        internal Dictionary<string, object> SvgAttributes;
-
-        internal Dictionary<string, object> RectAttribute;
-
-        internal Dictionary<string, object> TitleAttributes;
-
-        internal ReflectionHelper accessor;
-
-        internal List<string> XAxisLabel;
-
-        internal List<string> YAxisLabel;
-
-        internal List<HeatMapPalette> ColorCollection;
-
-        internal List<double> SegmentCollections;
-
-        internal List<string> SegmentCollectionsLabels;
-
-        private List<string> rectValueList;
-
-        private List<string> fontSizeList;
-
-        internal List<double> LegendXCollections;
-
-        internal List<double> LegendYCollections;
-
-        internal List<Rect> LegendTextRange;
-
-        internal List<LegendToggleCollection> ToggleColloctions;
-
-        internal List<LegendToggleCollection> SelectedLegend;
-
-        private bool _shouldRender;
         private bool isSingleCellSelected;
-        private List<CellModel> cellDetails;
-        internal List<LegendModel> LegendDetails;
 
         /// <summary>
         /// Enables or disables the selection functionality in the HeatMap. If the property false, the HeatMap displays normally without default selection settings.
@@ -825,7 +788,7 @@ namespace Syncfusion.Blazor.HeatMap
             {
                 // Space is reserved for the legend only for fixed palettes, or for gradient
                 // palettes whose colors follow the data.
-                if ((this.SfPaletteSettings.Type == PaletteType.Gradient && this.SfPaletteSettings.ColorGradientMode == RangeColorGradientMode.Data) || this.SfPaletteSettings.Type == PaletteType.Fixed)
+                if ((this.SfPaletteSettings.Type == PaletteType.Gradient && this.SfPaletteSettings.ColorGradientMode == ColorGradientMode.Table) || this.SfPaletteSettings.Type == PaletteType.Fixed)
                 {
                     // The padding beside the legend is applied only when labels are shown. It is
                     // the standard padding for horizontal legends and a fixed 6 for vertical ones.
@@ -917,6 +880,58 @@ namespace Syncfusion.Blazor.HeatMap
         }
 
         /// <summary>
+        /// Hands the component to the script, which reports pointer events and resizes back through the
+        /// [JSInvokable] methods, then measures the element and the fonts and draws the first layout.
+        /// </summary>
+        /// <returns>Task.</returns>
+        internal async Task WireEvents()
+        {
+            await this.InvokeMethod(HeatMapConstant.JS_INITIALIZE, this.Element, this.ID, DotNetObjectReference.Create(this), this.GetProperties());
+            this.CalculateAvailableSize(await this.InvokeMethod<string>(HeatMapConstant.JS_GETELEMENTSIZE, false, this.Element, this.ID));
+            await this.SetCharSize();
+            this.LoadHeatMap();
+            this.StateHasChanged();
+        }
+
+        /// <summary>
+        /// Lays the HeatMap out from its settings once the settings children have registered: size, data,
+        /// palette, axis labels, legend labels, label sizes and title.
+        /// </summary>
+        internal void LoadHeatMap()
+        {
+            this.cellDetails.Clear();
+            this.LegendDetails.Clear();
+            this.IsLegendInitiateRender = true;
+            this.HeatmapThemeStyle = HeatMapHelper.GetHeatMapThemeStyles(this.Theme.ToString());
+            this.CalculateAvailableSize(null);
+            this.HeatMapDataSourceModule.DataProcessing(this.DataSource);
+            this.IsValuePropertyNull = false;
+            this.ToggleColloctions.Clear();
+            this.LabelCollections.Clear();
+            this.HeatMapPaletteModule.GetColorCollection();
+            this.IsColorRange = Palette<TValue>.IsColorRange(this.SfPaletteSettings.SfPalette);
+            this.HeatMapAxisModule.GetAxisLabels(this.DataSource);
+            this.FormatAxesLabels();
+            if (this.SfHeatMapXAxis.IsInversed) { this.XAxisLabel.Reverse(); }
+            if (!this.SfHeatMapYAxis.IsInversed) { this.YAxisLabel.Reverse(); }
+            this.HeatMapLegendModule.GetLegendLabels();
+            this.CalculateMaxSize();
+            int interVal = this.XAxisLabel.Count != 0 ? Convert.ToInt32(this.InitialClipRect.Width) / this.XAxisLabel.Count : 0;
+            bool interSect = this.IsLabelInterSect;
+            this.InterSectLabels(interVal);
+            if (((this.SfHeatMapXAxis.LabelIntersectAction == LabelIntersectAction.Trim && (this.SfHeatMapXAxis.LabelRotation == 0 || this.SfHeatMapXAxis.LabelRotation == 180 || this.SfHeatMapXAxis.LabelRotation == 360)) || this.SfHeatMapXAxis.LabelIntersectAction == LabelIntersectAction.Rotate45) && this.IsLabelInterSect
+                || this.SfHeatMapXAxis.EnableTrim || this.SfHeatMapYAxis.EnableTrim || this.SfHeatMapXAxis.HeatMapTextStyle.TextOverflow == TextOverflow.Trim || this.SfHeatMapYAxis.HeatMapTextStyle.TextOverflow == TextOverflow.Trim || interSect != this.IsLabelInterSect)
+            {
+                this.CalculateMaxSize();
+            }
+
+            this.IsTitleTrimmed = false;
+            this.TitleText = this.SfTitleSettings.HeatMapTextStyle.TextOverflow == TextOverflow.Trim ? Axis<TValue>.TrimText(this.AvailableWidth - this.SfMargin.Left - this.SfMargin.Right, this.SfTitleSettings.Text, this.SfTitleSettings.HeatMapTextStyle.Size) : this.SfTitleSettings.Text;
+            this.IsTitleTrimmed = this.TitleText.Contains("...", StringComparison.InvariantCulture);
+            this.TooltipModule?.TooltipInitialize();
+        }
+
+        /// <summary>
         ///  Render method for Server-side Static Rendering.
         /// </summary>
         [EditorBrowsable(EditorBrowsableState.Never)]
@@ -930,6 +945,7 @@ namespace Syncfusion.Blazor.HeatMap
             this.LabelCollections?.Clear();
             // The call is not awaited. Initialize has no await, so it finishes synchronously.
             this.Initialize();
+            this.LoadHeatMap();
             // A static render sets _shouldRender only when cell, legend or double-click handlers
             // exist. Otherwise the component stays unrendered after this call.
             if (this.Event?.CellRendering.HasDelegate == true || this.Event?.LegendRendering.HasDelegate == true || this.Event?.CellDoubleClicked.HasDelegate == true)
@@ -979,318 +995,9 @@ namespace Syncfusion.Blazor.HeatMap
         [EditorBrowsable(EditorBrowsableState.Never)]
         public async Task HeatMapMouseClick(HeatMapMouseEventArgs e, Dictionary<string, int> elementSize, bool isCellTapHold, bool isSelectionRectCreated, bool isDoubleTap, bool isRightClick)
         {
-            // Clicks that come before any cells have been laid out are ignored.
-            if (this.RectPosition == null)
-            {
-                return;
-            }
-
-            // A finished drag selection replaces the current selection with every cell inside the
-            // rectangle and skips the click handling below.
-            if (isSelectionRectCreated && this.AllowSelection)
-            {
-                this.selectedRectPosition?.Clear();
-                this.InitializeCellDetails();
-                this.selectedRectPosition.AddRange(this.Helper.GetSelectedCell(this.RectPosition, this.SelectionRect));
-                this.SetSelectedItemValues(this.selectedRectPosition);
-                await this.RemoveOpacity(this.selectedRectPosition);
-                return;
-            }
-            else if (isDoubleTap)
-            {
-                // A double tap raises the double-click event only for a cell that has a cloned
-                // position. Otherwise the click handling below continues.
-                if (this.Event?.CellDoubleClicked.HasDelegate == true && this.ClonedPosition[this.CurrentRect.XIndex, this.CurrentRect.YIndex] != null)
-                {
-                    CellClickEventArgs eventArgs = new CellClickEventArgs
-                    {
-                        Value = this.ClonedPosition[this.CurrentRect.XIndex, this.CurrentRect.YIndex].Value,
-                        XAxisLabel = this.ClonedPosition[this.CurrentRect.XIndex, this.CurrentRect.YIndex].XLabel,
-                        YAxisLabel = this.ClonedPosition[this.CurrentRect.XIndex, this.CurrentRect.YIndex].YLabel,
-                        DisplayText = this.ClonedPosition[this.CurrentRect.XIndex, this.CurrentRect.YIndex].DisplayText,
-                        XValue = this.SfHeatMapXAxis.ValueType == ValueType.DateTime ? this.DateTimeXAxisLabels[this.CurrentRect.YIndex] : this.ClonedPosition[this.CurrentRect.XIndex, this.CurrentRect.YIndex].XLabel,
-                        YValue = this.SfHeatMapYAxis.ValueType == ValueType.DateTime ? this.DateTimeYAxisLabels[this.CurrentRect.XIndex] : this.ClonedPosition[this.CurrentRect.XIndex, this.CurrentRect.YIndex].YLabel
-                    };
-                    await this.Event.CellDoubleClicked.InvokeAsync(eventArgs);
-                    return;
-                }
-            }
-
-            if (isRightClick)
-            {
-                // A right click always replaces the selection with at most the one cell under the
-                // pointer.
-                this.selectedRectPosition?.Clear();
-                this.InitializeCellDetails();
-                if (this.RectPosition.Count != 0 && this.CurrentRect != null)
-                {
-                    var rect = this.RectPosition.Find(a => a.XIndex == this.CurrentRect.XIndex && a.YIndex == this.CurrentRect.YIndex);
-                    if (rect != null)
-                    {
-                        this.cellDetails.Clear();
-                        this.selectedRectPosition.Add(rect);
-                        this.SetSelectedItemValues(this.selectedRectPosition);
-                        this.Helper.Invoke();
-                        if (this.Event?.CellClick.HasDelegate == true && this.ClonedPosition[this.CurrentRect.XIndex, this.CurrentRect.YIndex] != null)
-                        {
-                            CellClickEventArgs eventArgs = new CellClickEventArgs
-                            {
-                                Value = this.ClonedPosition[this.CurrentRect.XIndex, this.CurrentRect.YIndex].Value,
-                                XAxisLabel = this.ClonedPosition[this.CurrentRect.XIndex, this.CurrentRect.YIndex].XLabel,
-                                YAxisLabel = this.ClonedPosition[this.CurrentRect.XIndex, this.CurrentRect.YIndex].YLabel,
-                                DisplayText = this.ClonedPosition[this.CurrentRect.XIndex, this.CurrentRect.YIndex].DisplayText,
-                                XValue = this.SfHeatMapXAxis.ValueType == ValueType.DateTime ? this.DateTimeXAxisLabels[this.CurrentRect.YIndex] : this.ClonedPosition[this.CurrentRect.XIndex, this.CurrentRect.YIndex].XLabel,
-                                YValue = this.SfHeatMapYAxis.ValueType == ValueType.DateTime ? this.DateTimeYAxisLabels[this.CurrentRect.XIndex] : this.ClonedPosition[this.CurrentRect.XIndex, this.CurrentRect.YIndex].YLabel
-                            };
-                            await this.Event.CellClick.InvokeAsync(eventArgs);
-                        }
-                    }
-                }
-            }
-            else
-            {
-                if (this.CurrentRect != null)
-                {
-                    // A tap-hold, or any tap on a device, does nothing here once cells exist.
-                    // Those gestures are handled on mouse up.
-                    if (!((isCellTapHold || this.IsDevice) && this.RectPosition.Count > 0))
-                    {
-                        this.InitializeCellDetails();
-                        // A cell is selected on an ordinary click, or on a device. A desktop
-                        // tap-hold never selects.
-                        if (this.allowSelection && (!isCellTapHold || this.IsDevice))
-                        {
-                            this.CalculateSelectedCell(isCellTapHold, this.CurrentRect);
-                        }
-
-                        this.Helper.Invoke();
-                        if (!isCellTapHold && this.Event?.CellClick.HasDelegate == true && this.ClonedPosition[this.CurrentRect.XIndex, this.CurrentRect.YIndex] != null)
-                        {
-                            CellClickEventArgs eventArgs = new CellClickEventArgs
-                            {
-                                Value = this.ClonedPosition[this.CurrentRect.XIndex, this.CurrentRect.YIndex].Value,
-                                XAxisLabel = this.ClonedPosition[this.CurrentRect.XIndex, this.CurrentRect.YIndex].XLabel,
-                                YAxisLabel = this.ClonedPosition[this.CurrentRect.XIndex, this.CurrentRect.YIndex].YLabel,
-                                DisplayText = this.ClonedPosition[this.CurrentRect.XIndex, this.CurrentRect.YIndex].DisplayText,
-                                XValue = this.SfHeatMapXAxis.ValueType == ValueType.DateTime ? this.DateTimeXAxisLabels[this.CurrentRect.YIndex] : this.ClonedPosition[this.CurrentRect.XIndex, this.CurrentRect.YIndex].XLabel,
-                                YValue = this.SfHeatMapYAxis.ValueType == ValueType.DateTime ? this.DateTimeYAxisLabels[this.CurrentRect.XIndex] : this.ClonedPosition[this.CurrentRect.XIndex, this.CurrentRect.YIndex].YLabel
-                            };
-                            eventArgs.Cancel = false;
-                            await this.Event.CellClick.InvokeAsync(eventArgs);
-                        }
-                    }
-                }
-            }
-        }
-
-        /// <summary>
-        /// Mouse downs privately handles the mousedown event and performs the corresponding actions.
-        /// </summary>
-        /// <param name="args">Object specifies the mousedown arguments.</param>
-        /// <param name="elementSize">Contains the client element width and height.</param>
-        /// <param name="isTemplateRendered">When it is ture the template is rendered.</param>
-        /// <param name="isDevice">When it is true it is running on mobile.</param>
-        /// <returns>Task.</returns>
-        [JSInvokable]
-        [EditorBrowsable(EditorBrowsableState.Never)]
-        public async Task HeatMapMouseMove(HeatMapMouseEventArgs args, Dictionary<string, int> elementSize, bool isTemplateRendered, bool isDevice)
-        {
-            if (isDevice)
-            {
-                return;
-            }
-
-            if (this.allowSelection)
-            {
-                // The pointer is taken relative to the element. Outside the plot area the margin
-                // is also removed, so drag coordinates share the clip rectangle's origin.
-                if (Math.Abs(args.PageX - elementSize["left"]) < this.InitialClipRect.X + this.InitialClipRect.Width)
-                {
-                    args.PageX = args.PageX - (int)elementSize["left"];
-                }
-                else
-                {
-                    args.PageX = args.PageX - (int)elementSize["left"] - this.Margin.Left;
-                }
-
-                if (Math.Abs(args.PageY - elementSize["top"]) < this.InitialClipRect.Y + this.InitialClipRect.Height)
-                {
-                    args.PageY = args.PageY - (int)elementSize["top"];
-                }
-                else
-                {
-                    args.PageY = args.PageY - (int)elementSize["top"] - this.Margin.Top;
-                }
-
-                this.SelectionRect = this.Helper.BlazorDragSelectStart(this.InitialClipRect, new Point(args.PageX, args.PageY), false, null);
-                // A null rectangle means no drag selection has started, so nothing is drawn.
-                if (this.SelectionRect == null)
-                {
-                    return;
-                }
-
-                await base.InvokeMethod("sfBlazor.HeatMap.renderSelectionRect", this.IsDevice, this.ID, this.SelectionRect, this.GetThemeStyle());
-            }
-
-            if (isTemplateRendered)
-            {
-                var touch = new List<HeatMapMouseEventArgs> { args };
-
-                var height = this.InitialClipRect.Height;
-                // For templates, OffsetY replaces PageY before the element and margin offsets are
-                // removed. PageX keeps the page coordinate minus the element left.
-                args.PageY = args.OffsetY;
-
-                args.PageY -= (int)elementSize["top"];
-                args.PageY -= this.Margin.Top;
-                args.PageX -= (int)elementSize["left"];
-                var isLegend = this.HeatMapLegendModule.CheckLegendToolTipNearTouch(new Point(args.PageX - this.InitialClipRect.X, args.PageY - this.InitialClipRect.Y));
-                var index = this.HeatMapLegendModule.TouchLocation(touch[0].PageX, touch[0].PageY);
-                if (isLegend)
-                {
-                    this.CurrentRect = null;
-                    if (this.Event?.LegendRendering.HasDelegate == true)
-                    {
-                        this.AddGradientLegendArrow(args.PageX - this.InitialClipRect.X, args.PageY, (SfLegendSettings.Position == LegendPosition.Top || SfLegendSettings.Position == LegendPosition.Bottom));
-                        LegendModel legendModelValue = this.HeatMapLegendModule.GetData(args.PageX - this.InitialClipRect.X, args.PageY);
-                        LegendTooltipEventArgs eventArgs = new LegendTooltipEventArgs
-                        {
-                            LegendColor = legendModelValue.Color,
-                            LegendLabel = legendModelValue.Label,
-                            LegendValue = legendModelValue.Value,
-                            Content = legendModelValue.Content
-                        };
-                        await this.Event.LegendRendering.InvokeAsync(eventArgs);
-                    }
-                }
-                else
-                {
-                    this.RemoveOpacity(this.selectedRectPosition);
-                }
-
-                // When the pointer is off every legend item and a single cell is selected, that
-                // cell's tooltip and highlight are shown again.
-                if (index == -1 && this.isSingleCellSelected)
-                {
-                    this.SetSelectedItemValues(this.selectedRectPosition);
-                    // This relies on isSingleCellSelected meaning that selectedRectPosition has at
-                    // least one entry.
-                    await this.RenderTooltip(this.selectedRectPosition[0], false);
-                    await this.RemoveOpacity(this.selectedRectPosition);
-                    this.RemoveGradientLegendArrow();
-                }
-                else
-                {
-                    this.RemoveGradientLegendArrow();
-                }
-            }
-        }
-
-        /// <summary>
-        /// Mouse up perform the corresponding actions.
-        /// </summary>
-        /// <param name="e">Object specifies the drag event arguments.</param>
-        /// <param name="selectionBounds">Object specifies the dictionary.</param>
-        /// <param name="elementSize">Client size of HeatMap element.</param>
-        /// <param name="isCellTapHold">Specifies whether is a touch device or not.</param>
-        /// <param name="checkCtrlKey">Specifies whether the Control key is pressed or not.</param>
-        /// <returns>Task.</returns>
-        [EditorBrowsable(EditorBrowsableState.Never)]
-        [JSInvokable]
-        public async Task HeatMapMouseUp(HeatMapMouseEventArgs e, Dictionary<string, double> selectionBounds, Dictionary<string, int> elementSize, bool isCellTapHold, bool checkCtrlKey)
-        {
-            // Mouse up needs both the rendered cells and a selection list. Without either, it
-            // returns before touching SelectionRect.
-            if (this.RectPosition == null || this.selectedRectPosition == null)
-            {
-                return;
-            }
-
-            if (this.allowSelection && checkCtrlKey)
-            {
-                var rect = this.RectPosition.Find(a => a.XIndex == this.CurrentRect?.XIndex && a.YIndex == this.CurrentRect?.YIndex);
-
-                if (rect != null)
-                {
-                    // With multi-select, a Ctrl tap-hold toggles the cell. A cell that is already
-                    // selected is removed, and an unselected cell is added and raises the click
-                    // event.
-                    if (this.enableMultiSelect && isCellTapHold)
-                    {
-                        var match = false;
-                        for (int i = 0; i < this.selectedRectPosition.Count; i++)
-                        {
-                            if (this.selectedRectPosition[i].XIndex == rect.XIndex && this.selectedRectPosition[i].YIndex == rect.YIndex)
-                            {
-                                match = true;
-                                // The entry is removed while the loop moves forward, so the entry
-                                // that shifts into slot i is not checked. Duplicates of one cell
-                                // are expected not to occur.
-                                this.selectedRectPosition.Remove(this.selectedRectPosition[i]);
-                            }
-                        }
-
-                        if (!match)
-                        {
-                            this.selectedRectPosition.Add(rect);
-                            this.SetSelectedItemValues(this.selectedRectPosition);
-                            this.CalculateCellDetails(rect);
-                            if (this.Event?.CellClick.HasDelegate == true && this.ClonedPosition[this.CurrentRect.XIndex, this.CurrentRect.YIndex] != null)
-                            {
-                                CellClickEventArgs eventArgs = new CellClickEventArgs
-                                {
-                                    Value = this.ClonedPosition[rect.XIndex, rect.YIndex].Value,
-                                    XAxisLabel = this.ClonedPosition[rect.XIndex, rect.YIndex].XLabel,
-                                    YAxisLabel = this.ClonedPosition[rect.XIndex, rect.YIndex].YLabel,
-                                    DisplayText = this.ClonedPosition[rect.XIndex, rect.YIndex].DisplayText,
-                                    XValue = this.SfHeatMapXAxis.ValueType == ValueType.DateTime ? this.DateTimeXAxisLabels[rect.YIndex] : this.ClonedPosition[rect.XIndex, rect.YIndex].XLabel,
-                                    YValue = this.SfHeatMapYAxis.ValueType == ValueType.DateTime ? this.DateTimeYAxisLabels[rect.XIndex] : this.ClonedPosition[rect.XIndex, rect.YIndex].YLabel
-                                };
-                                await this.Event.CellClick.InvokeAsync(eventArgs);
-                            }
-                        }
-                    }
-                }
-            }
-
-            if (this.allowSelection)
-            {
-                this.SelectionRect = this.Helper.BlazorDragSelectEnd(selectionBounds);
-            }
-
-            // When selection is off, SelectionRect is not refreshed here and keeps its last value,
-            // so a zero-sized rectangle means the pointer did not drag. Only then is the up event
-            // treated as a tap on the current cell.
-            if (this.SelectionRect.Width == 0 && this.SelectionRect.Height == 0)
-            {
-                var rect = this.RectPosition.Find(a => a.XIndex == this.CurrentRect?.XIndex && a.YIndex == this.CurrentRect?.YIndex);
-
-                if (rect != null)
-                {
-                    // Only a tap-hold on a cell raises CellRendering here, and only when that cell
-                    // has a value.
-                    if (isCellTapHold && this.ClonedPosition[rect.XIndex, rect.YIndex] != null)
-                    {
-                        CellRenderingEventArgs eventArgs = new CellRenderingEventArgs
-                        {
-                            Value = this.ClonedPosition[rect.XIndex, rect.YIndex].Value,
-                            XAxisLabel = this.ClonedPosition[rect.XIndex, rect.YIndex].XLabel,
-                            YAxisLabel = this.ClonedPosition[rect.XIndex, rect.YIndex].YLabel,
-                            DisplayText = this.ClonedPosition[rect.XIndex, rect.YIndex].DisplayText,
-                            XValue = this.SfHeatMapXAxis.ValueType == ValueType.DateTime ? this.DateTimeXAxisLabels[rect.YIndex] : this.ClonedPosition[rect.XIndex, rect.YIndex].XLabel,
-                            YValue = this.SfHeatMapYAxis.ValueType == ValueType.DateTime ? this.DateTimeYAxisLabels[rect.XIndex] : this.ClonedPosition[rect.XIndex, rect.YIndex].YLabel
-                        };
-                        if (eventArgs.Value != null && this.Event?.CellRendering.HasDelegate == true)
-                        {
-                            await this.Event.CellRendering.InvokeAsync(eventArgs);
-                        }
-                    }
-                }
-            }
-
-            // The selection-changed event is raised on every mouse up that passes the null guards,
-            // whether or not the selection changed.
-            await this.Helper.SelectionChangedEvent();
+            // Clicks go through the pointer handler, which raises the click, double-click and
+            // selection events for the cell under the pointer.
+            await this.MouseMove(e, elementSize, false, isSelectionRectCreated, isRightClick, isDoubleTap, isCellTapHold);
         }
 
         private async Task RemoveOpacity(IEnumerable<RectModel> selectedRectPosition)
@@ -1447,8 +1154,8 @@ namespace Syncfusion.Blazor.HeatMap
         private void InterSectLabels(int CellWidth)
         {
             bool isXLabelIntersect = false;
-            // The key is built as weight, a space, style, "_", then family, for the text measurer.
-            string fontString = this.SfHeatMapXAxis.HeatMapTextStyle.FontWeight + " " + this.SfHeatMapXAxis.HeatMapTextStyle.FontStyle + "_" + this.SfHeatMapXAxis.HeatMapTextStyle.FontFamily;
+            // The key is built as weight_style_family, the form the measured character sizes are stored under.
+            string fontString = this.SfHeatMapXAxis.HeatMapTextStyle.FontWeight + "_" + this.SfHeatMapXAxis.HeatMapTextStyle.FontStyle + "_" + this.SfHeatMapXAxis.HeatMapTextStyle.FontFamily;
             double pixelFontSize;
             // The font size is read from a "px" string such as "12px", which gives 12. An
             // unparsable or null size leaves 0.

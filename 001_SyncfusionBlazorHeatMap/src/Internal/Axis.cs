@@ -88,7 +88,7 @@ namespace Syncfusion.Blazor.HeatMap.Internal
                     // or 360 degrees), and wrap without EnableTrim turns it off.
                     var axisLabel = !isXAxis ? (((parent.SfHeatMapYAxis.LabelIntersectAction == LabelIntersectAction.Trim && parent.SfHeatMapYAxis.EnableTrim) || parent.SfHeatMapYAxis.EnableTrim || (parent.SfHeatMapYAxis.HeatMapTextStyle.TextOverflow == TextOverflow.Trim)) && parent.TrimmedYLabel != null ? parent.TrimmedYLabel[intType] : parent.YAxisLabel[intType])
                         : (((currentLabelRotation == 0 || currentLabelRotation == 180 || currentLabelRotation == 360) && parent.SfHeatMapXAxis.LabelIntersectAction == LabelIntersectAction.Trim && parent.IsLabelInterSect) || parent.SfHeatMapXAxis.EnableTrim || parent.SfHeatMapXAxis.HeatMapTextStyle.TextOverflow == TextOverflow.Trim) && (!(parent.SfHeatMapXAxis.HeatMapTextStyle.TextOverflow == TextOverflow.Wrap && !parent.SfHeatMapXAxis.EnableTrim)) && parent.TrimmedXLabel != null ? parent.TrimmedXLabel[intType] : parent.XAxisLabel[intType];
-                    Rect bounds = SfHeatMap<TValue>.MeasureTextSize(axisLabel, parent.SfHeatMapXAxis.HeatMapTextStyle.Size);
+                    Rect bounds = SfHeatMap<TValue>.MeasureTextSize(axisLabel, isXAxis ? parent.SfHeatMapXAxis.HeatMapTextStyle.Size : parent.SfHeatMapYAxis.HeatMapTextStyle.Size);
                     bool isLineBreakLabel = axisLabel.Contains("<br>", StringComparison.InvariantCulture) || axisLabel.Contains("<br/>", StringComparison.InvariantCulture);
                     List<string> labelCollection = new List<string>();
                     // X labels are fitted to the cell width and Y labels to the row height. Only
@@ -100,9 +100,8 @@ namespace Syncfusion.Blazor.HeatMap.Internal
                     axisLabel = labelCollection.Count > 0 ? labelCollection[0] : string.Empty;
                     bounds = SfHeatMap<TValue>.MeasureTextSize(axisLabel, isXAxis ? parent.SfHeatMapXAxis.HeatMapTextStyle.Size : parent.SfHeatMapYAxis.HeatMapTextStyle.Size);
                     var idName = isXAxis ? "_XAxis_Label" : "_YAxis_Label";
-                    // This font key is always built from the X axis style, even when a Y label is
-                    // being drawn.
-                    var textStyle = $"{parent.SfHeatMapXAxis.HeatMapTextStyle.FontWeight} {parent.SfHeatMapXAxis.HeatMapTextStyle.FontStyle}" + "_" + $"{parent.SfHeatMapXAxis.HeatMapTextStyle.FontFamily}";
+                    // The font key is built from the style of the axis being drawn.
+                    var textStyle = isXAxis ? $"{parent.SfHeatMapXAxis.HeatMapTextStyle.FontWeight}_{parent.SfHeatMapXAxis.HeatMapTextStyle.FontStyle}" + "_" + $"{parent.SfHeatMapXAxis.HeatMapTextStyle.FontFamily}" : $"{parent.SfHeatMapYAxis.HeatMapTextStyle.FontWeight}_{parent.SfHeatMapYAxis.HeatMapTextStyle.FontStyle}" + "_" + $"{parent.SfHeatMapYAxis.HeatMapTextStyle.FontFamily}";
                     // On Y, a label taller than a row is shown only every N rows. A 30px label
                     // over 10px rows gives N = 3. If the ratio rounds to 0, or the row height is
                     // 0, the configured interval is used instead.
@@ -367,7 +366,7 @@ namespace Syncfusion.Blazor.HeatMap.Internal
             // keeping the order of first appearance and skipping duplicates.
             if (dataSourceSettings.IsJsonData && !string.IsNullOrEmpty(dataSourceSettings.XDataMapping) && !string.IsNullOrEmpty(dataSourceSettings.YDataMapping) && dataSourceSettings.AdaptorType == AdaptorType.Cell && parent.SfHeatMapYAxis.Labels == null && parent.SfHeatMapXAxis.Labels == null)
             {
-                var dataSourceList = enumerableData.Cast<TValue>().ToList();
+                var dataSourceList = enumerableData.Cast<object>().ToList();
                 for (int i = 0; i < dataSourceList.Count; i++)
                 {
                     var data = dataSourceList[i];
@@ -1121,7 +1120,7 @@ namespace Syncfusion.Blazor.HeatMap.Internal
                     { "id", isXAxis ? parent.ID + "_XAxis_Label_Border" + i.ToString() : parent.ID + "_YAxis_Label_Border" + i.ToString() },
                     { "fill", "transparent" },
                     { "stroke-width", "normal" },
-                    { "stroke", parent.SfHeatMapXAxis.SfHeatMapBorder.Color },
+                    { "stroke", isXAxis ? parent.SfHeatMapXAxis.SfHeatMapBorder.Color : parent.SfHeatMapYAxis.SfHeatMapBorder.Color },
                     { "opacity", 1 },
                     { "stroke-dasharray", "none" },
                     { "d", path },

@@ -106,7 +106,7 @@ namespace Syncfusion.Blazor.HeatMap.Internal {
                     for (int i = 0; i < parent.XAxisLabel.Count; i++)
                     {
                         Rect textSize = SfHeatMap<TValue>.MeasureTextSize(parent.XAxisLabel[i],
-                       parent.SfHeatMapXAxis.HeatMapTitle.HeatMapTextStyle.Size);
+                       parent.SfHeatMapXAxis.HeatMapTextStyle.Size);
                         if (availableText < textSize.Height)
                         {
                             availableText = textSize.Height;
@@ -496,7 +496,7 @@ namespace Syncfusion.Blazor.HeatMap.Internal {
                     var labelGroupstring = new Dictionary<string, object>()
                     {
                         { "id", parent.ID + "_Heatmap_Legend" },
-                        { "style", "clip-path:url(#" + parent.ID + "_clipPath" }
+                        { "style", "clip-path:url(#" + parent.ID + "_clipPath)" }
                     };
                     treebuilder.AddMultipleAttributes(BuilderIndex++, labelGroupstring);
                     treebuilder.OpenElement(BuilderIndex++, "rect");
@@ -684,7 +684,7 @@ namespace Syncfusion.Blazor.HeatMap.Internal {
                     var labelGroupstring = new Dictionary<string, object>()
                     {
                         { "id", parent.ID + "_Heatmap_Legend" },
-                        { "style", "clip-path:url(#" + parent.ID + "_clipPath" }
+                        { "style", "clip-path:url(#" + parent.ID + "_clipPath)" }
                     };
                     treebuilder.AddMultipleAttributes(BuilderIndex++, labelGroupstring);
                     treebuilder.OpenElement(BuilderIndex++, "rect");
