@@ -4,8 +4,8 @@ namespace Syncfusion.Blazor
 {
     /// <summary>
     /// Advance widths of the characters U+0020–U+007E and U+00A0–U+00FF at a 16 px font size,
-    /// measured from DejaVu Sans (the sans-serif font of this machine, which the browser falls back
-    /// to for the components' default "Segoe UI"). The callers scale them by size / 16.
+    /// measured from DejaVu Sans (a sans-serif font on this machine, standing in for the components'
+    /// default "Segoe UI", which is not installed). The callers scale them by size / 16.
     /// </summary>
     public class FontInfo
     {
