@@ -41,12 +41,4 @@ namespace Syncfusion.Blazor
         /// <summary>Mean width of the known characters at 16 px.</summary>
         public double Average => Mean;
     }
-
-    /// <summary>Width and height of a measured text.</summary>
-    public class Size
-    {
-        public double Width { get; set; }
-
-        public double Height { get; set; }
-    }
 }
