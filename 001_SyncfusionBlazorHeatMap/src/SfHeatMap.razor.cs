@@ -886,7 +886,7 @@ namespace Syncfusion.Blazor.HeatMap
         /// <returns>Task.</returns>
         internal async Task WireEvents()
         {
-            await this.InvokeMethod(HeatMapConstant.JS_INITIALIZE, this.Element, this.ID, DotNetObjectReference.Create(this), this.GetProperties());
+            await this.InvokeMethod(HeatMapConstant.JS_INITIALIZE, this.ID, this.Element, DotNetObjectReference.Create(this), this.AllowSelection, this.EnableMultiSelect, this.SfCellSettings.TileType == CellType.Rect);
             this.CalculateAvailableSize(await this.InvokeMethod<string>(HeatMapConstant.JS_GETELEMENTSIZE, false, this.Element, this.ID));
             await this.SetCharSize();
             this.LoadHeatMap();
