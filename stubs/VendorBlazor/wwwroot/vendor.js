@@ -69,6 +69,15 @@ window.sfExport = {
         });
     },
 
+    // Export by element first, as the heat map calls it: "PNG", "JPEG" or "SVG" as exportToImage.
+    // A PDF is written on the server (PdfDocument) and handed to downloadPdf.
+    export: function (elementOrId, type, fileName, orientation, allowDownload) {
+        if (type === 'PDF') {
+            throw new Error('sfExport.export: write the PDF on the server (PdfDocument) and pass it to sfExport.downloadPdf');
+        }
+        return sfExport.exportToImage(type, fileName, elementOrId, allowDownload);
+    },
+
     // Saves the data URL as a file with this name.
     download: function (dataUrl, fileName) {
         var link = document.createElement('a');
