@@ -126,10 +126,21 @@
         return Date.now() - state.lastTouch < 800;
     }
 
+    // True when the point lies on the cells (or on the labels drawn over them).
+    function isOnCells(state, x, y) {
+        const group = document.getElementById(state.id + '_Container_RectGroup');
+        const area = group ? group.getBoundingClientRect() : null;
+        return !!area && x >= area.left && x <= area.right && y >= area.top && y <= area.bottom;
+    }
+
     function onMouseDown(state, e) {
         if (e.button === 0 && !isAfterTouch(state)) {
-            state.down = { x: e.clientX, y: e.clientY, onCell: targetId(state, e).indexOf('_HeatMapRect_') > -1 };
+            state.down = { x: e.clientX, y: e.clientY, onCell: isOnCells(state, e.clientX, e.clientY) };
             state.dragBounds = null;
+            if (state.down.onCell && state.allowSelection) {
+                // Keeps the browser from selecting the cell labels while dragging.
+                e.preventDefault();
+            }
         }
     }
 
