@@ -537,12 +537,12 @@ namespace Syncfusion.Blazor.HeatMap
 			{
 				// Only category labels are fixed text. Numeric labels are made from digits, which
 				// the fixed code range already covers.
-				SfHeatMapXAxis.Labels.ToList().ForEach(label => { GetDistinctCharacter(label, GetFontKey(SfHeatMapXAxis.HeatMapTextStyle.FontWeight, SfHeatMapXAxis.HeatMapTextStyle.FontStyle, SfHeatMapXAxis.HeatMapTextStyle.FontFamily), distinctKeys); });
+				SfHeatMapXAxis.Labels?.ToList().ForEach(label => { GetDistinctCharacter(label, GetFontKey(SfHeatMapXAxis.HeatMapTextStyle.FontWeight, SfHeatMapXAxis.HeatMapTextStyle.FontStyle, SfHeatMapXAxis.HeatMapTextStyle.FontFamily), distinctKeys); });
 			}
 
 			if (SfHeatMapYAxis.ValueType == ValueType.Category)
 			{
-				SfHeatMapYAxis.Labels.ToList().ForEach(label => { GetDistinctCharacter(label, GetFontKey(SfHeatMapYAxis.HeatMapTextStyle.FontWeight, SfHeatMapYAxis.HeatMapTextStyle.FontStyle, SfHeatMapYAxis.HeatMapTextStyle.FontFamily), distinctKeys); });
+				SfHeatMapYAxis.Labels?.ToList().ForEach(label => { GetDistinctCharacter(label, GetFontKey(SfHeatMapYAxis.HeatMapTextStyle.FontWeight, SfHeatMapYAxis.HeatMapTextStyle.FontStyle, SfHeatMapYAxis.HeatMapTextStyle.FontFamily), distinctKeys); });
 			}
 
 			if (SfHeatMapXAxis.ValueType == ValueType.Category || SfHeatMapXAxis.ValueType == ValueType.Numeric)

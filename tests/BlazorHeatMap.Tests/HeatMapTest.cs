@@ -2,6 +2,9 @@ using AngleSharp.Dom;
 using Bunit;
 using Microsoft.AspNetCore.Components;
 
+// The heat maps share their theme defaults and measured font sizes through static state.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace BlazorHeatMap.Tests;
 
 /// <summary>
