@@ -33,7 +33,7 @@ namespace Syncfusion.Blazor.HeatMap
             // Row count for the template overlay. For a DateTime axis without Minimum or Maximum
             // and with an Interval other than 1, the count is the number of computed label
             // intervals; otherwise it comes from GetDateTimeIntervalCount. For Category without
-            // labels, or for ValueData with data, it is the first dimension of CompleteDataSource.
+            // labels, or for Numeric with data, it is the first dimension of CompleteDataSource.
             int yCellLength = (SfHeatMapYAxis.ValueType == ValueType.DateTime) ?
                 ((SfHeatMapYAxis.Minimum == null && SfHeatMapYAxis.Maximum == null && SfHeatMapYAxis.Interval != 1) ? DateTimeYAxisLabelInterval.Count : GetDateTimeIntervalCount(DateTimeYAxisLabelInterval)) :
                 ((((SfHeatMapYAxis.ValueType == ValueType.Category) && (SfHeatMapYAxis.Labels == null)) || ((SfHeatMapYAxis.ValueType == ValueType.Numeric) && (CompleteDataSource != null)))
@@ -105,7 +105,7 @@ namespace Syncfusion.Blazor.HeatMap
                     // DateTime axis instead uses the formatted label, because the raw field would
                     // not match the label text.
                     var x = (this.SfHeatMapXAxis.ValueType != ValueType.DateTime) ? (string)GetValue(datum, this.SfDataSourceSettings.XDataMapping) : this.XAxisLabel[j];
-                    // The Y key is taken from the record only for the DataManager adaptor on a
+                    // The Y key is taken from the record only for the Cell adaptor on a
                     // non-DateTime axis. In every other case the axis label is used.
                     var y = (this.SfDataSourceSettings.AdaptorType == AdaptorType.Cell) && (this.SfHeatMapYAxis.ValueType != ValueType.DateTime) ? (string)GetValue(datum, this.SfDataSourceSettings.YDataMapping) : this.YAxisLabel[i];
                     // This maps row i onto an index into the user's Y labels when there are fewer
@@ -117,7 +117,7 @@ namespace Syncfusion.Blazor.HeatMap
                     var axisYlabel = this.SfHeatMapYAxis.ValueType != ValueType.DateTime && this.SfHeatMapYAxis.Labels.Length == this.YAxisLabel.Count ? this.YAxisLabel[i] : this.SfHeatMapYAxis.Labels.Reverse().ElementAt(yIndex);
                     // The record value that is compared depends on the mapping in use. For
                     // size-and-colour bubbles it is the bubble Size field, otherwise ValueMapping
-                    // for DataManager, and in other cases the column named after the Y label.
+                    // for the Cell adaptor, and in other cases the column named after the Y label.
                     var cellValue = (this.SfDataSourceSettings.AdaptorType == AdaptorType.Cell) && this.SfCellSettings.TileType == CellType.Bubble && this.SfCellSettings.BubbleType == BubbleType.SizeAndColor && this.SfDataSourceSettings.SfBubbleDataMapping != null && !string.IsNullOrEmpty(this.SfDataSourceSettings.SfBubbleDataMapping.Size) ?
                         Convert.ToString(GetValue(datum, this.SfDataSourceSettings.SfBubbleDataMapping.Size), System.Globalization.CultureInfo.InvariantCulture) : (this.SfDataSourceSettings.AdaptorType == AdaptorType.Cell) && !string.IsNullOrEmpty(this.SfDataSourceSettings.ValueMapping) ? Convert.ToString(GetValue(datum, this.SfDataSourceSettings.ValueMapping), System.Globalization.CultureInfo.InvariantCulture) : Convert.ToString(GetValue(datum, axisYlabel), System.Globalization.CultureInfo.InvariantCulture);
                     // A missing value counts as "0" so that it can match an empty cell that was

@@ -603,7 +603,7 @@ namespace Syncfusion.Blazor.HeatMap
                 }
                 else if (CompleteDataSource != null && CompleteDataSource.GetLength(0) > 0 && CompleteDataSource.GetLength(1) > 0)
                 {
-                    // Any tile type other than Heatmap renders the bubble elements.
+                    // Any tile type other than Rect renders the bubble elements.
                     __builder.AddContent(124, RenderBubbleElements(CompleteDataSource.GetLength(0), CompleteDataSource.GetLength(1), ID, CompleteDataSource));
                 }
                 __builder.CloseElement();
@@ -639,7 +639,7 @@ namespace Syncfusion.Blazor.HeatMap
                                 double cellCenterY = SfHeatMapXAxis.OpposedPosition ? (XAxisMaxHeight + GetMultiLevelLabelMaxHeight(this.XAxisMultiLevelLabelMaxHeight) + InitialClipRect.Y + (yPopulation * i)) + (yPopulation / 2) : (InitialClipRect.Y + (yPopulation * i)) + (yPopulation / 2);
 
                                 // The label text is empty when the value is blank or when JSON
-                                // data mapped by JsonAdaptor has no value field for the current
+                                // data mapped by the Cell adaptor has no value field for the current
                                 // tile and bubble type.
                                 string rectValue = !string.IsNullOrEmpty(rectValueList[index]) && !string.IsNullOrEmpty(string.Format(Culture, "{0}", this.CompleteDataSource[i, j])) && !(SfDataSourceSettings.IsJsonData && SfDataSourceSettings.AdaptorType == AdaptorType.Cell && (string.IsNullOrEmpty(SfDataSourceSettings.ValueMapping) && SfDataSourceSettings.SfBubbleDataMapping == null || (string.IsNullOrEmpty(SfDataSourceSettings.ValueMapping) && SfCellSettings.TileType == CellType.Rect) || (SfDataSourceSettings.SfBubbleDataMapping != null && SfCellSettings.TileType == CellType.Bubble && (((string.IsNullOrEmpty(SfDataSourceSettings.ValueMapping) && SfCellSettings.BubbleType != BubbleType.SizeAndColor) || (SfCellSettings.BubbleType == BubbleType.SizeAndColor && string.IsNullOrEmpty(SfDataSourceSettings.SfBubbleDataMapping.Size))))))) ? Legend<TValue>.FormatValue(rectValueList[index], System.Web.HttpUtility.HtmlDecode(SfCellSettings.Format)) : string.Empty;
 
@@ -720,7 +720,7 @@ namespace Syncfusion.Blazor.HeatMap
                     }
                 }
                 __builder.CloseElement();
-                // The gradient legend is drawn only for a linear gradient palette with heat map
+                // The gradient legend is drawn only for a gradient palette in Table mode with rect
                 // cells or colour-based bubbles.
                 if (this.CompleteDataSource != null && this.CompleteDataSource.GetLength(0) > 0 && this.CompleteDataSource.GetLength(1) > 0 && ((SfCellSettings.TileType == CellType.Bubble && (SfCellSettings.BubbleType == BubbleType.Color || SfCellSettings.BubbleType == BubbleType.SizeAndColor)) || SfCellSettings.TileType == CellType.Rect) && SfPaletteSettings.Type == PaletteType.Gradient && SfPaletteSettings.ColorGradientMode == ColorGradientMode.Table)
                 {

@@ -62,7 +62,7 @@ namespace Syncfusion.Blazor.HeatMap
                             {
                                 if (this.SfCellSettings.BubbleType == BubbleType.Color || this.SfCellSettings.BubbleType == BubbleType.SizeAndColor || this.SfCellSettings.TileType == CellType.Rect)
                                 {
-                                    // The gradient pointer is moved only in Auto gradient mode.
+                                    // The gradient pointer is moved only in Table gradient mode.
                                     if (this.SfPaletteSettings.ColorGradientMode == ColorGradientMode.Table)
                                     {
                                         this.Visibility = "visible";
@@ -235,7 +235,7 @@ namespace Syncfusion.Blazor.HeatMap
                 // The Ctrl state comes from the caller rather than the event, so the caller
                 // decides whether the selection is additive.
                 e.CtrlKey = checkCtrlKey;
-                // Selection is only for Default tiles. A touchend selects only after a drag, a
+                // Selection is only for Rect tiles. A touchend selects only after a drag, a
                 // tap-hold, or while a selection already exists, so a plain tap does not change
                 // the selection.
                 if (this.IsHeatMapBoundary(e.ClientX, e.ClientY) && this.AllowSelection && this.SfCellSettings.TileType == CellType.Rect && (e.Type == "mouseup" || e.Type == "mouseleave" || (e.Type == "touchend" && (selectionBounds["width"] > 0 || selectionBounds["height"] > 0 || isCellTapHold || this.selectedRectPosition.Count > 0))))

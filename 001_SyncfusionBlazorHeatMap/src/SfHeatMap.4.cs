@@ -396,7 +396,7 @@ namespace Syncfusion.Blazor.HeatMap
                         {
                             if (this.SfCellSettings.TileType == CellType.Rect)
                             {
-                                // Single-cell selection runs only for shape tiles. A mouse
+                                // Single-cell selection runs only for Rect tiles. A mouse
                                 // qualifies when multi-select is off, unless Ctrl is held with
                                 // nothing selected yet, or a tap-hold is in progress. A touch
                                 // click or touchstart/touchend qualifies only during a tap-hold or
