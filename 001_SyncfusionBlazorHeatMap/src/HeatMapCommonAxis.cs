@@ -1,5 +1,7 @@
 using Microsoft.AspNetCore.Components;
 using System.Collections.Generic;
+using System.Threading.Tasks;
+using Syncfusion.Blazor.Internal;
 
 namespace Syncfusion.Blazor.HeatMap
 {
@@ -8,6 +10,44 @@ namespace Syncfusion.Blazor.HeatMap
     /// </summary>
     public class HeatMapCommonAxis : OwningComponentBase
     {
+        #region Fields
+
+        /// <summary>
+        /// Last values forwarded to the chart; each is compared with its parameter on every
+        /// parameter pass.
+        /// </summary>
+        private bool enableTrim;
+
+        private double increment;
+
+        private double interval;
+
+        private IntervalType intervalType;
+
+        private bool isInversed;
+
+        private string? labelFormat;
+
+        private LabelIntersectAction labelIntersectAction;
+
+        private int labelRotation;
+
+        private LabelType showLabelOn;
+
+        private ValueType valueType;
+
+        private int maxLabelLength;
+
+        private object? maximum;
+
+        private object? minimum;
+
+        private string[]? axisLabels;
+
+        private bool opposedPosition;
+
+        #endregion
+
         #region Public Properties
 
         /// <summary>
@@ -113,6 +153,156 @@ namespace Syncfusion.Blazor.HeatMap
         /// Gets or sets the multi-level labels of the axis.
         /// </summary>
         internal List<HeatMapMultiLevelLabel> SfMultiLevelLabels { get; set; } = new List<HeatMapMultiLevelLabel>();
+
+        #endregion
+
+        #region Protected Methods
+
+        protected override async Task OnInitializedAsync()
+        {
+            await base.OnInitializedAsync();
+            // Seeding these fields before the first parameter pass means the initial values of
+            // these five settings are not reported as changes, unlike the remaining settings,
+            // which still differ from their defaults on the first pass.
+            isInversed= IsInversed;
+            opposedPosition= OpposedPosition;
+            axisLabels= Labels;
+            minimum = Minimum;
+            maximum = Maximum;
+        }
+
+        /// <summary>
+        /// Reports the settings changed since the last parameter pass to the chart, under keys that start
+        /// with the axis prefix ("X" or "Y").
+        /// </summary>
+        /// <param name="parent">The chart.</param>
+        /// <param name="prefix">The axis prefix.</param>
+        /// <returns>Task.</returns>
+        protected async Task UpdateAxisProperties(IHeatMap parent, string prefix)
+        {
+            // Labels, Minimum and Maximum are compared with SfBaseUtils.Equals instead of !=
+            // because they are arrays or objects whose reference comparison would not reflect
+            // their content.
+            if (OpposedPosition != opposedPosition ||
+            IsInversed != isInversed ||
+            !SfBaseUtils.Equals(Labels, axisLabels) ||
+            !SfBaseUtils.Equals(Minimum, minimum) ||
+            !SfBaseUtils.Equals(Maximum, maximum) ||
+            EnableTrim != enableTrim ||
+            Increment != increment ||
+            Interval != interval ||
+            IntervalType != intervalType ||
+            LabelFormat != labelFormat ||
+            LabelIntersectAction != labelIntersectAction ||
+            LabelRotation != labelRotation ||
+            ShowLabelOn != showLabelOn ||
+            ValueType != valueType ||
+            MaxLabelLength != maxLabelLength)
+            {
+                Dictionary<string, object?> propertyChanges = new Dictionary<string, object?>();
+                if (OpposedPosition != opposedPosition)
+                {
+                    // Keys carry the axis prefix so the chart can tell the two axes apart;
+                    // "Minimum", "Maximum" and "EnableTrim" are sent without it.
+                    propertyChanges.Add(prefix + "OpposedPosition", OpposedPosition);
+                    opposedPosition = OpposedPosition;
+                }
+                if (IsInversed != isInversed)
+                {
+                    propertyChanges.Add(prefix + "IsInversed", IsInversed);
+                    isInversed = IsInversed;
+                }
+
+                if (!SfBaseUtils.Equals(Labels, axisLabels))
+                {
+                    propertyChanges.Add(prefix + "Labels", Labels);
+                    axisLabels = Labels;
+                }
+                if (!SfBaseUtils.Equals(Minimum, minimum))
+                {
+                    propertyChanges.Add("Minimum", Minimum);
+                    minimum = Minimum;
+                }
+                if (!SfBaseUtils.Equals(Maximum, maximum))
+                {
+                    propertyChanges.Add("Maximum", Maximum);
+                    maximum = Maximum;
+                }
+                if (EnableTrim != enableTrim)
+                {
+                    propertyChanges.Add("EnableTrim", EnableTrim);
+                    enableTrim = EnableTrim;
+                }
+                if (Increment != increment)
+                {
+                    propertyChanges.Add(prefix + "Increment", Increment);
+                    increment = Increment;
+                }
+                if (Interval != interval)
+                {
+                    propertyChanges.Add(prefix + "Interval", Interval);
+                    interval = Interval;
+                }
+
+                if (IntervalType != intervalType)
+                {
+                    propertyChanges.Add(prefix + "IntervalType", IntervalType);
+                    intervalType = IntervalType;
+                }
+
+                if (LabelFormat != labelFormat)
+                {
+                    propertyChanges.Add(prefix + "LabelFormat", LabelFormat);
+                    labelFormat = LabelFormat;
+                }
+
+                if (LabelIntersectAction != labelIntersectAction)
+                {
+                    // The key is spelled "LabelInterSectAction"; the chart matches it by this
+                    // exact string.
+                    propertyChanges.Add(prefix + "LabelInterSectAction", LabelIntersectAction);
+                    labelIntersectAction = LabelIntersectAction;
+                }
+
+                if (LabelRotation != labelRotation)
+                {
+                    propertyChanges.Add(prefix + "LabelRotation", LabelRotation);
+                    labelRotation = LabelRotation;
+                }
+                if (ShowLabelOn != showLabelOn)
+                {
+                    propertyChanges.Add(prefix + "ShowLabelOn", ShowLabelOn);
+                    showLabelOn = ShowLabelOn;
+                }
+                if (ValueType != valueType)
+                {
+                    propertyChanges.Add(prefix + "ValueType", ValueType);
+                    valueType = ValueType;
+                }
+                if (MaxLabelLength != maxLabelLength)
+                {
+                    propertyChanges.Add(prefix + "MaxLabelLength", MaxLabelLength);
+                    maxLabelLength = MaxLabelLength;
+                }
+
+                // Changes found before the chart has rendered are absorbed into the fields and not
+                // reported.
+                if (parent.IsComponentRendered && propertyChanges.Count > 0)
+                {
+                    await parent?.PropertyChange(propertyChanges);
+                    propertyChanges.Clear();
+                }
+            }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            base.Dispose(disposing);
+            if (disposing)
+            {
+                axisLabels = null;
+            }
+        }
 
         #endregion
 

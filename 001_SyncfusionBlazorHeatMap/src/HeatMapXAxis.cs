@@ -11,43 +11,6 @@ namespace Syncfusion.Blazor.HeatMap
     /// </summary>
     public class HeatMapXAxis : HeatMapCommonAxis
     {
-        #region Fields
-
-        /// <summary>
-        /// Last values forwarded to the chart; each is compared with its parameter on every
-        /// parameter pass.
-        /// </summary>
-        private bool enableTrim;
-
-        private double increment;
-
-        private double interval;
-
-        private IntervalType intervalType;
-
-        private bool isInversed;
-
-        private string? labelFormat;
-
-        private LabelIntersectAction labelIntersectAction;
-
-        private int labelRotation;
-
-        private LabelType showLabelOn;
-
-        private ValueType valueType;
-
-        private int maxLabelLength;
-
-        private object? maximum;
-
-        private object? minimum;
-
-        private string[]? axisLabels;
-
-        private bool opposedPosition;
-
-        #endregion
 
         #region Properties
         [CascadingParameter]
@@ -82,14 +45,6 @@ namespace Syncfusion.Blazor.HeatMap
         protected override async Task OnInitializedAsync()
         {
             await base.OnInitializedAsync();
-            // Seeding these fields before the first parameter pass means the initial values of
-            // these five settings are not reported as changes, unlike the remaining settings,
-            // which still differ from their defaults on the first pass.
-            isInversed= IsInversed;
-            opposedPosition= OpposedPosition;
-            axisLabels= Labels;
-            minimum = Minimum;
-            maximum = Maximum;
             // Registers this axis with the chart under the "xAxis" key.
             this.parent?.UpdateChildProperties("xAxis", this);
         }
@@ -101,120 +56,7 @@ namespace Syncfusion.Blazor.HeatMap
         protected override async Task OnParametersSetAsync()
         {
             await base.OnParametersSetAsync();
-            // Labels, Minimum and Maximum are compared with SfBaseUtils.Equals instead of !=
-            // because they are arrays or objects whose reference comparison would not reflect
-            // their content.
-            if (OpposedPosition != opposedPosition ||
-            IsInversed != isInversed ||
-            !SfBaseUtils.Equals(Labels, axisLabels) ||
-            !SfBaseUtils.Equals(Minimum, minimum) ||
-            !SfBaseUtils.Equals(Maximum, maximum) ||
-            EnableTrim != enableTrim ||
-            Increment != increment ||
-            Interval != interval ||
-            IntervalType != intervalType ||
-            LabelFormat != labelFormat ||
-            LabelIntersectAction != labelIntersectAction ||
-            LabelRotation != labelRotation ||
-            ShowLabelOn != showLabelOn ||
-            ValueType != valueType ||
-            MaxLabelLength != maxLabelLength)
-            {
-                Dictionary<string, object?> propertyChanges = new Dictionary<string, object?>();
-                if (OpposedPosition != opposedPosition)
-                {
-                    // Keys carry an "X" prefix so the chart can tell them apart from the same
-                    // settings of the x-axis; "Minimum", "Maximum" and "EnableTrim" are sent
-                    // without it.
-                    propertyChanges.Add("XOpposedPosition", OpposedPosition);
-                    opposedPosition = OpposedPosition;
-                }
-                if (IsInversed != isInversed)
-                {
-                    propertyChanges.Add("XIsInversed", IsInversed);
-                    isInversed = IsInversed;
-                }
-
-                if (!SfBaseUtils.Equals(Labels, axisLabels))
-                {
-                    propertyChanges.Add("XLabels", Labels);
-                    axisLabels = Labels;
-                }
-                if (!SfBaseUtils.Equals(Minimum, minimum))
-                {
-                    propertyChanges.Add("Minimum", Minimum);
-                    minimum = Minimum;
-                }
-                if (!SfBaseUtils.Equals(Maximum, maximum))
-                {
-                    propertyChanges.Add("Maximum", Maximum);
-                    maximum = Maximum;
-                }
-                if (EnableTrim != enableTrim)
-                {
-                    propertyChanges.Add("EnableTrim", EnableTrim);
-                    enableTrim = EnableTrim;
-                }
-                if (Increment != increment)
-                {
-                    propertyChanges.Add("XIncrement", Increment);
-                    increment = Increment;
-                }
-                if (Interval != interval)
-                {
-                    propertyChanges.Add("XInterval", Interval);
-                    interval = Interval;
-                }
-
-                if (IntervalType != intervalType)
-                {
-                    propertyChanges.Add("XIntervalType", IntervalType);
-                    intervalType = IntervalType;
-                }
-
-                if (LabelFormat != labelFormat)
-                {
-                    propertyChanges.Add("XLabelFormat", LabelFormat);
-                    labelFormat = LabelFormat;
-                }
-
-                if (LabelIntersectAction != labelIntersectAction)
-                {
-                    // The key is spelled "XLabelInterSectAction"; the chart matches it by this
-                    // exact string.
-                    propertyChanges.Add("XLabelInterSectAction", LabelIntersectAction);
-                    labelIntersectAction = LabelIntersectAction;
-                }
-
-                if (LabelRotation != labelRotation)
-                {
-                    propertyChanges.Add("XLabelRotation", LabelRotation);
-                    labelRotation = LabelRotation;
-                }
-                if (ShowLabelOn != showLabelOn)
-                {
-                    propertyChanges.Add("XShowLabelOn", ShowLabelOn);
-                    showLabelOn = ShowLabelOn;
-                }
-                if (ValueType != valueType)
-                {
-                    propertyChanges.Add("XValueType", ValueType);
-                    valueType = ValueType;
-                }
-                if (MaxLabelLength != maxLabelLength)
-                {
-                    propertyChanges.Add("XMaxLabelLength", MaxLabelLength);
-                    maxLabelLength = MaxLabelLength;
-                }
-
-                // Changes found before the chart has rendered are absorbed into the fields and not
-                // reported.
-                if (this.parent!.IsComponentRendered && propertyChanges.Count > 0)
-                {
-                    await this.parent?.PropertyChange(propertyChanges);
-                    propertyChanges.Clear();
-                }
-            }
+            await this.UpdateAxisProperties(this.parent, "X");
         }
 
         /// <summary>
@@ -243,7 +85,6 @@ namespace Syncfusion.Blazor.HeatMap
             if (disposing)
             {
                 parent = null;
-                axisLabels = null;
                 Labels = null;
                 SfHeatMapBorder = null;
                 SfMultiLevelLabels = null;

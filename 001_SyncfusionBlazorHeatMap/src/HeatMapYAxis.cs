@@ -11,43 +11,6 @@ namespace Syncfusion.Blazor.HeatMap
     /// </summary>
     public class HeatMapYAxis : HeatMapCommonAxis
     {
-        #region Fields
-
-        /// <summary>
-        /// Last values forwarded to the chart; each is compared with its parameter on every
-        /// parameter pass.
-        /// </summary>
-        private bool enableTrim;
-
-        private double increment;
-
-        private double interval;
-
-        private IntervalType intervalType;
-
-        private bool isInversed;
-
-        private string? labelFormat;
-
-        private LabelIntersectAction labelIntersectAction;
-
-        private int labelRotation;
-
-        private LabelType showLabelOn;
-
-        private ValueType valueType;
-
-        private int maxLabelLength;
-
-        private object? maximum;
-
-        private object? minimum;
-
-        private string[]? axisLabels;
-
-        private bool opposedPosition;
-
-        #endregion
 
         #region Properties
         [CascadingParameter]
@@ -82,14 +45,6 @@ namespace Syncfusion.Blazor.HeatMap
         protected override async Task OnInitializedAsync()
         {
             await base.OnInitializedAsync();
-            // Seeding these fields before the first parameter pass means the initial values of
-            // these five settings are not reported as changes, unlike the remaining settings,
-            // which still differ from their defaults on the first pass.
-            isInversed= IsInversed;
-            opposedPosition= OpposedPosition;
-            axisLabels= Labels;
-            minimum = Minimum;
-            maximum = Maximum;
             // Registers this axis with the chart under the "yAxis" key.
             this.parent?.UpdateChildProperties("yAxis", this);
         }
@@ -101,120 +56,7 @@ namespace Syncfusion.Blazor.HeatMap
         protected override async Task OnParametersSetAsync()
         {
             await base.OnParametersSetAsync();
-            // Labels, Minimum and Maximum are compared with SfBaseUtils.Equals instead of !=
-            // because they are arrays or objects whose reference comparison would not reflect
-            // their content.
-            if (OpposedPosition != opposedPosition ||
-            IsInversed != isInversed ||
-            !SfBaseUtils.Equals(Labels, axisLabels) ||
-            !SfBaseUtils.Equals(Minimum, minimum) ||
-            !SfBaseUtils.Equals(Maximum, maximum) ||
-            EnableTrim != enableTrim ||
-            Increment != increment ||
-            Interval != interval ||
-            IntervalType != intervalType ||
-            LabelFormat != labelFormat ||
-            LabelIntersectAction != labelIntersectAction ||
-            LabelRotation != labelRotation ||
-            ShowLabelOn != showLabelOn ||
-            ValueType != valueType ||
-            MaxLabelLength != maxLabelLength)
-            {
-                Dictionary<string, object?> propertyChanges = new Dictionary<string, object?>();
-                if (OpposedPosition != opposedPosition)
-                {
-                    // Keys carry a "Y" prefix so the chart can tell them apart from the same
-                    // settings of the x-axis; "Minimum", "Maximum" and "EnableTrim" are sent
-                    // without it.
-                    propertyChanges.Add("YOpposedPosition", OpposedPosition);
-                    opposedPosition = OpposedPosition;
-                }
-                if (IsInversed != isInversed)
-                {
-                    propertyChanges.Add("YIsInversed", IsInversed);
-                    isInversed = IsInversed;
-                }
-
-                if (!SfBaseUtils.Equals(Labels, axisLabels))
-                {
-                    propertyChanges.Add("YLabels", Labels);
-                    axisLabels = Labels;
-                }
-                if (!SfBaseUtils.Equals(Minimum, minimum))
-                {
-                    propertyChanges.Add("Minimum", Minimum);
-                    minimum = Minimum;
-                }
-                if (!SfBaseUtils.Equals(Maximum, maximum))
-                {
-                    propertyChanges.Add("Maximum", Maximum);
-                    maximum = Maximum;
-                }
-                if (EnableTrim != enableTrim)
-                {
-                    propertyChanges.Add("EnableTrim", EnableTrim);
-                    enableTrim = EnableTrim;
-                }
-                if (Increment != increment)
-                {
-                    propertyChanges.Add("YIncrement", Increment);
-                    increment = Increment;
-                }
-                if (Interval != interval)
-                {
-                    propertyChanges.Add("YInterval", Interval);
-                    interval = Interval;
-                }
-
-                if (IntervalType != intervalType)
-                {
-                    propertyChanges.Add("YIntervalType", IntervalType);
-                    intervalType = IntervalType;
-                }
-
-                if (LabelFormat != labelFormat)
-                {
-                    propertyChanges.Add("YLabelFormat", LabelFormat);
-                    labelFormat = LabelFormat;
-                }
-
-                if (LabelIntersectAction != labelIntersectAction)
-                {
-                    // The key is spelled "YLabelInterSectAction"; the chart matches it by this
-                    // exact string.
-                    propertyChanges.Add("YLabelInterSectAction", LabelIntersectAction);
-                    labelIntersectAction = LabelIntersectAction;
-                }
-
-                if (LabelRotation != labelRotation)
-                {
-                    propertyChanges.Add("YLabelRotation", LabelRotation);
-                    labelRotation = LabelRotation;
-                }
-                if (ShowLabelOn != showLabelOn)
-                {
-                    propertyChanges.Add("YShowLabelOn", ShowLabelOn);
-                    showLabelOn = ShowLabelOn;
-                }
-                if (ValueType != valueType)
-                {
-                    propertyChanges.Add("YValueType", ValueType);
-                    valueType = ValueType;
-                }
-                if (MaxLabelLength != maxLabelLength)
-                {
-                    propertyChanges.Add("YMaxLabelLength", MaxLabelLength);
-                    maxLabelLength = MaxLabelLength;
-                }
-
-                // Changes found before the chart has rendered are absorbed into the fields and not
-                // reported.
-                if (this.parent!.IsComponentRendered && propertyChanges.Count > 0)
-                {
-                    await this.parent?.PropertyChange(propertyChanges);
-                    propertyChanges.Clear();
-                }
-            }
+            await this.UpdateAxisProperties(this.parent, "Y");
         }
 
         /// <summary>
@@ -243,7 +85,6 @@ namespace Syncfusion.Blazor.HeatMap
             if (disposing)
             {
                 parent = null;
-                axisLabels = null;
                 Labels = null;
                 SfHeatMapBorder = null;
                 SfMultiLevelLabels = null;
