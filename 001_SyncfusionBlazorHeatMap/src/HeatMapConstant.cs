@@ -297,6 +297,11 @@ namespace Syncfusion.Blazor.HeatMap
         internal const string JS_EXPORT = "sfExport.export";
 
         /// <summary>
+        /// The JS interop function name that saves a PDF written on the server, in the same export script.
+        /// </summary>
+        internal const string JS_DOWNLOAD_PDF = "sfExport.downloadPdf";
+
+        /// <summary>
         /// The color used for a toggled-off legend item.
         /// </summary>
         internal const string TOGGLECOLOR = "#D3D3D3";

@@ -646,7 +646,7 @@ namespace Syncfusion.Blazor.HeatMap
                                 // When a cell is selected, only its label stays fully opaque; the
                                 // others drop to 0.3. This writes the component's Opacity
                                 // property, which the border rect also uses.
-                                Opacity = selectedRectPosition.Count > 0 ? (selectedRectPosition[0].ID == (ID + "_HeatMapRectLabels_" + index) ? 1 : 0.3) : 1;
+                                Opacity = selectedRectPosition.Count > 0 ? (HeatMapHelper.IsCellSelected(selectedRectPosition, ID + "_HeatMapRect_" + (index + 1), AllowSelection) ? 1 : 0.3) : 1;
                                 // Without an explicit colour, the text colour is a saturated
                                 // variant of the cell's palette colour, which keeps it readable
                                 // against that fill.

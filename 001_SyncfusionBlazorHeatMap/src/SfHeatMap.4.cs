@@ -374,7 +374,7 @@ namespace Syncfusion.Blazor.HeatMap
                         {
                             if (e.Type == "dblclick" || isDoubleTap)
                             {
-                                // Rendering is turned off before a double-click handler runs,
+                                // Rendering is turned off while a double-click handler runs,
                                 // which avoids a redraw triggered by the double-click itself.
                                 this._shouldRender = false;
                                 CellDoubleClickEventArgs args = new CellDoubleClickEventArgs
@@ -387,6 +387,7 @@ namespace Syncfusion.Blazor.HeatMap
                                     CellElement = new ElementReference(e.Target),
                                 };
                                 await this.Event.CellDoubleClicked.InvokeAsync(args);
+                                this._shouldRender = true;
                             }
                         }
                         _ = e.Target;
@@ -495,10 +496,7 @@ namespace Syncfusion.Blazor.HeatMap
                                     if (this.ToggleColloctions.Find(e => (e.Value == this.ColorCollection[i].Value)) != null)
                                     {
                                         int toggleIndex = this.ToggleColloctions.FindIndex(e => (e.Value == this.ColorCollection[i].Value));
-                                        // The entry at the loop index takes the inverse of the
-                                        // entry found by value, so the two lists must stay in the
-                                        // same order for the right range to flip.
-                                        this.ToggleColloctions[index].Visible = !this.ToggleColloctions[toggleIndex].Visible;
+                                        this.ToggleColloctions[toggleIndex].Visible = !this.ToggleColloctions[toggleIndex].Visible;
                                         // With a smart legend and no value property, the last
                                         // colour mirrors the second-to-last one. Toggling the
                                         // second-to-last entry hides or shows both together.

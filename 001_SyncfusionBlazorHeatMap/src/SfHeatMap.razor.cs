@@ -304,7 +304,7 @@ namespace Syncfusion.Blazor.HeatMap
             HeatMapAxisModule = new Axis<TValue>(this);
             HeatMapPaletteModule = new Palette<TValue>(this);
             HeatMapDataSourceModule = new DataSource<TValue>(this);
-            HeatMapTooltipModule = new Tooltip<TValue>(this);
+            TooltipModule = HeatMapTooltipModule = new Tooltip<TValue>(this);
 
             string heatMapClass = "e-control e-heatmap e-lib e-touch";
             if (!string.IsNullOrEmpty(this.CssClass))
@@ -354,6 +354,10 @@ namespace Syncfusion.Blazor.HeatMap
                 await this.PropertyChange(this.PropertyChanges);
                 this.PropertyChanges?.Clear();
             }
+            else if (!this.IsRendered)
+            {
+                this.PropertyChanges?.Clear();
+            }
         }
 
         internal override async Task OnAfterScriptRendered()
@@ -367,6 +371,9 @@ namespace Syncfusion.Blazor.HeatMap
         /// <param name="firstRender">"boolean value that represents the visible state of object".</param>
         protected override async Task OnAfterRenderAsync(bool firstRender)
         {
+            // A cell or legend rendering handler turned rendering off for the parent's redraw it
+            // caused in this render; later changes draw again.
+            this._shouldRender = true;
             if (firstRender)
             {
                 await this.WireEvents();
@@ -589,8 +596,9 @@ namespace Syncfusion.Blazor.HeatMap
         /// <param name="orientation">Defines the <c>orientation</c> of the PDF document.</param>
         /// <param name="allowDownload">Specifies the file will be downloaded at client side or saved to server disk.</param>
         /// <remarks>
-        /// By default, allowDownload option is <c>true</c>.If false, the exported file will be saved to server disk.
+        /// By default, allowDownload option is <c>true</c>.If false, the exported file is not downloaded but returned as a data URL.
         /// </remarks>
+        /// <returns>The data URL of the exported file; empty for a downloaded PDF.</returns>
         /// <example>
         /// @code {
         ///    public async void Export(ExportType type)
@@ -599,9 +607,9 @@ namespace Syncfusion.Blazor.HeatMap
         ///     }
         /// }
         /// </example>
-        public async Task ExportAsync(ExportType type, string fileName, Syncfusion.PdfExport.PdfPageOrientation? orientation = null, bool allowDownload = true)
+        public async Task<string> ExportAsync(ExportType type, string fileName, Syncfusion.PdfExport.PdfPageOrientation? orientation = null, bool allowDownload = true)
         {
-            await this.printExport.Export(type, fileName, this.ID, orientation, allowDownload);
+            return await this.printExport.Export(type, fileName, this.ID, orientation, allowDownload);
         }
 
         /// <summary>
@@ -1077,8 +1085,9 @@ namespace Syncfusion.Blazor.HeatMap
         [EditorBrowsable(EditorBrowsableState.Never)]
         public async Task ResizeBound(double height, double width)
         {
-            // The height and width from script are not used. The layout is recalculated from the
-            // component's own state.
+            // The height and width from script are not used. The element is measured again and
+            // the layout is recalculated from that size.
+            this.CalculateAvailableSize(await this.InvokeMethod<string>(HeatMapConstant.JS_GETELEMENTSIZE, false, this.Element, this.ID));
             this.LoadHeatMap();
             await this.InvokeAsync(() =>
             {

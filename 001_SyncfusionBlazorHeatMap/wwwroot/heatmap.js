@@ -79,8 +79,10 @@
         return { left: point.clientX, top: point.clientY, right: point.clientX, bottom: point.clientY, width: 0, height: 0 };
     }
 
-    function isTemplateRendered(state) {
-        return !!document.getElementById(state.id + '_Tooltip');
+    // A template tooltip is rendered while the pointer is on the cells.
+    function isTemplateRendered(state, e) {
+        const point = pointOf(e);
+        return isOnCells(state, point.clientX, point.clientY);
     }
 
     // Drag selection: rectangle between the press point and the pointer, kept inside the cells.
@@ -158,7 +160,7 @@
                 return;
             }
         }
-        invoke(state, 'HeatMapMouseMove', [mouseArgs(state, e), elementSize(state), isTemplateRendered(state), false], 'move');
+        invoke(state, 'HeatMapMouseMove', [mouseArgs(state, e), elementSize(state), isTemplateRendered(state, e), false], 'move');
     }
 
     function onMouseUp(state, e) {
@@ -205,11 +207,11 @@
         state.tapHold = false;
         // A touch held for half a second is a tap-hold.
         state.touchTimer = setTimeout(function () { state.tapHold = true; }, 500);
-        invoke(state, 'HeatMapMouseMove', [mouseArgs(state, e, 'touchstart'), elementSize(state), isTemplateRendered(state), true], 'move');
+        invoke(state, 'HeatMapMouseMove', [mouseArgs(state, e, 'touchstart'), elementSize(state), isTemplateRendered(state, e), true], 'move');
     }
 
     function onTouchMove(state, e) {
-        invoke(state, 'HeatMapMouseMove', [mouseArgs(state, e), elementSize(state), isTemplateRendered(state), true], 'move');
+        invoke(state, 'HeatMapMouseMove', [mouseArgs(state, e), elementSize(state), isTemplateRendered(state, e), true], 'move');
     }
 
     function onTouchEnd(state, e) {
@@ -280,16 +282,10 @@
         return span.innerHTML;
     }
 
-    // The element the tooltip is drawn in: the tooltip host the component renders, or one made here.
+    // The element the tooltip is drawn in: the tooltip host the component renders. There is none
+    // when tooltips are off or a template shows them.
     function tooltipHost(state, tooltipId) {
-        let host = document.getElementById(tooltipId);
-        if (!host) {
-            host = document.createElement('div');
-            host.id = tooltipId;
-            host.style.cssText = 'pointer-events:none; position:absolute; z-index:1; left:0; top:0;';
-            state.element.appendChild(host);
-        }
-        return host;
+        return document.getElementById(tooltipId);
     }
 
     window.sfBlazor = window.sfBlazor || {};
@@ -389,6 +385,9 @@
             textStyle = textStyle || {};
             const dark = isDark(theme);
             const host = tooltipHost(state, tooltipId);
+            if (!host) {
+                return;
+            }
             let tip = document.getElementById(tooltipId + '_text');
             if (!tip) {
                 tip = document.createElement('div');

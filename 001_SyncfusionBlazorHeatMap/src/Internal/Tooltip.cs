@@ -147,7 +147,7 @@ namespace Syncfusion.Blazor.HeatMap.Internal
                     builder.AddContent(index++, this.heatMapInstance.HeatMapAxisModule.XYLabel);
                 }
 
-                builder.CloseComponent();
+                builder.CloseElement();
             };
         }
 
