@@ -9,7 +9,8 @@ if (string.IsNullOrEmpty(builder.Configuration["urls"]))
 
 // Serves the referenced libraries' wwwroot under _content/NAME/ also outside Development.
 builder.WebHost.UseStaticWebAssets();
-builder.Services.AddRazorComponents().AddInteractiveServerComponents();
+// An exported image comes back from the browser as one data URL, larger than the default 32 KB message.
+builder.Services.AddRazorComponents().AddInteractiveServerComponents().AddHubOptions(options => options.MaximumReceiveMessageSize = 10 * 1024 * 1024);
 
 var app = builder.Build();
 app.UseAntiforgery();
