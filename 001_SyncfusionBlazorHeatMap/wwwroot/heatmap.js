@@ -155,6 +155,10 @@
         if (state.down && state.down.onCell && state.allowSelection && state.enableMultiSelect && state.isRect) {
             const bounds = dragBounds(state, e);
             if (state.dragBounds || bounds.width > 3 || bounds.height > 3) {
+                if (!state.dragBounds) {
+                    // The tooltip of the cell where the drag began would cover the rectangle.
+                    window.sfBlazor.HeatMap.fadeOut(state.id, true, false);
+                }
                 state.dragBounds = bounds;
                 drawSelectionRect(state, bounds);
                 return;
