@@ -132,6 +132,7 @@
         if (isAfterTouch(state, e)) {
             return;
         }
+        clearTimeout(state.touchTimer);
         const part = partOf(state, targetOf(e));
         invoke(state, 'TriggerMouseDownEvent', mouseEventArgs(state, e, part));
         if (isDraggable(state, part)) {
@@ -173,10 +174,13 @@
         if (isAfterTouch(state, e)) {
             return;
         }
+        endDrag(state, e);
+        clearTimeout(state.touchTimer);
         if (e.type === 'touchend') {
             state.lastTouch = Date.now();
+            // Touch tooltips are taken away after a moment, as there is no pointer to leave.
+            state.touchTimer = setTimeout(function () { tooltip(state, e, partOf(state, null)); }, 1500);
         }
-        endDrag(state, e);
         invoke(state, 'TriggerMouseUpEvent', mouseEventArgs(state, e, partOf(state, targetOf(e))));
     }
 
@@ -530,6 +534,7 @@
                 cancelAnimationFrame(state.animation.frame);
             }
             clearTimeout(state.resizeTimer);
+            clearTimeout(state.touchTimer);
             state.listeners.forEach(function (item) { item[0].removeEventListener(item[1], item[2], item[3]); });
             delete instances[id];
         }
