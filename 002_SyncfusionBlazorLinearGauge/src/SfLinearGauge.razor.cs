@@ -849,7 +849,7 @@ namespace Syncfusion.Blazor.LinearGauge
                             {
                                 // Falls back to an empty rectangle when this axis has no pointer
                                 // bounds yet.
-                                DomRect pointerRect = AxisRender.PointerBounds[i].Count > 0 ? AxisRender.PointerBounds[i][j] : new DomRect();
+                                DomRect pointerRect = AxisRender.PointerBounds[i].Count > 0 ? AxisRender.PointerBounds[i][j] ?? new DomRect() : new DomRect();
                                 // Under whole-gauge animation a pointer with no duration of its
                                 // own borrows an equal share of the component duration; otherwise
                                 // the pointer's own duration is used.

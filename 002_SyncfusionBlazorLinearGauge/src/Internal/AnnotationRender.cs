@@ -1,6 +1,5 @@
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
-using static Syncfusion.Blazor.LinearGauge.Annotation;
 
 namespace Syncfusion.Blazor.LinearGauge.Internal
 {

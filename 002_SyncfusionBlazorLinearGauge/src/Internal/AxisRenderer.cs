@@ -424,7 +424,7 @@ namespace Syncfusion.Blazor.LinearGauge.Internal
                 };
 
                 left = margin.Left;
-                top = (this.TitleBounds.X == 0) ? margin.Top : this.TitleBounds.Y;
+                top = (this.TitleBounds.Y == 0) ? margin.Top : this.TitleBounds.Y;
                 height = this.AvailableSize.Height - top - margin.Bottom;
                 width = this.AvailableSize.Width - margin.Left - margin.Right;
                 this.ActualRect = new DomRect()

@@ -1,5 +1,4 @@
 using Microsoft.AspNetCore.Components;
-using Syncfusion.Blazor.Internal.Service;
 using System.Globalization;
 using System;
 

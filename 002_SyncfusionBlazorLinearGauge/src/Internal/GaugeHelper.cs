@@ -893,9 +893,10 @@ namespace Syncfusion.Blazor.LinearGauge.Internal
             if (!this.sizePerCharacter.TryGetValue(key, out charSize))
             {
                 // The base width is looked up in the font's character table by the character
-                // itself.
+                // itself. A character missing from the table keeps the fallback of three quarters
+                // of the font size, converted to the table's 16 px scale.
                 double baseCharWidth = this.baseFont * 0.75;
-                this.fontInfo.Chars.TryGetValue(character, out baseCharWidth);
+                baseCharWidth = this.fontInfo.Chars.TryGetValue(character, out double charWidth) ? charWidth : (baseCharWidth * 16) / this.baseFont;
                 this.sizePerCharacter[key] = new Size()
                 {
                     Width = (baseCharWidth * this.baseFont) / 16,

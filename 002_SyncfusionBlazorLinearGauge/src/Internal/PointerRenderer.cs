@@ -141,9 +141,9 @@ namespace Syncfusion.Blazor.LinearGauge.Internal
                     this.parent.Axes[axisIndex].AxisValues.PointerValue[i] = this.currentValue;
                 }
 
-                // A zero-width pointer or a value outside the visible range gets no bounds entry.
-                // As a result PointerBounds can be shorter than axis.Pointers, and index-based
-                // lookups elsewhere depend on that.
+                // A zero-width pointer or a value outside the visible range gets a null bounds
+                // entry, so PointerBounds stays aligned with axis.Pointers for the index-based
+                // lookups elsewhere.
                 if (pointer.Width > 0 && WithinRange(this.currentValue, -1, -1, visibleRange.Max, visibleRange.Min, "pointer"))
                 {
                     if (pointer.Type == Point.Marker)
@@ -154,6 +154,10 @@ namespace Syncfusion.Blazor.LinearGauge.Internal
                     {
                         this.CalculateBarBounds(axis, axisIndex, pointer, i);
                     }
+                }
+                else
+                {
+                    this.PointerBounds.Add(null);
                 }
             }
         }
@@ -192,7 +196,7 @@ namespace Syncfusion.Blazor.LinearGauge.Internal
             // Text markers are sized from the measured text. All other marker types use the
             // configured pointer size.
             double textWidth = pointer.MarkerType == MarkerType.Text ? textSize.Width : pointer.Width;
-            double textHeight = pointer.MarkerType == MarkerType.Text ? textSize.Width : pointer.Height;
+            double textHeight = pointer.MarkerType == MarkerType.Text ? textSize.Height : pointer.Height;
             if (this.parent.Orientation == Orientation.Vertical)
             {
                 if (pointer.Position == Position.Auto)
@@ -385,7 +389,12 @@ namespace Syncfusion.Blazor.LinearGauge.Internal
                 // zero-length axis produces none.
                 if (this.parent.AxisRender.PointerBounds[axisIndex].Count > 0)
                 {
-                    if (pointer.Type == Point.Bar)
+                    // A pointer without bounds gets a null option, which the pointer markup skips.
+                    if (this.parent.AxisRender.PointerBounds[axisIndex][j] == null)
+                    {
+                        this.PointerOptions.Add(null);
+                    }
+                    else if (pointer.Type == Point.Bar)
                     {
                         this.DrawBarPointer(axisIndex, pointer, j);
                     }
@@ -498,7 +507,7 @@ namespace Syncfusion.Blazor.LinearGauge.Internal
                 // definition only for a non-empty id.
                 options.LinearColor = this.pointerLinearstring;
                 options.RadialColor = this.pointerRadialString;
-                options.Label = "Pointer : " + pointer.PointerValue.ToString(this.culture);
+                options.Label = "Pointer : " + pointer.CurrentValue.ToString(this.culture);
                 options.DashArray = string.IsNullOrEmpty(options.DashArray) ? string.Empty : options.DashArray;
                 // Fill falls back from the gradient url to the pointer colour, then to the theme
                 // pointer colour.
@@ -560,13 +569,13 @@ namespace Syncfusion.Blazor.LinearGauge.Internal
             // such as 50 becomes 50%, while a value already containing % is kept as it is. A value
             // that is neither an integer nor contains % throws a parse error.
             radialGradient.Radius = !string.IsNullOrEmpty(radialGradient.Radius) ? radialGradient.Radius.Contains('%') ? radialGradient.Radius : int.Parse(radialGradient.Radius, CultureInfo.InvariantCulture).ToString(this.culture) + "%" : string.Empty;
-            radialGradient.OuterPosition.X = radialGradient.OuterPosition != null && !string.IsNullOrEmpty(radialGradient.OuterPosition.X) ? this.ProcessGradientString(radialGradient.OuterPosition.X) : string.Empty;
-            radialGradient.OuterPosition.Y = radialGradient.OuterPosition != null && !string.IsNullOrEmpty(radialGradient.OuterPosition.Y) ? this.ProcessGradientString(radialGradient.OuterPosition.Y) : string.Empty;
-            radialGradient.InnerPosition.X = radialGradient.InnerPosition != null && !string.IsNullOrEmpty(radialGradient.InnerPosition.X) ? this.ProcessGradientString(radialGradient.InnerPosition.X) : string.Empty;
-            radialGradient.InnerPosition.Y = radialGradient.InnerPosition != null && !string.IsNullOrEmpty(radialGradient.InnerPosition.Y) ? this.ProcessGradientString(radialGradient.InnerPosition.Y) : string.Empty;
+            radialGradient.OuterPosition?.X = radialGradient.OuterPosition != null && !string.IsNullOrEmpty(radialGradient.OuterPosition.X) ? this.ProcessGradientString(radialGradient.OuterPosition.X) : string.Empty;
+            radialGradient.OuterPosition?.Y = radialGradient.OuterPosition != null && !string.IsNullOrEmpty(radialGradient.OuterPosition.Y) ? this.ProcessGradientString(radialGradient.OuterPosition.Y) : string.Empty;
+            radialGradient.InnerPosition?.X = radialGradient.InnerPosition != null && !string.IsNullOrEmpty(radialGradient.InnerPosition.X) ? this.ProcessGradientString(radialGradient.InnerPosition.X) : string.Empty;
+            radialGradient.InnerPosition?.Y = radialGradient.InnerPosition != null && !string.IsNullOrEmpty(radialGradient.InnerPosition.Y) ? this.ProcessGradientString(radialGradient.InnerPosition.Y) : string.Empty;
             // The gradient id is shared by every pointer of this gauge. It is set when any radius
             // or position value is present.
-            this.pointerRadialString = !string.IsNullOrEmpty(radialGradient.Radius) || !string.IsNullOrEmpty(radialGradient.OuterPosition.X) || !string.IsNullOrEmpty(radialGradient.OuterPosition.Y) || !string.IsNullOrEmpty(radialGradient.OuterPosition.X) || !string.IsNullOrEmpty(radialGradient.InnerPosition.Y) ? this.parent.ID + "_pointer_radialGradient" : string.Empty;
+            this.pointerRadialString = !string.IsNullOrEmpty(radialGradient.Radius) || !string.IsNullOrEmpty(radialGradient.OuterPosition?.X) || !string.IsNullOrEmpty(radialGradient.OuterPosition?.Y) || !string.IsNullOrEmpty(radialGradient.InnerPosition?.X) || !string.IsNullOrEmpty(radialGradient.InnerPosition?.Y) ? this.parent.ID + "_pointer_radialGradient" : string.Empty;
             // Returns a url reference only when a radius exists. Without one the fill falls back
             // to a solid colour.
             return string.IsNullOrEmpty(radialGradient.Radius) ? string.Empty : "url(#" + this.pointerRadialString + ")";

@@ -57,7 +57,7 @@ namespace Syncfusion.Blazor.LinearGauge.Internal
                     // A positive offset goes through StringToNumber against half the available
                     // height or width, so a percentage is taken of that half; zero or negative
                     // offsets are used as plain numbers.
-                    if (Convert.ToInt32(range.Offset, this.culture) > 0)
+                    if (SfLinearGauge.StringToNumber(range.Offset, 1) > 0)
                     {
                         offset = SfLinearGauge.StringToNumber(range.Offset, (this.parent.Orientation == Orientation.Vertical) ? this.parent.AxisRender.AvailableSize.Height / 2 : this.parent.AxisRender.AvailableSize.Width / 2);
                     }
@@ -265,14 +265,14 @@ namespace Syncfusion.Blazor.LinearGauge.Internal
             this.radialColorString = string.Empty;
             RadialGradient radialRang = range.RadialGradient!;
             radialRang.Radius = !IsNullOrEmpty(radialRang.Radius) ? this.ProcessGradientString(radialRang.Radius) : string.Empty;
-            // OuterPosition and InnerPosition must not be null here, since their members are
-            // assigned before the null checks in the conditions are evaluated.
-            radialRang.OuterPosition!.X = (radialRang.OuterPosition != null && !IsNullOrEmpty(radialRang.OuterPosition.X)) ? this.ProcessGradientString(radialRang.OuterPosition.X) : string.Empty;
-            radialRang.OuterPosition.Y = (radialRang.OuterPosition != null && !IsNullOrEmpty(radialRang.OuterPosition.Y)) ? this.ProcessGradientString(radialRang.OuterPosition.Y) : string.Empty;
-            radialRang.InnerPosition!.X = (radialRang.InnerPosition != null && !IsNullOrEmpty(radialRang.InnerPosition.X)) ? this.ProcessGradientString(radialRang.InnerPosition.X) : string.Empty;
-            radialRang.InnerPosition.Y = (radialRang.InnerPosition != null && !IsNullOrEmpty(radialRang.InnerPosition.Y)) ? this.ProcessGradientString(radialRang.InnerPosition.Y) : string.Empty;
+            // A gradient without position tags has no OuterPosition or InnerPosition; those
+            // values are then left unset.
+            radialRang.OuterPosition?.X = (radialRang.OuterPosition != null && !IsNullOrEmpty(radialRang.OuterPosition.X)) ? this.ProcessGradientString(radialRang.OuterPosition.X) : string.Empty;
+            radialRang.OuterPosition?.Y = (radialRang.OuterPosition != null && !IsNullOrEmpty(radialRang.OuterPosition.Y)) ? this.ProcessGradientString(radialRang.OuterPosition.Y) : string.Empty;
+            radialRang.InnerPosition?.X = (radialRang.InnerPosition != null && !IsNullOrEmpty(radialRang.InnerPosition.X)) ? this.ProcessGradientString(radialRang.InnerPosition.X) : string.Empty;
+            radialRang.InnerPosition?.Y = (radialRang.InnerPosition != null && !IsNullOrEmpty(radialRang.InnerPosition.Y)) ? this.ProcessGradientString(radialRang.InnerPosition.Y) : string.Empty;
 
-            this.radialColorString = !IsNullOrEmpty(radialRang.Radius) || !IsNullOrEmpty(radialRang.OuterPosition.X) || !IsNullOrEmpty(radialRang.InnerPosition.X) || !IsNullOrEmpty(radialRang.InnerPosition.Y) ? this.parent!.ID + "_RadialGradient_range_" + index.ToString() : string.Empty;
+            this.radialColorString = !IsNullOrEmpty(radialRang.Radius) || !IsNullOrEmpty(radialRang.OuterPosition?.X) || !IsNullOrEmpty(radialRang.OuterPosition?.Y) || !IsNullOrEmpty(radialRang.InnerPosition?.X) || !IsNullOrEmpty(radialRang.InnerPosition?.Y) ? this.parent!.ID + "_RadialGradient_range_" + index.ToString() : string.Empty;
             if (this.radialColorString == string.Empty)
             {
                 return string.Empty;

@@ -1,6 +1,5 @@
 using Microsoft.AspNetCore.Components;
 using Syncfusion.Blazor.Internal;
-using static Syncfusion.Blazor.LinearGauge.Annotation;
 
 namespace Syncfusion.Blazor.LinearGauge.Internal
 {
@@ -111,8 +110,8 @@ namespace Syncfusion.Blazor.LinearGauge.Internal
                 // and an empty format uses plain ToString.
                 this.TooltipSetting.PointerValue = !string.IsNullOrEmpty(this.parent.TooltipSettings.Format) ?
                                                             this.parent.TooltipSettings.Format.Contains("{value}", StringComparison.InvariantCulture) ?
-                                                            this.parent.TooltipSettings.Format.Replace("{value}", axis.Pointers[index].PointerValue.ToString(), StringComparison.InvariantCulture) :
-                                                            this.parent.Axes[axisIndex].Pointers[index].PointerValue.ToString(this.parent.TooltipSettings.Format) : axis.Pointers[index].PointerValue.ToString();
+                                                            this.parent.TooltipSettings.Format.Replace("{value}", axis.Pointers[index].CurrentValue.ToString(), StringComparison.InvariantCulture) :
+                                                            this.parent.Axes[axisIndex].Pointers[index].CurrentValue.ToString(this.parent.TooltipSettings.Format) : axis.Pointers[index].CurrentValue.ToString();
                 var pointerTooltip = this.parent.TooltipSettings.TextStyle;
                 // Font size is resolved before the template check because the template branch
                 // below parses it.
@@ -348,7 +347,7 @@ namespace Syncfusion.Blazor.LinearGauge.Internal
                 {
                     // Markers are centred, and other pointers snap to the top edge, or to the
                     // bottom edge when inversed.
-                    pointerY = this.parent.Axes[axisIndex].Pointers[pointerIndex].Type == PointerType.Marker ? pointerY + height / 2 + padding : !this.parent.Axes[axisIndex].IsInversed ? pointerY + padding : pointerY + height + padding;
+                    pointerY = this.parent.Axes[axisIndex].Pointers[pointerIndex].Type == Point.Marker ? pointerY + height / 2 + padding : !this.parent.Axes[axisIndex].IsInversed ? pointerY + padding : pointerY + height + padding;
                 }
             }
             else
@@ -364,7 +363,7 @@ namespace Syncfusion.Blazor.LinearGauge.Internal
                 {
                     // Markers are centred horizontally, and other pointers use the right edge, or
                     // the left edge when inversed.
-                    pointerX = this.parent.Axes[axisIndex].Pointers[pointerIndex].Type == PointerType.Marker ? pointerX + width / 2 + padding : !this.parent.Axes[axisIndex].IsInversed ? pointerX + width + padding : pointerX + padding;
+                    pointerX = this.parent.Axes[axisIndex].Pointers[pointerIndex].Type == Point.Marker ? pointerX + width / 2 + padding : !this.parent.Axes[axisIndex].IsInversed ? pointerX + width + padding : pointerX + padding;
                 }
             }
             return new Points() { X = pointerX, Y = pointerY };
