@@ -95,8 +95,8 @@ namespace Syncfusion.Blazor.LinearGauge
         public string Template { get; set; }
 
         /// <summary>
-        /// Compared by reference, so a new array with the same entries still counts as a change,
-        /// and changing items in the same array does not.
+        /// A copy of the entries, compared item by item, so a new array with the same entries
+        /// (as markup builds on every render) does not count as a change.
         /// </summary>
         private string[] type;
 
@@ -181,9 +181,8 @@ namespace Syncfusion.Blazor.LinearGauge
         protected override async Task OnParametersSetAsync()
         {
             await base.OnParametersSetAsync();
-            // Format is compared twice here. Any one difference copies every value and triggers a
-            // single redraw.
-            if (Enable != enable || EnableAnimation != enableAnimation || Format != format || Fill != fill || Format != format || Position != position || ShowAtMousePosition != showAtMousePosition || Template != template || Type != type )
+            // Any one difference copies every value and triggers a single redraw.
+            if (Enable != enable || EnableAnimation != enableAnimation || Format != format || Fill != fill || Position != position || ShowAtMousePosition != showAtMousePosition || Template != template || (Type == null || type == null ? Type != type : !Type.SequenceEqual(type)))
             {
                 this.enable = this.Enable;
                 this.enableAnimation = this.EnableAnimation;
@@ -192,7 +191,7 @@ namespace Syncfusion.Blazor.LinearGauge
                 this.position = this.Position;
                 this.showAtMousePosition = this.ShowAtMousePosition;
                 this.template = this.Template;
-                this.type = this.Type;
+                this.type = this.Type?.ToArray();
                 // Redraw is awaited after the copies, so a second parameter pass made during the
                 // redraw compares against the new values.
                 await this.BaseParent.PropertyChangeHandler();

@@ -555,9 +555,7 @@ namespace Syncfusion.Blazor.LinearGauge
             UpdateChildProperties("Margin", Margin);
             UpdateChildProperties("TitleStyle", TitleStyle);
             UpdateChildProperties("Axes", Axes);
-            // The key "Tooltip" matches no case in UpdateChildProperties, so this call changes
-            // nothing.
-            UpdateChildProperties("Tooltip", TooltipSettings);
+            UpdateChildProperties("TooltipSettings", TooltipSettings);
             if (string.IsNullOrEmpty(ID))
             {
                 ID = SfBaseUtils.GenerateID("lineargauge");
@@ -1133,8 +1131,8 @@ namespace Syncfusion.Blazor.LinearGauge
             Tooltip = new TooltipRenderer(this);
             // Range and pointer tooltips require TooltipSettings.Enable. The title tooltip shows
             // regardless of that setting.
-            if ((TooltipSettings.Type.AsQueryable().Contains("Range") || TooltipSettings.Type.AsQueryable().Contains("Pointer")) &&
-                TooltipSettings.Enable || (id != null && id.Contains("LinearGaugeTitle", comparison)))
+            if (!string.IsNullOrEmpty(id) && ((TooltipSettings.Type.AsQueryable().Contains("Range") || TooltipSettings.Type.AsQueryable().Contains("Pointer")) &&
+                TooltipSettings.Enable || (id != null && id.Contains("LinearGaugeTitle", comparison))))
             {
                 await Tooltip.RenderTooltip(new Syncfusion.Blazor.LinearGauge.Internal.Points { X = x, Y = y }, axisIndex, pointerIndex, id?.IndexOf("Range", comparison) > -1 && TooltipSettings.Type.AsQueryable().Contains("Range"),
                 TooltipSettings.Type.AsQueryable().Contains("Pointer") && (id.Contains("Bar", comparison) || id.Contains("Marker", comparison)), id.Contains("LinearGaugeTitle", comparison), id, parentElement, lineElement, tickElement, pointElement);
@@ -1285,9 +1283,7 @@ namespace Syncfusion.Blazor.LinearGauge
         {
             isAnimationCompleted = false;
             AllowAnimation = false;
-            // Not awaited, so the new element size may arrive after the render that this refresh
-            // requests.
-            GetElementSize();
+            await GetElementSize();
             IsRefreshed = true;
             await InvokeAsync(StateHasChanged);
         }

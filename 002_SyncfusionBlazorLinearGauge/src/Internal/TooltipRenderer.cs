@@ -240,7 +240,6 @@ namespace Syncfusion.Blazor.LinearGauge.Internal
             }
             // Tooltip Template Position
             if ((this.parent.TooltipSettings.TooltipTemplate != null & isPointer) ||
-                (this.parent.TooltipSettings.TooltipTemplate != null & isPointer) ||
                 (this.parent.TooltipSettings.RangeSettings != null && this.parent.TooltipSettings.RangeSettings.TooltipTemplate != null & isRange))
             {
                 // In the template case, the mouse position gets a 10-pixel offset on both axes;
@@ -258,7 +257,7 @@ namespace Syncfusion.Blazor.LinearGauge.Internal
             // These global fill and border values are set on every call, including calls for a
             // title or a cancelled tooltip.
             this.TooltipSetting.TooltipColor = !string.IsNullOrEmpty(this.parent.TooltipSettings.Fill) ? this.parent.TooltipSettings.Fill : this.parent.AxisRender.ThemeStyle.TooltipFillColor;
-            this.TooltipSetting.TooltipStroke = this.parent.TooltipSettings.Border != null && !string.IsNullOrEmpty(this.parent.TooltipSettings.Border.Color) && !string.IsNullOrEmpty(this.parent.TooltipSettings.Border.Color) ? this.parent.TooltipSettings.Border.Color : !string.IsNullOrEmpty(this.parent.AxisRender.ThemeStyle.TooltipBorderColor) ? this.parent.AxisRender.ThemeStyle.TooltipBorderColor : "transparent";
+            this.TooltipSetting.TooltipStroke = this.parent.TooltipSettings.Border != null && !string.IsNullOrEmpty(this.parent.TooltipSettings.Border.Color) ? this.parent.TooltipSettings.Border.Color : !string.IsNullOrEmpty(this.parent.AxisRender.ThemeStyle.TooltipBorderColor) ? this.parent.AxisRender.ThemeStyle.TooltipBorderColor : "transparent";
             this.TooltipSetting.TooltipStrokeWidth = this.parent.TooltipSettings.Border != null && !double.IsNaN(this.parent.TooltipSettings.Border.Width) ? this.parent.TooltipSettings.Border.Width : this.parent.AxisRender.ThemeStyle.TooltipBorderWidth;
             this.TooltipSetting.TooltipStrokeDashArray = this.parent.TooltipSettings.Border != null ? this.parent.TooltipSettings.Border.DashArray : string.Empty;
             return args;
