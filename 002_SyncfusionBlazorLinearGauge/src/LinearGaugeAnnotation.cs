@@ -17,8 +17,6 @@ namespace Syncfusion.Blazor.LinearGauge
 
         private double axisValue;
 
-        private int axisIndex;
-
         /// <summary>
         /// Specifies the content within LinearGaugeAnnotation component, such as its font tag.
         /// </summary>
@@ -42,12 +40,6 @@ namespace Syncfusion.Blazor.LinearGauge
         /// </summary>
         [Parameter]
         public double AxisValue { get; set; }
-
-        /// <summary>
-        /// Specifies the index of the axis whose value places the annotation.
-        /// </summary>
-        [Parameter]
-        public int AxisIndex { get; set; }
 
         [CascadingParameter]
         internal LinearGaugeAnnotations? Parent { get; set; }
@@ -95,11 +87,10 @@ namespace Syncfusion.Blazor.LinearGauge
         protected override async Task OnParametersSetAsync()
         {
             await base.OnParametersSetAsync();
-            if (this.Content != this.content || this.AxisValue != this.axisValue || this.AxisIndex != this.axisIndex)
+            if (this.Content != this.content || this.AxisValue != this.axisValue)
             {
                 this.content = this.Content;
                 this.axisValue = this.AxisValue;
-                this.axisIndex = this.AxisIndex;
                 await this.BaseParent!.PropertyChangeHandler();
             }
         }

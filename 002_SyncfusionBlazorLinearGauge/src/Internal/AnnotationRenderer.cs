@@ -83,23 +83,22 @@ namespace Syncfusion.Blazor.LinearGauge.Internal
         }
 
         /// <summary>
-        /// The annotation stands on its axis line at the value's position along the line: on a
-        /// vertical gauge its top is at the value and its left at the line, on a horizontal gauge
+        /// The annotation stands on the first axis line at the value's position along the line: on
+        /// a vertical gauge its top is at the value and its left at the line, on a horizontal gauge
         /// its left is at the value and its top at the line. The value is clamped to the visible
-        /// range; an axis index without an axis falls back to the first axis.
+        /// range.
         /// </summary>
         private AnnotationSettings GetAnnotationSettings(LinearGaugeAnnotation annotation, int annotationIndex, string content, double axisValue)
         {
             AxisRenderer render = this.parent.AxisRender;
-            int axisIndex = annotation.AxisIndex >= 0 && annotation.AxisIndex < render.LineBounds.Count ? annotation.AxisIndex : 0;
             LinearGaugeAnnotationFont font = annotation.Font;
             double left = 0;
             double top = 0;
             if (render.LineBounds.Count > 0)
             {
-                LinearGaugeAxis axis = this.parent.Axes[axisIndex];
-                RectOptions lineBounds = render.LineBounds[axisIndex];
-                VisibleRange range = render.VisibleRange[axisIndex];
+                LinearGaugeAxis axis = this.parent.Axes[0];
+                RectOptions lineBounds = render.LineBounds[0];
+                VisibleRange range = render.VisibleRange[0];
                 double value = axisValue < range.Min ? range.Min : axisValue > range.Max ? range.Max : axisValue;
                 double coefficient = GaugeHelper.ValueToCoefficient(value, axis, this.parent.Orientation, range, this.parent.Container.Type);
                 if (this.parent.Orientation == Orientation.Vertical)
