@@ -253,11 +253,11 @@ namespace Syncfusion.Blazor.HeatMap
                     // currentRect, it bounds the range passed to GetSelectedCells. A single click
                     // uses the same cell for both.
                     RectModel singleCellArea = selectionBounds["height"] > 0 && selectionBounds["width"] > 0 ? this.GetCurrentRect(selectionBounds["left"] - elementSize["left"], selectionBounds["top"] - elementSize["top"]) : currentRect;
-                    if (this.selectedRectPosition.Find(x => x.X == currentRect.X && x.Y == currentRect.Y) != null && !e.CtrlKey)
+                    if (this.selectedRectPosition.Find(x => x.X == currentRect.X && x.Y == currentRect.Y) != null && e.CtrlKey)
                     {
                         int rectToBeRemoved = this.selectedRectPosition.FindIndex(x => x.X == currentRect.X && x.Y == currentRect.Y);
                         this.selectedRectPosition.RemoveAt(rectToBeRemoved);
-                        this.isSingleCellSelected = this.selectedRectPosition.Count == 0 && this.selectedRectPosition.Count != this.RectPosition.Count;
+                        this.isSingleCellSelected = this.selectedRectPosition.Count != 0 && this.selectedRectPosition.Count != this.RectPosition.Count;
                     }
                     else
                     {

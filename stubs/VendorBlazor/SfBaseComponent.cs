@@ -31,16 +31,29 @@ namespace Syncfusion.Blazor
         /// <summary>Reference to this component that scripts call [JSInvokable] methods through.</summary>
         protected internal DotNetObjectReference<SfBaseComponent> DotnetObjectReference => dotnetObjectReference ??= DotNetObjectReference.Create(this);
 
-        /// <summary>Calls the named script function and ignores its result.</summary>
+        /// <summary>Calls the named script function and ignores its result; nothing is left to do once the browser is gone.</summary>
         protected internal async Task InvokeMethod(string methodName, params object[] args)
         {
-            await JSRuntime.InvokeVoidAsync(methodName, args);
+            try
+            {
+                await JSRuntime.InvokeVoidAsync(methodName, args);
+            }
+            catch (JSDisconnectedException)
+            {
+            }
         }
 
-        /// <summary>Calls the named script function and returns its result as <typeparamref name="T"/>.</summary>
+        /// <summary>Calls the named script function and returns its result as <typeparamref name="T"/>, or the default once the browser is gone.</summary>
         protected internal async Task<T> InvokeMethod<T>(string methodName, bool isObjectReturnType, params object[] args)
         {
-            return await JSRuntime.InvokeAsync<T>(methodName, args);
+            try
+            {
+                return await JSRuntime.InvokeAsync<T>(methodName, args);
+            }
+            catch (JSDisconnectedException)
+            {
+                return default;
+            }
         }
 
         /// <summary>True while the component renders without interactivity (static server rendering).</summary>
