@@ -18,6 +18,13 @@ namespace Syncfusion.Blazor.LinearGauge
         private double axisValue;
 
         /// <summary>
+        /// The values shown before the markup's parameters were set; SetAnnotationValue may have written them.
+        /// </summary>
+        private string? shownContent;
+
+        private double shownAxisValue;
+
+        /// <summary>
         /// Specifies the content within LinearGaugeAnnotation component, such as its font tag.
         /// </summary>
         [Parameter]
@@ -84,6 +91,13 @@ namespace Syncfusion.Blazor.LinearGauge
             this.Parent!.UpdateChildProperty(this);
         }
 
+        public override Task SetParametersAsync(ParameterView parameters)
+        {
+            this.shownContent = this.Content;
+            this.shownAxisValue = this.AxisValue;
+            return base.SetParametersAsync(parameters);
+        }
+
         protected override async Task OnParametersSetAsync()
         {
             await base.OnParametersSetAsync();
@@ -92,6 +106,12 @@ namespace Syncfusion.Blazor.LinearGauge
                 this.content = this.Content;
                 this.axisValue = this.AxisValue;
                 await this.BaseParent!.PropertyChangeHandler();
+            }
+            else
+            {
+                // Unchanged markup keeps what SetAnnotationValue set.
+                this.Content = this.shownContent;
+                this.AxisValue = this.shownAxisValue;
             }
         }
 
