@@ -17,8 +17,7 @@ public class PluginTransferTests
             Plugin = new PluginDto { GUID = Guid.NewGuid(), Oid = 7, Name = "Sales", Version = "1.2", Created = created, Modified = created.AddDays(1), Imported = true },
         };
         transfer.Actions.Add(new ActionDto { Oid = 1, Name = "Book", Plugin = "Sales", Connector = "Db", Actionpath = "a/b", Timeout = 30, ActionType = 2, Imported = true });
-        transfer.Icons.Add(new IconDto { Name = "Star", Format = "svg", Data = "PHN2Zz4=", Plugin = "Icons", MaterialIconName = "star" });
-        ((ITransferDto)transfer.Icons[0]).Plugin = "Sales";
+        transfer.Icons.Add(new IconDto { Name = "Star", Format = "svg", Data = "PHN2Zz4=", Plugin = "Sales", MaterialIconName = "star" });
         transfer.Metadatas.Add(new MetadataDto { Name = "M", AutomaticRefresh = 60, DescriptionColumn = "Text", IsCore = true });
         transfer.ControlLayouts.Add(new ControlLayoutDto { Name = "L", User = Guid.NewGuid(), Workstation = "WS1" });
         transfer.Settings.Add(new SettingDto { Name = "S", Category = "C", Subcategory = "Sub", Path = "P", Value = "V", Type = "T", Control = "Ctl" });
@@ -27,8 +26,8 @@ public class PluginTransferTests
         var back = MessagePackSerializer.Deserialize<SiPluginTransferDto>(MessagePackSerializer.Serialize(transfer));
 
         Assert.Equal(Newtonsoft.Json.JsonConvert.SerializeObject(Ignore(transfer)), Newtonsoft.Json.JsonConvert.SerializeObject(back));
-        // IconDto's own Plugin (key 6) hides the base one (key 3): both travel.
-        Assert.Equal(("Sales", "Icons"), (((ITransferDto)back.Icons[0]).Plugin, back.Icons[0].Plugin));
+        // IconDto's Plugin (key 6) is the base record's Plugin (key 3).
+        Assert.Equal(("Sales", "Sales"), (((ITransferDto)back.Icons[0]).Plugin, back.Icons[0].Plugin));
         Assert.False(back.Plugin.Imported);
         Assert.False(back.Actions[0].Imported);
     }

@@ -22,9 +22,9 @@ namespace Selriria.Common.Interfaces.Dto.DataLayer
             get;set;
         }
         [Key(6)]
-        public string Plugin
+        public new string Plugin
         {
-            get;set;
+            get { return base.Plugin; } set { base.Plugin = value; }
         }
         [Key(7)]
         public string IconGroup
