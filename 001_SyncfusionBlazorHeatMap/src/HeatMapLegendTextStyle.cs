@@ -42,6 +42,11 @@ namespace Syncfusion.Blazor.HeatMap
         /// </summary>
         private Alignment textAlignment;
 
+        /// <summary>
+        /// Specifies the text overflow behavior.
+        /// </summary>
+        private TextOverflow textOverflow;
+
         #endregion Internal Variables
 
         #region Parameters
@@ -118,10 +123,9 @@ namespace Syncfusion.Blazor.HeatMap
         protected override async Task OnParametersSetAsync()
         {
             await base.OnParametersSetAsync();
-            // TextOverflow is not compared, so changing it never sends an update; on the first
-            // pass the null fields differ from the defaults, such as "Segoe UI" and "12px", so all
-            // of them are sent once.
-            if (Color != color || FontFamily != fontFamily || FontStyle != fontStyle || FontWeight != fontWeight || Size != size || TextAlignment != textAlignment)
+            // On the first pass the null fields differ from the defaults, such as "Segoe UI" and
+            // "12px", so all of them are sent once.
+            if (Color != color || FontFamily != fontFamily || FontStyle != fontStyle || FontWeight != fontWeight || Size != size || TextAlignment != textAlignment || TextOverflow != textOverflow)
             {
                 Dictionary<string, object> propertyChanges = new Dictionary<string, object>();
                 if (Color != color)
@@ -155,6 +159,11 @@ namespace Syncfusion.Blazor.HeatMap
                 {
                     propertyChanges.Add("LegendTextAlignment", TextAlignment);
                     textAlignment = TextAlignment;
+                }
+                if (TextOverflow != textOverflow)
+                {
+                    propertyChanges.Add("LegendTextOverflow", TextOverflow);
+                    textOverflow = TextOverflow;
                 }
                 // Changes made before the chart reports itself rendered are only stored in the
                 // fields and never sent later.

@@ -299,7 +299,7 @@ namespace Syncfusion.Blazor.HeatMap.Internal {
                         { "x", string.Format(parent.Culture, "{0}", x) },
                         { "y", string.Format(parent.Culture, "{0}", y) },
                         { "fill", string.IsNullOrEmpty(legendSetting.HeatMapTextStyle.Color) ? parent.HeatmapThemeStyle.LegendLabel : legendSetting.HeatMapTextStyle.Color },
-                        { "font-weight", string.IsNullOrEmpty(legendSetting.HeatMapTextStyle.FontWeight) ?  legendSetting.HeatMapTextStyle.FontWeight : legendSetting.HeatMapTextStyle.FontWeight },
+                        { "font-weight", string.IsNullOrEmpty(legendSetting.HeatMapTextStyle.FontWeight) ?  parent.HeatmapThemeStyle.FontWeight : legendSetting.HeatMapTextStyle.FontWeight },
                         { "text-anchor", textAnchor },
                         { "dominant-baseline", dominantBaselineValue },
                         {"aria-label", tempLabels},
@@ -439,6 +439,7 @@ namespace Syncfusion.Blazor.HeatMap.Internal {
             string fillColor = color;
             double? firstColl = 0;
             double? secondColl = 0;
+            bool visible = true;
             for (; j < parent.ToggleColloctions?.Count; j++)
             {
                 // Pairs each stop with the next one. The last stop is paired with itself, so the
@@ -448,25 +449,23 @@ namespace Syncfusion.Blazor.HeatMap.Internal {
                 secondColl = parent.ToggleColloctions[nextIndex].Value;
                 if ((cellValue >= firstColl && cellValue < secondColl))
                 {
-                    fillColor = parent.ToggleColloctions[j].Visible ? fillColor : "#ffffff";
+                    visible = parent.ToggleColloctions[j].Visible;
                     break;
                 }
                 // Values below the first stop belong to the first band.
                 if (cellValue <= firstColl && j == 0)
                 {
-                    fillColor = parent.ToggleColloctions[0].Visible ? fillColor : "#ffffff";
+                    visible = parent.ToggleColloctions[0].Visible;
                     break;
                 }
                 else if (cellValue >= parent.ToggleColloctions[parent.ToggleColloctions.Count - 1].Value && j == parent.ToggleColloctions.Count - 1)
                 {
-                    fillColor = parent.ToggleColloctions[j].Visible ? fillColor : "#ffffff";
+                    visible = parent.ToggleColloctions[j].Visible;
                     break;
                 }
             }
-            // Visibility is worked out from the color, so a cell whose real color is exactly
-            // #ffffff is also treated as hidden.
-            currentRect.Visible = fillColor != "#ffffff";
-            return fillColor;
+            currentRect.Visible = visible;
+            return visible ? fillColor : "#ffffff";
         }
         /// <summary>
         /// Draws a fixed palette legend: swatch and label rows when the legend is not smart, or
@@ -608,14 +607,14 @@ namespace Syncfusion.Blazor.HeatMap.Internal {
                         treebuilder.OpenElement(BuilderIndex++, "text");
                         Dictionary<string, object> TextPathstring = new Dictionary<string, object>()
                         {
-                            { "id", parent.ID ?? ""},
+                            { "id", parent.ID + "_Legend_Label" + i.ToString() },
                             { "x", (collectionX + parent.Padding + 6).ToString(System.Globalization.CultureInfo.InvariantCulture)},
                             { "y", (y + 5).ToString(System.Globalization.CultureInfo.InvariantCulture) },
                             { "fill", labelColor },
                             { "font-size", parent.SfLegendSettings.HeatMapTextStyle.Size},
                             { "font-style", parent.SfLegendSettings.HeatMapTextStyle.FontStyle},
                             { "font-family", parent.SfLegendSettings.HeatMapTextStyle.FontFamily},
-                            { "font-weight", parent.SfLegendSettings.HeatMapTextStyle.FontWeight},
+                            { "font-weight", string.IsNullOrEmpty(parent.SfLegendSettings.HeatMapTextStyle.FontWeight) ? parent.HeatmapThemeStyle.FontWeight : parent.SfLegendSettings.HeatMapTextStyle.FontWeight},
                             { "dominant-baseline",  dominantBaseline },
                             { "text-anchor", textAnchor },
                             {"aria-label", tempLabels },
