@@ -34,17 +34,20 @@ namespace Syncfusion.Blazor.LinearGauge
 
         private double width { get; set; }
 
+        private string dashArray { get; set; }
+
         /// <summary>
-        /// This runs after the base check, which also tracks DashArray but never redraws. A
-        /// DashArray-only change therefore requests no redraw.
+        /// This runs after the base check, which also tracks DashArray but never redraws; a
+        /// change to the colour, width or dash pattern requests the redraw here.
         /// </summary>
         protected async override Task OnParametersSetAsync()
         {
             await base.OnParametersSetAsync();
-            if (Color != color || Width != width)
+            if (Color != color || Width != width || DashArray != dashArray)
             {
                 color = Color;
                 width = Width;
+                dashArray = DashArray;
                 await DynamicParent.PropertyChangeHandler();
             }
         }

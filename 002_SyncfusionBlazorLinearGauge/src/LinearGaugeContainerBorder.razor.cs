@@ -34,14 +34,16 @@ namespace Syncfusion.Blazor.LinearGauge
 
         private double width { get; set; }
 
+        private string dashArray { get; set; }
+
         protected async override Task OnParametersSetAsync()
         {
             await base.OnParametersSetAsync();
-            if (Color != color || Width != width)
+            if (Color != color || Width != width || DashArray != dashArray)
             {
                 color = Color;
                 width = Width;
-                // DashArray is not tracked here, so a change to it alone does not redraw.
+                dashArray = DashArray;
                 await BaseParent.PropertyChangeHandler();
             }
         }

@@ -1162,13 +1162,14 @@ namespace Syncfusion.Blazor.LinearGauge
         /// </summary>
         public async Task PrintAsync()
         {
-            // The print event cannot cancel printing here; Cancel is not read back.
+            // A print event handler can cancel printing by setting Cancel.
+            PrintEventArgs printArgs = new PrintEventArgs { Cancel = false };
             if (LinearGaugeEvents?.OnPrint.HasDelegate == true)
             {
-                await LinearGaugeEvents.OnPrint.InvokeAsync(new PrintEventArgs { Cancel = false });
+                await LinearGaugeEvents.OnPrint.InvokeAsync(printArgs);
             }
 
-            if (AllowPrint)
+            if (AllowPrint && !printArgs.Cancel)
             {
                 await InvokeMethod("sfExport.print", ID, false, true, Theme.ToString());
             }
@@ -1408,9 +1409,7 @@ namespace Syncfusion.Blazor.LinearGauge
         private PointerDragEventArgs GetDragEventArguments(int axisIndex, int pointerIndex)
         {
             double value = Axes[axisIndex].AxisValues.PointerValue[pointerIndex];
-            // The value is narrowed to float, so drag event arguments can lose precision for large
-            // or finely divided values.
-            return new PointerDragEventArgs { AxisIndex = axisIndex, PointerIndex = pointerIndex, CurrentValue = (float)value, PreviousValue = (float)value };
+            return new PointerDragEventArgs { AxisIndex = axisIndex, PointerIndex = pointerIndex, CurrentValue = value, PreviousValue = value };
         }
         #endregion
 

@@ -137,7 +137,7 @@ namespace Syncfusion.Blazor.LinearGauge.Internal
                         themeStyle.BackgroundColor = "#FFFFFF";
                         themeStyle.TitleFontColor = "#424242";
                         themeStyle.TitleFontSize = "15px";
-                        themeStyle.TooltipFillColor = "#FFFFF";
+                        themeStyle.TooltipFillColor = "#000000";
                         themeStyle.TooltipFontColor = "#FFFFFF";
                         themeStyle.TooltipFontSize = "13px";
                         themeStyle.LabelColor = "#686868";

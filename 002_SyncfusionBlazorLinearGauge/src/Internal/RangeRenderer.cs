@@ -70,6 +70,8 @@ namespace Syncfusion.Blazor.LinearGauge.Internal
                     // showing 0..100 becomes 20..100.
                     rStart = Math.Max(range.Start, visible.Min);
                     rEnd = Math.Min(range.End, visible.Max);
+                    path = string.Empty;
+                    color = string.Empty;
                     if (GaugeHelper.WithinRange(0, rStart, rEnd, visible.Max, visible.Min, "Range"))
                     {
                         // Keeps start no greater than end after clipping, so the computed height
@@ -167,8 +169,8 @@ namespace Syncfusion.Blazor.LinearGauge.Internal
                     }
 
                     // An entry is added even when the range falls outside the visible span, so
-                    // list indexes stay aligned with axis.Ranges; such an entry keeps the path and
-                    // colour of the previous range, or empty strings for the first one.
+                    // list indexes stay aligned with axis.Ranges; such an entry has an empty path
+                    // and colour, so nothing is drawn for it.
                     range_list.Add(new RectOptions
                     {
                         Path = path,

@@ -243,9 +243,9 @@ namespace Syncfusion.Blazor.LinearGauge.Internal
                 (this.parent.TooltipSettings.RangeSettings != null && this.parent.TooltipSettings.RangeSettings.TooltipTemplate != null & isRange))
             {
                 // In the template case, the mouse position gets a 10-pixel offset on both axes;
-                // this location is used only when neither the pointer nor the range setting asks
-                // for mouse positioning.
-                this.TooltipSetting.Location = !this.parent.TooltipSettings.ShowAtMousePosition && !this.parent.TooltipSettings.RangeSettings.ShowAtMousePosition ? this.GetTooltipLocation(axisIndex, index, pointerId, parentElement, lineElement, tickElement, pointElement) : new Points() { X = mouseLocation.X - areaRect.X + 10, Y = mouseLocation.Y - areaRect.Y + 10 };
+                // this location is used only when the pointer setting, for a pointer, or the range
+                // setting, for a range, asks for mouse positioning.
+                this.TooltipSetting.Location = !(isPointer ? this.parent.TooltipSettings.ShowAtMousePosition : this.parent.TooltipSettings.RangeSettings.ShowAtMousePosition) ? this.GetTooltipLocation(axisIndex, index, pointerId, parentElement, lineElement, tickElement, pointElement) : new Points() { X = mouseLocation.X - areaRect.X + 10, Y = mouseLocation.Y - areaRect.Y + 10 };
                 // RangeTooltipStart is sent even for pointer templates, where it may still hold
                 // text from an earlier range tooltip.
                 args = await this.CreateTooltipRenderEventArguments(this.TooltipSetting.RangeTooltipStart, this.TooltipSetting.Location);
