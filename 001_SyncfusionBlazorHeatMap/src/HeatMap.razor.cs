@@ -37,7 +37,7 @@ namespace Syncfusion.Blazor.HeatMap
             int yCellLength = (SfHeatMapYAxis.ValueType == ValueType.DateTime) ?
                 ((SfHeatMapYAxis.Minimum == null && SfHeatMapYAxis.Maximum == null && SfHeatMapYAxis.Interval != 1) ? DateTimeYAxisLabelInterval.Count : GetDateTimeIntervalCount(DateTimeYAxisLabelInterval)) :
                 ((((SfHeatMapYAxis.ValueType == ValueType.Category) && (SfHeatMapYAxis.Labels == null)) || ((SfHeatMapYAxis.ValueType == ValueType.Numeric) && (CompleteDataSource != null)))
-                ? CompleteDataSource.GetLength(0) : ((0 <= YAxisCellLength) ? (CompleteDataSource?.GetLength(0) ?? 0) : YAxisCellLength));
+                ? CompleteDataSource.GetLength(0) : (((CompleteDataSource?.GetLength(0) ?? 0) <= YAxisCellLength) ? (CompleteDataSource?.GetLength(0) ?? 0) : YAxisCellLength));
 
             // Column count, chosen by the same rules as the rows. A Category axis that has a
             // Minimum falls back to XAxisCellLength, so only the columns the axis shows are

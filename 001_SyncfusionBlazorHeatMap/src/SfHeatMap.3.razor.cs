@@ -185,7 +185,7 @@ namespace Syncfusion.Blazor.HeatMap
                                 // labels, element 0 maps to label 4. DateTime axes and border ids
                                 // use the index directly.
                                 this.HeatMapAxisModule.XYLabel = this.SfHeatMapYAxis.ValueType == ValueType.DateTime || args.Target.Contains(this.ID + "_YAxis_Label_Border", StringComparison.InvariantCulture) ? this.YAxisLabel[index] : this.YAxisLabel[this.YAxisLabel.Count - 1 - index];
-                                trimmedLabel = args.Target.Contains(this.ID + "_YAxis_Label_Border", StringComparison.InvariantCulture) ? this.TrimmedYLabel[index] : this.TrimmedYLabel[this.TrimmedYLabel.Length - 1 - index];
+                                trimmedLabel = this.SfHeatMapYAxis.ValueType == ValueType.DateTime || args.Target.Contains(this.ID + "_YAxis_Label_Border", StringComparison.InvariantCulture) ? this.TrimmedYLabel[index] : this.TrimmedYLabel[this.TrimmedYLabel.Length - 1 - index];
                             }
                             // The axis tooltip shows only when the drawn label was actually cut to
                             // "...".

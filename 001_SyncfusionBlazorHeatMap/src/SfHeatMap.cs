@@ -170,7 +170,7 @@ namespace Syncfusion.Blazor.HeatMap
                                 sweepFlag = sectorCovered >= 180 ? 0 : 1;
                                 rotate = 270;
                                 double tempX = startX;
-                                borderEndY = endY;
+                                borderEndY = startY;
                                 startX = endX;
                                 startY = endY;
                                 endX = tempX;

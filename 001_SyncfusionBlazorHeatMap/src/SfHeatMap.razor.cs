@@ -555,8 +555,8 @@ namespace Syncfusion.Blazor.HeatMap
         /// </example>
         public async Task ClearSelectionAsync()
         {
-            // This assumes cellDetails and selectedRectPosition have been created. Calling it
-            // before any selection state exists throws.
+            // cellDetails and selectedRectPosition are created with the component, so this also
+            // works before any cell has been clicked.
             this.cellDetails.Clear();
             this.selectedRectPosition.Clear();
             this.isSingleCellSelected = false;

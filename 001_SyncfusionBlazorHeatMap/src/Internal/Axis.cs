@@ -981,7 +981,7 @@ namespace Syncfusion.Blazor.HeatMap.Internal
 
                                 // Label anchor point. X is centred over the spanned cells, and Y
                                 // is centred between the border edges.
-                                startLabelX = isXAxis ? startX + (axis.IsInversed ? -interval : interval * ((endLabelX + 1) - start) / 2) : endX + (axis.OpposedPosition ? -((endX - startX) / 2) : (startX - endX) / 2);
+                                startLabelX = isXAxis ? startX + ((axis.IsInversed ? -interval : interval) * ((endLabelX + 1) - start) / 2) : endX + (axis.OpposedPosition ? -((endX - startX) / 2) : (startX - endX) / 2);
                                 endLabelX = isXAxis ? startY + (parent.XAxisMultiLevelLabelMaxHeight[i] / 2) + (padding / 2) : startY + ((padding / 2) + ((endY - startY) / 2) - (bounds.Height / 2));
                                 if (axis.SfMultiLevelLabels[i].Alignment == Alignment.Near)
                                 {
@@ -1175,8 +1175,7 @@ namespace Syncfusion.Blazor.HeatMap.Internal
                         {
                             endY = startY + ((endY - startY) / 2) + (parent.SfHeatMapXAxis.OpposedPosition ? 0 : 5);
                             lineEnd = labelX - spacing;
-                            // The gap for single labels is sized from the X label text, even on
-                            // the Y branch.
+                            // The gap for single labels is sized from the X label text.
                             lineStart = labelX + SfHeatMap<TValue>.MeasureTextSize(parent.XAxisLabel[i], parent.SfHeatMapXAxis.HeatMapTextStyle.Size).Width + spacing;
                         }
 
@@ -1196,8 +1195,8 @@ namespace Syncfusion.Blazor.HeatMap.Internal
                         else
                         {
                             endX = startX - ((startX - endX) / 2);
-                            lineEnd = labelY + (labelX + (SfHeatMap<TValue>.MeasureTextSize(parent.XAxisLabel[i], parent.SfHeatMapXAxis.HeatMapTextStyle.Size).Height / 2));
-                            lineStart = labelY - (labelX + (SfHeatMap<TValue>.MeasureTextSize(parent.XAxisLabel[i], parent.SfHeatMapXAxis.HeatMapTextStyle.Size).Height / 2));
+                            lineEnd = labelY - (SfHeatMap<TValue>.MeasureTextSize(parent.YAxisLabel[i], parent.SfHeatMapYAxis.HeatMapTextStyle.Size).Height / 2);
+                            lineStart = labelY + (SfHeatMap<TValue>.MeasureTextSize(parent.YAxisLabel[i], parent.SfHeatMapYAxis.HeatMapTextStyle.Size).Height / 2);
                         }
 
                         endpoint = endX.ToString(parent.Culture);

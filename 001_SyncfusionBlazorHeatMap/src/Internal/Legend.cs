@@ -231,7 +231,7 @@ namespace Syncfusion.Blazor.HeatMap.Internal {
                             y = parent.IsHorizontalGradient ? y : y + ((axisY - y) / 2);
                             x = parent.IsHorizontalGradient ? x + ((axisY - x) / 2) : x;
                         }
-                        segmentCollections.Add(y);
+                        segmentCollections.Add(parent.IsHorizontalGradient ? x : y);
                     }
                     else
                     {

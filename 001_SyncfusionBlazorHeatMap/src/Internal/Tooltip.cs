@@ -208,16 +208,16 @@ namespace Syncfusion.Blazor.HeatMap.Internal
                         // culture, so the result does not depend on the server culture. A value
                         // that cannot be parsed as a date throws here.
                         x = isDateTime ? string.IsNullOrEmpty(this.heatMapInstance.SfHeatMapXAxis.LabelFormat) ? Convert.ToDateTime(x, CultureInfo.InvariantCulture).ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) : Convert.ToDateTime(x, CultureInfo.InvariantCulture).ToString(this.heatMapInstance.SfHeatMapXAxis.LabelFormat, CultureInfo.InvariantCulture) : x;
-                        // XLabelCell is reformatted only when no LabelFormat is set, so both sides
-                        // of the comparison are in "dd/MM/yyyy" form. This runs again on every
-                        // row, and it can throw if the stored label is not a parseable date.
-                        this.XLabelCell = isDateTime && string.IsNullOrEmpty(this.heatMapInstance.SfHeatMapXAxis.LabelFormat) ? Convert.ToDateTime(this.XLabelCell, CultureInfo.InvariantCulture).ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) :  this.XLabelCell;
+                        // A copy of XLabelCell is reformatted only when no LabelFormat is set, so
+                        // both sides of the comparison are in "dd/MM/yyyy" form. The hovered label
+                        // itself stays as it is, and this throws if it is not a parseable date.
+                        string xLabelCell = isDateTime && string.IsNullOrEmpty(this.heatMapInstance.SfHeatMapXAxis.LabelFormat) ? Convert.ToDateTime(this.XLabelCell, CultureInfo.InvariantCulture).ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) :  this.XLabelCell;
                         // For Table data the y label is not read from the row; the hovered
                         // YLabelCell is used as is, so only x and value decide the match.
                         string y = (this.heatMapInstance.SfDataSourceSettings.AdaptorType == AdaptorType.Cell) ? (string)this.heatMapInstance.GetValue(value, this.heatMapInstance.SfDataSourceSettings.YDataMapping) : this.YLabelCell;
                         var isDateTimeY = (this.heatMapInstance.SfDataSourceSettings.AdaptorType == AdaptorType.Cell) && this.heatMapInstance.SfHeatMapYAxis.ValueType == ValueType.DateTime;
                         y = isDateTimeY ? string.IsNullOrEmpty(this.heatMapInstance.SfHeatMapYAxis.LabelFormat) ? Convert.ToDateTime(y, CultureInfo.InvariantCulture).ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) : Convert.ToDateTime(y, CultureInfo.InvariantCulture).ToString(this.heatMapInstance.SfHeatMapYAxis.LabelFormat, CultureInfo.InvariantCulture) : y;
-                        this.YLabelCell = isDateTimeY && string.IsNullOrEmpty(this.heatMapInstance.SfHeatMapYAxis.LabelFormat) ? Convert.ToDateTime(this.YLabelCell, CultureInfo.InvariantCulture).ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) : this.YLabelCell;
+                        string yLabelCell = isDateTimeY && string.IsNullOrEmpty(this.heatMapInstance.SfHeatMapYAxis.LabelFormat) ? Convert.ToDateTime(this.YLabelCell, CultureInfo.InvariantCulture).ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) : this.YLabelCell;
 
                         // The value is resolved in priority order. First comes the bubble Size
                         // mapping, used for SizeAndColor bubble cells. Next comes ValueMapping,
@@ -230,7 +230,7 @@ namespace Syncfusion.Blazor.HeatMap.Internal
                         // A row matches only when value, x and y are all string-equal to the
                         // hovered cell. If no row matches, the div stays empty, and the first
                         // matching row wins.
-                        if (this.CellValue == value1 && this.XLabelCell == x && y == this.YLabelCell)
+                        if (this.CellValue == value1 && xLabelCell == x && y == yLabelCell)
                         {
                             builder.AddContent(seq++, this.heatMapInstance.SfTooltipSettings.Template(data[i]));
                             break;
