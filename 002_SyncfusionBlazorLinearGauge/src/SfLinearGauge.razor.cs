@@ -1383,7 +1383,7 @@ namespace Syncfusion.Blazor.LinearGauge
         {
             if (!string.IsNullOrEmpty(numberString))
             {
-                bool isNumber = double.TryParse(numberString, out var number);
+                bool isNumber = double.TryParse(numberString, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out var number);
                 if (!numberString.Contains('%', StringComparison.InvariantCulture))
                 {
                     if (!numberString.Contains("px", StringComparison.InvariantCulture))

@@ -211,7 +211,7 @@ namespace Syncfusion.Blazor.LinearGauge.Internal
         /// </summary>
         internal async Task Render()
         {
-            // The order of these steps matters. CalculateSize shrinks AvailableSize before the
+            // The order of these steps matters. CalculateSize sets AvailableSize before the
             // border and title use it. The container must exist before CalculateBound reads
             // ContainerBounds. All bounds must be complete before RenderAxisElements builds the
             // drawing options.
@@ -329,24 +329,19 @@ namespace Syncfusion.Blazor.LinearGauge.Internal
         /// </summary>
         private void CalculateSize()
         {
-            // The unshrunk size is kept in InitialAvailableSize before AvailableSize is replaced.
-            // Each side is margin plus border width, and the margin defaults to 10 per side when
-            // none is set.
+            // The size is kept in InitialAvailableSize before AvailableSize is replaced. The svg,
+            // the border and the title take the whole size, and the title step takes the margins
+            // off it for the drawing area, so the size is not shrunk here.
             this.InitialAvailableSize = new Size()
             {
                 Width = this.AvailableSize.Width,
                 Height = this.AvailableSize.Height,
             };
-            LinearGaugeMargin margin = this.parent.Margin;
-            double top = (margin != null ? margin.Top : 10) + this.parent.Border.Width;
-            double left = (margin != null ? margin.Left : 10) + this.parent.Border.Width;
-            double bottom = (margin != null ? margin.Bottom : 10) + this.parent.Border.Width;
-            double right = (margin != null ? margin.Right : 10) + this.parent.Border.Width;
 
             this.AvailableSize = new Size()
             {
-                Width = this.InitialAvailableSize.Width + left - right,
-                Height = this.InitialAvailableSize.Height + top - bottom,
+                Width = this.InitialAvailableSize.Width,
+                Height = this.InitialAvailableSize.Height,
             };
         }
 

@@ -95,7 +95,7 @@ namespace Syncfusion.Blazor.LinearGauge.Internal
                             __builder.OpenElement(15, "defs");
                             __builder.OpenElement(16, "radialGradient");
                             __builder.AddAttribute(17, "id", options.RadialColor);
-                            __builder.AddAttribute(18, "radius", radialGradient.Radius.ToString(LinearGauge.Culture));
+                            __builder.AddAttribute(18, "r", radialGradient.Radius.ToString(LinearGauge.Culture));
                             __builder.AddAttribute(19, "cx", radialGradient.OuterPosition?.X?.ToString(this.LinearGauge.Culture));
                             __builder.AddAttribute(20, "cy", radialGradient.OuterPosition?.Y?.ToString(this.LinearGauge.Culture));
                             __builder.AddAttribute(21, "fx", radialGradient.InnerPosition?.X);

@@ -85,7 +85,7 @@ namespace Syncfusion.Blazor.LinearGauge.Internal
                         __builder.OpenElement(15, "defs");
                         __builder.OpenElement(16, "radialGradient");
                         __builder.AddAttribute(17, "id", options.RadialColor);
-                        __builder.AddAttribute(18, "radius", radialGradient.Radius);
+                        __builder.AddAttribute(18, "r", radialGradient.Radius);
                         __builder.AddAttribute(19, "cx", radialGradient.OuterPosition?.X);
                         __builder.AddAttribute(20, "cy", radialGradient.OuterPosition?.Y);
                         __builder.AddAttribute(21, "fx", radialGradient.InnerPosition?.X);

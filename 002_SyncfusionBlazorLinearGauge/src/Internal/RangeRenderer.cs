@@ -54,10 +54,10 @@ namespace Syncfusion.Blazor.LinearGauge.Internal
                 for (int j = 0; j < axis.Ranges.Count; j++)
                 {
                     range = axis.Ranges[j];
-                    // A positive offset goes through StringToNumber against half the available
-                    // height or width, so a percentage is taken of that half; zero or negative
-                    // offsets are used as plain numbers.
-                    if (SfLinearGauge.StringToNumber(range.Offset, 1) > 0)
+                    // An offset goes through StringToNumber against half the available height or
+                    // width, so a percentage, positive or negative, is taken of that half; a
+                    // missing offset is 0.
+                    if (!IsNullOrEmpty(range.Offset))
                     {
                         offset = SfLinearGauge.StringToNumber(range.Offset, (this.parent.Orientation == Orientation.Vertical) ? this.parent.AxisRender.AvailableSize.Height / 2 : this.parent.AxisRender.AvailableSize.Width / 2);
                     }
@@ -118,7 +118,7 @@ namespace Syncfusion.Blazor.LinearGauge.Internal
                             // axis.
                             double endX = !axis.OpposedPosition
                                 ? rangePosition == Position.Auto ? x - styleWidth : rangePosition == Position.Inside ? x + styleWidth : x - styleWidth
-                                : rangePosition == Position.Cross || rangePosition == Position.Inside ? x - styleWidth : x + styleWidth;
+                                : rangePosition == Position.Auto || rangePosition == Position.Inside ? x - styleWidth : x + styleWidth;
                             double secEndX = !axis.OpposedPosition
                                 ? rangePosition == Position.Auto ? x - endWidth : rangePosition == Position.Inside ? x + endWidth : x - endWidth
                                 : rangePosition == Position.Auto || rangePosition == Position.Inside ? x - endWidth : x + endWidth;

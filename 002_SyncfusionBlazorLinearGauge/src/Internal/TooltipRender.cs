@@ -30,7 +30,7 @@ namespace Syncfusion.Blazor.LinearGauge.Internal
                 // The template container is absolutely positioned in pixels at the tooltip
                 // location and does not catch pointer events, so the hover stays on the element
                 // beneath it.
-                __builder.AddAttribute(2, "style", "position: absolute;pointer-events:none;z-index:10; left: " + tooltip.Location.X.ToString() + "px; top:" + tooltip.Location.Y.ToString() + "px;");
+                __builder.AddAttribute(2, "style", "position: absolute;pointer-events:none;z-index:10; left: " + tooltip.Location.X.ToString(LinearGauge.Culture) + "px; top:" + tooltip.Location.Y.ToString(LinearGauge.Culture) + "px;");
                 // When the pointer condition holds it wins, and the range template is used only in
                 // the remaining case.
                 if (LinearGauge.TooltipSettings.TooltipTemplate != null && tooltip.IsPointer)
@@ -52,7 +52,7 @@ namespace Syncfusion.Blazor.LinearGauge.Internal
                 __builder.AddAttribute(8, "id", LinearGauge.ID + "_Tooltip");
                 // The title tooltip has a fixed 20-pixel left offset, and only its top follows the
                 // hover location.
-                __builder.AddAttribute(9, "style", "position: absolute;pointer-events:none;z-index:10; left: 20px; top:" + tooltip.Location.Y.ToString() + "px;");
+                __builder.AddAttribute(9, "style", "position: absolute;pointer-events:none;z-index:10; left: 20px; top:" + tooltip.Location.Y.ToString(LinearGauge.Culture) + "px;");
                 __builder.AddContent(10, LinearGauge.Tooltip.RenderTooltipTemplate("Title"));
                 __builder.CloseElement();
             }

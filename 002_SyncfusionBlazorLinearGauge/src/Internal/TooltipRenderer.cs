@@ -142,7 +142,8 @@ namespace Syncfusion.Blazor.LinearGauge.Internal
                 args = await this.CreateTooltipRenderEventArguments(this.TooltipSetting.PointerValue, this.TooltipSetting.Location);
                 // Stores the host's Cancel decision where the tooltip markup can read it.
                 this.TooltipSetting.PointerTooltip = args.Cancel;
-                this.TooltipSetting.PointerValue = !string.IsNullOrEmpty(this.parent.Format) ? this.parent.AxisRender.Helper.TextFormatter(string.Empty, Convert.ToDouble(args.Content), this.parent.Format) : args.Content;
+                // The gauge Format applies to a plain number; other text is shown as it is.
+                this.TooltipSetting.PointerValue = !string.IsNullOrEmpty(this.parent.Format) && double.TryParse(args.Content, out double pointerValue) ? this.parent.AxisRender.Helper.TextFormatter(string.Empty, pointerValue, this.parent.Format) : args.Content;
                 string position = GetTooltipPosition(axis);
                 // Update the tooltip rect.
                 this.TooltipSetting.TooltipRect = new DomRect()
@@ -246,9 +247,8 @@ namespace Syncfusion.Blazor.LinearGauge.Internal
                 // this location is used only when neither the pointer nor the range setting asks
                 // for mouse positioning.
                 this.TooltipSetting.Location = !this.parent.TooltipSettings.ShowAtMousePosition && !this.parent.TooltipSettings.RangeSettings.ShowAtMousePosition ? this.GetTooltipLocation(axisIndex, index, pointerId, parentElement, lineElement, tickElement, pointElement) : new Points() { X = mouseLocation.X - areaRect.X + 10, Y = mouseLocation.Y - areaRect.Y + 10 };
-                // RangeTooltipStart is sent even for pointer templates, where it may still hold
-                // text from an earlier range tooltip.
-                args = await this.CreateTooltipRenderEventArguments(this.TooltipSetting.RangeTooltipStart, this.TooltipSetting.Location);
+                // A pointer template is sent the pointer value, a range template the range text.
+                args = await this.CreateTooltipRenderEventArguments(isPointer ? this.TooltipSetting.PointerValue : this.TooltipSetting.RangeTooltipStart, this.TooltipSetting.Location);
                 this.TooltipSetting.PointerValue = args.Content;
                 string position = GetTooltipPosition(axis);
                 // Update the tooltip rect.
