@@ -180,7 +180,7 @@ namespace Syncfusion.Blazor.HeatMap
                             }
                             else
                             {
-                                index = this.SfHeatMapYAxis.Interval > 1 && this.SfHeatMapYAxis.ValueType != ValueType.DateTime ? index * Convert.ToInt32(this.SfHeatMapYAxis.Interval) : index;
+                                index = this.SfHeatMapYAxis.Interval > 1 ? index * Convert.ToInt32(this.SfHeatMapYAxis.Interval) : index;
                                 // Plain Y labels are indexed from the end of the list. With 5
                                 // labels, element 0 maps to label 4. DateTime axes and border ids
                                 // use the index directly.

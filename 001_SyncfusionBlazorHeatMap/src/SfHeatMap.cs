@@ -38,10 +38,10 @@ namespace Syncfusion.Blazor.HeatMap
                 {
                     int k = 0;
                     // Rows come from the data length unless a numeric axis has more rows than
-                    // cells, or a category axis has no labels; then the axis cell length caps it.
-                    yLength = SfHeatMapYAxis.ValueType == ValueType.DateTime ? SfHeatMapYAxis.Minimum == null && SfHeatMapYAxis.Maximum == null && SfHeatMapYAxis.Interval != 1 ? DateTimeYAxisLabelInterval.Count : GetDateTimeIntervalCount(DateTimeYAxisLabelInterval) : ((SfHeatMapYAxis.ValueType != ValueType.Category) || (SfHeatMapYAxis.Labels != null)) && ((SfHeatMapYAxis.ValueType != ValueType.Numeric) || (CompleteDataSource.GetLength(0) <= YAxisCellLength)) ? CompleteDataSource.GetLength(0) : YAxisCellLength;
-                    // Columns follow the same rule as rows, and a category X axis with a Minimum
-                    // also uses the axis cell length.
+                    // cells, or a category axis has no labels or a Minimum; then the axis cell
+                    // length caps it.
+                    yLength = SfHeatMapYAxis.ValueType == ValueType.DateTime ? SfHeatMapYAxis.Minimum == null && SfHeatMapYAxis.Maximum == null && SfHeatMapYAxis.Interval != 1 ? DateTimeYAxisLabelInterval.Count : GetDateTimeIntervalCount(DateTimeYAxisLabelInterval) : ((SfHeatMapYAxis.ValueType != ValueType.Category) || (SfHeatMapYAxis.Labels != null)) && ((SfHeatMapYAxis.ValueType != ValueType.Numeric) || (CompleteDataSource.GetLength(0) <= YAxisCellLength)) && (SfHeatMapYAxis.ValueType != ValueType.Category || SfHeatMapYAxis.Minimum == null) ? CompleteDataSource.GetLength(0) : YAxisCellLength;
+                    // Columns follow the same rule as rows.
                     xLength = SfHeatMapXAxis.ValueType == ValueType.DateTime ? SfHeatMapXAxis.Minimum == null && SfHeatMapXAxis.Maximum == null && SfHeatMapXAxis.Interval != 1 ? DateTimeXAxisLabelInterval.Count : GetDateTimeIntervalCount(DateTimeXAxisLabelInterval) : ((SfHeatMapXAxis.ValueType != ValueType.Category) || (SfHeatMapXAxis.Labels != null)) && ((SfHeatMapXAxis.ValueType != ValueType.Numeric) || (CompleteDataSource.GetLength(1) <= XAxisCellLength)) && (SfHeatMapXAxis.ValueType != ValueType.Category || SfHeatMapXAxis.Minimum == null) ? CompleteDataSource.GetLength(1) : XAxisCellLength;
                     RectPosition.Clear();
                     rectValueList.Clear();

@@ -162,7 +162,8 @@ namespace Syncfusion.Blazor.HeatMap.Internal
 
         /// <summary>
         /// The labels of a category axis without labels, a numeric axis or a date-time axis of the given data
-        /// length. For a date-time axis it also gives the label of every cell and how many cells each label spans.
+        /// length. A date-time axis has a label for every cell, the first cell of each span labelled by the span;
+        /// it also gives the date of every cell and how many cells each label spans.
         /// </summary>
         internal static List<string> GetNumericLabels(int labelLength, HeatMapCommonAxis axis, out List<string> dateTimeLabels, out List<int> intervalData)
         {
@@ -190,8 +191,16 @@ namespace Syncfusion.Blazor.HeatMap.Internal
                     }
 
                     labels.Add(axis.ShowLabelOn != LabelType.None && string.IsNullOrEmpty(axis.LabelFormat) ? FormatDate(cells[i], null, (IntervalType)((int)axis.ShowLabelOn - 1)) : dateTimeLabels[i]);
+                    labels.AddRange(dateTimeLabels.GetRange(i + 1, span - 1));
                     intervalData.Add(span);
                     i += span;
+                }
+
+                // Without bounds and with an interval other than 1 the callers count the cells by the length of the
+                // interval list, so it gets an entry for every cell.
+                if (axis.Minimum == null && axis.Maximum == null && axis.Interval != 1)
+                {
+                    intervalData.AddRange(Enumerable.Repeat(1, cells.Count - intervalData.Count));
                 }
 
                 return labels;
