@@ -174,7 +174,7 @@ namespace Syncfusion.Blazor.HeatMap
                                 // With an interval above 1, only every interval-th label is drawn,
                                 // so the element index is scaled back to the label list. For
                                 // example, index 2 with interval 3 gives label 6.
-                                index = this.SfHeatMapXAxis.Interval > 1 && this.SfHeatMapYAxis.ValueType != ValueType.DateTime ? index * Convert.ToInt32(this.SfHeatMapXAxis.Interval) : index;
+                                index = this.SfHeatMapXAxis.Interval > 1 ? index * Convert.ToInt32(this.SfHeatMapXAxis.Interval) : index;
                                 this.HeatMapAxisModule.XYLabel = this.XAxisLabel[index];
                                 trimmedLabel = this.TrimmedXLabel[index];
                             }
