@@ -177,23 +177,37 @@ namespace Syncfusion.Blazor.HeatMap.Internal
         }
 
         /// <summary>
-        /// Turns x by y values into rows top to bottom: the last y comes first unless the y-axis is inversed,
-        /// and the last x comes first when the x-axis is inversed.
+        /// Turns x by y values into rows top to bottom: the last shown y comes first unless the y-axis is inversed,
+        /// and the last shown x comes first when the x-axis is inversed.
         /// </summary>
         private double?[,] ToRows(double?[,] values)
         {
             int columns = values.GetLength(0);
             int rows = values.GetLength(1);
             double?[,] grid = new double?[rows, columns];
+            int[] rowOf = Positions(rows, parent.SfHeatMapYAxis, !parent.SfHeatMapYAxis.IsInversed);
+            int[] columnOf = Positions(columns, parent.SfHeatMapXAxis, parent.SfHeatMapXAxis.IsInversed);
             for (int x = 0; x < columns; x++)
             {
                 for (int y = 0; y < rows; y++)
                 {
-                    grid[parent.SfHeatMapYAxis.IsInversed ? y : rows - 1 - y, parent.SfHeatMapXAxis.IsInversed ? columns - 1 - x : x] = values[x, y];
+                    grid[rowOf[y], columnOf[x]] = values[x, y];
                 }
             }
 
             return grid;
+        }
+
+        /// <summary>
+        /// The place of each data index along an axis. The axis draws its first places, one for each of its labels:
+        /// a category axis from the data index of its Minimum on, the others from the first data index; a reversed
+        /// axis from its last label back. The data indexes it does not show wrap round, so their values stay in the grid.
+        /// </summary>
+        private static int[] Positions(int length, HeatMapCommonAxis axis, bool reversed)
+        {
+            HeatMapHelper.GetMinMaxValue(axis, length, out double minimum, out _, axis.ValueType != ValueType.Category);
+            int shown = Math.Min(length, HeatMapHelper.GetNumericLabels(length, axis, out _, out _).Count);
+            return Enumerable.Range(0, length).Select(index => reversed ? shown - 1 - (index - (int)minimum) : index - (int)minimum).Select(place => ((place % length) + length) % length).ToArray();
         }
 
         private static List<double> Values(double?[,] grid, int row, int column)

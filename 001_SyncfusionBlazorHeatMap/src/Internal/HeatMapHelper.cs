@@ -162,8 +162,8 @@ namespace Syncfusion.Blazor.HeatMap.Internal
 
         /// <summary>
         /// The labels of a category axis without labels, a numeric axis or a date-time axis of the given data
-        /// length. A date-time axis has a label for every cell, the first cell of each span labelled by the span;
-        /// it also gives the date of every cell and how many cells each label spans.
+        /// length. A date-time axis has a label for every cell, the first drawn cell of each span labelled by the
+        /// span; it also gives the date of every cell and how many cells each label spans, both in the drawn order.
         /// </summary>
         internal static List<string> GetNumericLabels(int labelLength, HeatMapCommonAxis axis, out List<string> dateTimeLabels, out List<int> intervalData)
         {
@@ -178,6 +178,14 @@ namespace Syncfusion.Blazor.HeatMap.Internal
                 for (DateTime date = start; end != null ? date <= end : cells.Count < labelLength; date = AddInterval(date, axis.IntervalType, axis.Increment))
                 {
                     cells.Add(date);
+                }
+
+                // A y-axis that is not inversed and an inversed x-axis are drawn from their last cell and their labels
+                // are reversed after this, so the dates, the spans and the label of each span run in the drawn order.
+                bool reversed = (axis is HeatMapYAxis) != axis.IsInversed;
+                if (reversed)
+                {
+                    cells.Reverse();
                 }
 
                 dateTimeLabels = cells.Select(date => FormatDate(date, axis.LabelFormat, axis.IntervalType)).ToList();
@@ -201,6 +209,11 @@ namespace Syncfusion.Blazor.HeatMap.Internal
                 if (axis.Minimum == null && axis.Maximum == null && axis.Interval != 1)
                 {
                     intervalData.AddRange(Enumerable.Repeat(1, cells.Count - intervalData.Count));
+                }
+
+                if (reversed)
+                {
+                    labels.Reverse();
                 }
 
                 return labels;
