@@ -396,7 +396,8 @@ namespace Syncfusion.Blazor.HeatMap
 
         private void FormatAxesLabels()
         {
-            // Formatting replaces the label list, so it runs before the inversion reverses it.
+            // Formatting rewrites the labels in their list, which an unbounded date-time axis shares as its cell
+            // dates, so it runs before the inversion reverses it.
             if (!string.IsNullOrEmpty(this.SfHeatMapXAxis.LabelFormat))
             {
                 List<string> labels = new List<string>();
@@ -406,7 +407,8 @@ namespace Syncfusion.Blazor.HeatMap
                     labels.Add(Legend<TValue>.FormatValue(this.XAxisLabel[i], this.SfHeatMapXAxis.LabelFormat));
                 }
 
-                this.XAxisLabel = labels;
+                this.XAxisLabel.Clear();
+                this.XAxisLabel.AddRange(labels);
             }
 
             if (!string.IsNullOrEmpty(this.SfHeatMapYAxis.LabelFormat))
@@ -418,7 +420,8 @@ namespace Syncfusion.Blazor.HeatMap
                     labels.Add(Legend<TValue>.FormatValue(this.YAxisLabel[i], this.SfHeatMapYAxis.LabelFormat));
                 }
 
-                this.YAxisLabel = labels;
+                this.YAxisLabel.Clear();
+                this.YAxisLabel.AddRange(labels);
             }
         }
 

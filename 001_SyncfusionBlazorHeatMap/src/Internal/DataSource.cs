@@ -184,9 +184,9 @@ namespace Syncfusion.Blazor.HeatMap.Internal
         {
             int columns = values.GetLength(0);
             int rows = values.GetLength(1);
-            double?[,] grid = new double?[rows, columns];
             int[] rowOf = Positions(rows, parent.SfHeatMapYAxis, !parent.SfHeatMapYAxis.IsInversed);
             int[] columnOf = Positions(columns, parent.SfHeatMapXAxis, parent.SfHeatMapXAxis.IsInversed);
+            double?[,] grid = new double?[rowOf.Length, columnOf.Length];
             for (int x = 0; x < columns; x++)
             {
                 for (int y = 0; y < rows; y++)
@@ -199,15 +199,17 @@ namespace Syncfusion.Blazor.HeatMap.Internal
         }
 
         /// <summary>
-        /// The place of each data index along an axis. The axis draws its first places, one for each of its labels:
-        /// a category axis from the data index of its Minimum on, the others from the first data index; a reversed
-        /// axis from its last label back. The data indexes it does not show wrap round, so their values stay in the grid.
+        /// The place of each index along an axis, one for each data index and each label past the data. The axis
+        /// draws its first places, one for each of its labels: a category axis from the data index of its Minimum on,
+        /// the others from the first data index; a reversed axis from its last label back. The data indexes it does
+        /// not show wrap round, so their values stay in the grid; the labels past the data get empty cells.
         /// </summary>
         private static int[] Positions(int length, HeatMapCommonAxis axis, bool reversed)
         {
             HeatMapHelper.GetMinMaxValue(axis, length, out double minimum, out _, axis.ValueType != ValueType.Category);
-            int shown = Math.Min(length, HeatMapHelper.GetNumericLabels(length, axis, out _, out _).Count);
-            return Enumerable.Range(0, length).Select(index => reversed ? shown - 1 - (index - (int)minimum) : index - (int)minimum).Select(place => ((place % length) + length) % length).ToArray();
+            int shown = HeatMapHelper.GetNumericLabels(length, axis, out _, out _).Count;
+            int cells = Math.Max(length, shown + (int)minimum);
+            return Enumerable.Range(0, cells).Select(index => reversed ? shown - 1 - (index - (int)minimum) : index - (int)minimum).Select(place => ((place % cells) + cells) % cells).ToArray();
         }
 
         private static List<double> Values(double?[,] grid, int row, int column)
