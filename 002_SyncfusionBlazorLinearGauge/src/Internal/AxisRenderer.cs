@@ -211,8 +211,8 @@ namespace Syncfusion.Blazor.LinearGauge.Internal
         /// </summary>
         internal async Task Render()
         {
-            // The order of these steps matters. CalculateSize sets AvailableSize before the
-            // border and title use it. The container must exist before CalculateBound reads
+            // The order of these steps matters. CalculateSize keeps the size before the border
+            // and title use AvailableSize. The container must exist before CalculateBound reads
             // ContainerBounds. All bounds must be complete before RenderAxisElements builds the
             // drawing options.
             this.ContainerRender = new ContainerRenderer(this.parent);
@@ -329,19 +329,13 @@ namespace Syncfusion.Blazor.LinearGauge.Internal
         /// </summary>
         private void CalculateSize()
         {
-            // The size is kept in InitialAvailableSize before AvailableSize is replaced. The svg,
-            // the border and the title take the whole size, and the title step takes the margins
-            // off it for the drawing area, so the size is not shrunk here.
+            // The size is kept in InitialAvailableSize. The svg, the border and the title take the
+            // whole size, and the title step takes the margins off it for the drawing area, so
+            // AvailableSize is not shrunk here.
             this.InitialAvailableSize = new Size()
             {
                 Width = this.AvailableSize.Width,
                 Height = this.AvailableSize.Height,
-            };
-
-            this.AvailableSize = new Size()
-            {
-                Width = this.InitialAvailableSize.Width,
-                Height = this.InitialAvailableSize.Height,
             };
         }
 
