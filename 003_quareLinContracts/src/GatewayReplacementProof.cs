@@ -66,11 +66,11 @@ public static class GatewayReplacementProof
         // from staleness.
         if (proof.Timestamp > current + max)
         {
-            return "clock_skew";
+            return ReplacementRejectedReasons.ClockSkew;
         }
         if (proof.Timestamp < current - max)
         {
-            return "expired_proof";
+            return ReplacementRejectedReasons.ExpiredProof;
         }
 
         // Malformed base64, PEM or key data all map to invalid_signature instead of throwing.
@@ -79,7 +79,7 @@ public static class GatewayReplacementProof
             using var key = oldCertificate.GetECDsaPublicKey();
             if (key is null)
             {
-                return "invalid_signature";
+                return ReplacementRejectedReasons.InvalidSignature;
             }
             var signature = Convert.FromBase64String(proof.Signature);
             return key.VerifyData(
@@ -87,11 +87,11 @@ public static class GatewayReplacementProof
                 signature,
                 HashAlgorithmName.SHA256)
                 ? null
-                : "invalid_signature";
+                : ReplacementRejectedReasons.InvalidSignature;
         }
         catch (Exception ex) when (ex is FormatException or CryptographicException or ArgumentException)
         {
-            return "invalid_signature";
+            return ReplacementRejectedReasons.InvalidSignature;
         }
     }
 }
