@@ -61,10 +61,10 @@ namespace Syncfusion.Blazor.HeatMap
                     {
                         // CompleteDataSource is indexed [row, column], so j walks the rows and i
                         // walks the columns here. That is the reverse of the naming in RenderCell.
-                        var abc = CompleteDataSource[j, i];
+                        var cellValue = CompleteDataSource[j, i];
                         // A template is drawn only over cells whose palette colour is not
                         // "#ffffff".
-                        if (HeatMapPaletteModule.GetColorByValue(Convert.ToDouble(abc, System.Globalization.CultureInfo.InvariantCulture)) != "#ffffff")
+                        if (HeatMapPaletteModule.GetColorByValue(Convert.ToDouble(cellValue, System.Globalization.CultureInfo.InvariantCulture)) != "#ffffff")
                         {
                             double x = this.InitialClipRect.X + (cellWidth * i);
                             // With the X axis opposed, the axis labels and multi-level labels sit
@@ -77,7 +77,7 @@ namespace Syncfusion.Blazor.HeatMap
                             builder.OpenElement(sequence++, "div");
                             builder.AddAttribute(sequence++, "id", this.ID + "_CellTemplate");
                             builder.AddAttribute(sequence++, "style", "width: " + cellWidth.ToString(this.Culture) + "px; height: " + cellHeight.ToString(this.Culture) + "px; display: flex; align-items: center; justify-content: center; z-index: 2; position: absolute; left: " + x.ToString(this.Culture) + "px; top: " + y.ToString(this.Culture) + "px;");
-                            builder.AddContent(sequence++, this.SfCellSettings.LabelTemplate(this.GetTemplateDataSource(dataList, abc, j, i)));
+                            builder.AddContent(sequence++, this.SfCellSettings.LabelTemplate(this.GetTemplateDataSource(dataList, cellValue, j, i)));
                             builder.CloseElement();
                         }
                     }
@@ -98,9 +98,9 @@ namespace Syncfusion.Blazor.HeatMap
             object data = new object();
             if (((SfDataSourceSettings.AdaptorType == AdaptorType.Cell || SfDataSourceSettings.AdaptorType == AdaptorType.Table) && SfDataSourceSettings.IsJsonData))
             {
-                for (int d_i = 0; d_i < dataList.Count; d_i++)
+                for (int dataIndex = 0; dataIndex < dataList.Count; dataIndex++)
                 {
-                    object datum = dataList[d_i];
+                    object datum = dataList[dataIndex];
                     // For JSON data the X key is read from the record through XDataMapping. A
                     // DateTime axis instead uses the formatted label, because the raw field would
                     // not match the label text.
@@ -130,7 +130,7 @@ namespace Syncfusion.Blazor.HeatMap
                     // this cell. The first match wins.
                     if (((cell?.ToString(CultureInfo.InvariantCulture) == cellValue) && (this.XAxisLabel[j] == x) && (y == this.YAxisLabel[i])))
                     {
-                        data = dataList[d_i];
+                        data = dataList[dataIndex];
                         break;
                     }
                 }

@@ -73,12 +73,12 @@ namespace Syncfusion.Blazor.HeatMap
                             }
                             if (this.Event?.TooltipRendering.HasDelegate == true)
                             {
-                                TooltipEventArgs args1 = this.GetTooltipEventArgs(rectModel);
-                                await SfBaseUtils.InvokeEvent<TooltipEventArgs>(this.Event?.TooltipRendering, args1);
-                                cancel = args1.Cancel;
+                                TooltipEventArgs tooltipArgs = this.GetTooltipEventArgs(rectModel);
+                                await SfBaseUtils.InvokeEvent<TooltipEventArgs>(this.Event?.TooltipRendering, tooltipArgs);
+                                cancel = tooltipArgs.Cancel;
                                 // The handler's first Content entry replaces the default text. A
                                 // null or empty Content array keeps the default.
-                                rectModel.DisplayText = args1.Content != null && args1.Content.Length > 0 ? args1.Content[0] : rectModel?.DisplayText;
+                                rectModel.DisplayText = tooltipArgs.Content != null && tooltipArgs.Content.Length > 0 ? tooltipArgs.Content[0] : rectModel?.DisplayText;
                             }
                             if (!cancel)
                             {

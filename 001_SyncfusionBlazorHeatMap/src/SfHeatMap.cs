@@ -137,7 +137,7 @@ namespace Syncfusion.Blazor.HeatMap
                         double endX = 0;
                         double endY = 0;
                         double borderEndY = 0;
-                        string previousDone = string.Empty;
+                        string pathDirection = string.Empty;
                         // A border still set to the default takes the fill colour, so the sector's
                         // outline blends into it.
                         cellDetails[rect].BorderColor = cellDetails[rect].BorderColor == SfCellSettings.SfHeatMapBorder.Color ? cellDetails[rect].Fill : cellDetails[rect].BorderColor;
@@ -157,9 +157,9 @@ namespace Syncfusion.Blazor.HeatMap
                                 startY = Math.Round((cellDetails[rect].Y + (bubbleRadius * Math.Sin((sectorCovered - 90) * (Math.PI / 180)))) * 100) / 100;
                                 endX = Math.Round(cellDetails[rect].X * 100) / 100;
                                 endY = Math.Round((cellDetails[rect].Y - bubbleRadius) * 100) / 100;
-                                previousDone = HeatMapHelper.GetDimensionValues(sectorCovered, cellDetails[rect].X, cellDetails[rect].Y, bubbleRadius, endX, endY, startX, startY, sweepFlag);
+                                pathDirection = HeatMapHelper.GetDimensionValues(sectorCovered, cellDetails[rect].X, cellDetails[rect].Y, bubbleRadius, endX, endY, startX, startY, sweepFlag);
                                 builder.OpenElement(count++, "path");
-                                Dictionary<string, object> pathAttributes = new Dictionary<string, object>() { { "id", cellDetails[rect].Id }, { "opacity", 1 }, { "stroke", cellDetails[rect].BorderColor }, { "stroke-width", SfCellSettings.SfHeatMapBorder.Width }, { "d", previousDone }, { "fill", cellDetails[rect].Fill } };
+                                Dictionary<string, object> pathAttributes = new Dictionary<string, object>() { { "id", cellDetails[rect].Id }, { "opacity", 1 }, { "stroke", cellDetails[rect].BorderColor }, { "stroke-width", SfCellSettings.SfHeatMapBorder.Width }, { "d", pathDirection }, { "fill", cellDetails[rect].Fill } };
                                 builder.AddMultipleAttributes(count++, pathAttributes);
                                 builder.CloseElement();
                             }
@@ -175,12 +175,12 @@ namespace Syncfusion.Blazor.HeatMap
                                 startY = endY;
                                 endX = tempX;
                                 endY = borderEndY;
-                                previousDone = HeatMapHelper.GetDimensionValues(sectorCovered, cellDetails[rect].X, cellDetails[rect].Y, bubbleRadius, endX, endY, startX, startY, sweepFlag);
+                                pathDirection = HeatMapHelper.GetDimensionValues(sectorCovered, cellDetails[rect].X, cellDetails[rect].Y, bubbleRadius, endX, endY, startX, startY, sweepFlag);
                                 builder.OpenElement(count++, "path");
                                 // The unfilled path reuses the numeric suffix of the cell Id, so
                                 // both paths of a cell can be matched. This needs the
                                 // "_HeatMapRect_" form set when the cell was built.
-                                Dictionary<string, object> pathAttributes = new Dictionary<string, object>() { { "id", idValue + "_HeatMapRect_Unfilled" + (Convert.ToInt32(cellDetails[rect].Id.Split("_HeatMapRect_")[1], CultureInfo.InvariantCulture)).ToString() }, { "opacity", 1 }, { "stroke", cellDetails[rect].BorderColor }, { "stroke-width", SfCellSettings.SfHeatMapBorder.Width }, { "d", previousDone }, { "fill", string.IsNullOrEmpty(HeatmapThemeStyle.EmptyCellColor) ? "#EEEEEE" : HeatmapThemeStyle.EmptyCellColor } };
+                                Dictionary<string, object> pathAttributes = new Dictionary<string, object>() { { "id", idValue + "_HeatMapRect_Unfilled" + (Convert.ToInt32(cellDetails[rect].Id.Split("_HeatMapRect_")[1], CultureInfo.InvariantCulture)).ToString() }, { "opacity", 1 }, { "stroke", cellDetails[rect].BorderColor }, { "stroke-width", SfCellSettings.SfHeatMapBorder.Width }, { "d", pathDirection }, { "fill", string.IsNullOrEmpty(HeatmapThemeStyle.EmptyCellColor) ? "#EEEEEE" : HeatmapThemeStyle.EmptyCellColor } };
                                 builder.AddMultipleAttributes(count++, pathAttributes);
                                 builder.CloseElement();
                             }
@@ -237,15 +237,15 @@ namespace Syncfusion.Blazor.HeatMap
                         // when trimming, rotation or a change in intersection changes label space.
                         this.CalculateMaxSize();
                         // Pixels per label. With no labels it is 0, avoiding a divide by zero.
-                        int interVal = this.XAxisLabel.Count != 0 ? (Convert.ToInt32(this.InitialClipRect.Width) / this.XAxisLabel.Count) : 0;
+                        int cellWidth = this.XAxisLabel.Count != 0 ? (Convert.ToInt32(this.InitialClipRect.Width) / this.XAxisLabel.Count) : 0;
                         // The flag is captured before InterSectLabels so that a change in it can
                         // trigger the second measurement.
-                        bool InterSect = this.IsLabelInterSect;
-                        this.InterSectLabels(interVal);
+                        bool wasLabelInterSect = this.IsLabelInterSect;
+                        this.InterSectLabels(cellWidth);
                         if (this.SfHeatMapXAxis != null && this.SfHeatMapYAxis != null)
                         {
                             if (((this.SfHeatMapXAxis.LabelIntersectAction == LabelIntersectAction.Trim && (this.SfHeatMapXAxis.LabelRotation == 0 || this.SfHeatMapXAxis.LabelRotation == 180 || this.SfHeatMapXAxis.LabelRotation == 360)) || this.SfHeatMapXAxis.LabelIntersectAction == LabelIntersectAction.Rotate45) && this.IsLabelInterSect
-                            || (this.SfHeatMapXAxis.EnableTrim || this.SfHeatMapYAxis.EnableTrim || InterSect != this.IsLabelInterSect))
+                            || (this.SfHeatMapXAxis.EnableTrim || this.SfHeatMapYAxis.EnableTrim || wasLabelInterSect != this.IsLabelInterSect))
                             {
                                 this.CalculateMaxSize();
                             }
@@ -279,13 +279,13 @@ namespace Syncfusion.Blazor.HeatMap
                         if (this.SfHeatMapXAxis.IsInversed) { this.XAxisLabel?.Reverse(); }
                         if (!this.SfHeatMapYAxis.IsInversed) { this.YAxisLabel?.Reverse(); }
                         this.CalculateMaxSize();
-                        int interVal = this.XAxisLabel.Count != 0 ? Convert.ToInt32(this.InitialClipRect.Width) / this.XAxisLabel.Count : 0;
-                        bool InterSect = this.IsLabelInterSect;
-                        this.InterSectLabels(interVal);
+                        int cellWidth = this.XAxisLabel.Count != 0 ? Convert.ToInt32(this.InitialClipRect.Width) / this.XAxisLabel.Count : 0;
+                        bool wasLabelInterSect = this.IsLabelInterSect;
+                        this.InterSectLabels(cellWidth);
                         if (this.SfHeatMapXAxis != null && this.SfHeatMapYAxis != null)
                         {
                             if (((this.SfHeatMapXAxis.LabelIntersectAction == LabelIntersectAction.Trim && (this.SfHeatMapXAxis.LabelRotation == 0 || this.SfHeatMapXAxis.LabelRotation == 180 || this.SfHeatMapXAxis.LabelRotation == 360)) || this.SfHeatMapXAxis.LabelIntersectAction == LabelIntersectAction.Rotate45) && this.IsLabelInterSect
-                            || (this.SfHeatMapXAxis.EnableTrim || this.SfHeatMapYAxis.EnableTrim || this.SfHeatMapXAxis.HeatMapTextStyle.TextOverflow == TextOverflow.Trim || this.SfHeatMapYAxis.HeatMapTextStyle.TextOverflow == TextOverflow.Trim || InterSect != this.IsLabelInterSect || propertyChanges.ContainsKey("TextOverflow")))
+                            || (this.SfHeatMapXAxis.EnableTrim || this.SfHeatMapYAxis.EnableTrim || this.SfHeatMapXAxis.HeatMapTextStyle.TextOverflow == TextOverflow.Trim || this.SfHeatMapYAxis.HeatMapTextStyle.TextOverflow == TextOverflow.Trim || wasLabelInterSect != this.IsLabelInterSect || propertyChanges.ContainsKey("TextOverflow")))
                             {
                                 this.CalculateMaxSize();
                             }

@@ -924,9 +924,9 @@ namespace Syncfusion.Blazor.HeatMap
             if (!this.SfHeatMapYAxis.IsInversed) { this.YAxisLabel.Reverse(); }
             this.HeatMapLegendModule.GetLegendLabels();
             this.CalculateMaxSize();
-            int interVal = this.XAxisLabel.Count != 0 ? Convert.ToInt32(this.InitialClipRect.Width) / this.XAxisLabel.Count : 0;
+            int cellWidth = this.XAxisLabel.Count != 0 ? Convert.ToInt32(this.InitialClipRect.Width) / this.XAxisLabel.Count : 0;
             bool interSect = this.IsLabelInterSect;
-            this.InterSectLabels(interVal);
+            this.InterSectLabels(cellWidth);
             if (((this.SfHeatMapXAxis.LabelIntersectAction == LabelIntersectAction.Trim && (this.SfHeatMapXAxis.LabelRotation == 0 || this.SfHeatMapXAxis.LabelRotation == 180 || this.SfHeatMapXAxis.LabelRotation == 360)) || this.SfHeatMapXAxis.LabelIntersectAction == LabelIntersectAction.Rotate45) && this.IsLabelInterSect
                 || this.SfHeatMapXAxis.EnableTrim || this.SfHeatMapYAxis.EnableTrim || this.SfHeatMapXAxis.HeatMapTextStyle.TextOverflow == TextOverflow.Trim || this.SfHeatMapYAxis.HeatMapTextStyle.TextOverflow == TextOverflow.Trim || interSect != this.IsLabelInterSect)
             {
@@ -1160,7 +1160,7 @@ namespace Syncfusion.Blazor.HeatMap
             this.RemoveGradientLegendArrow();
         }
 
-        private void InterSectLabels(int CellWidth)
+        private void InterSectLabels(int cellWidth)
         {
             bool isXLabelIntersect = false;
             // The key is built as weight_style_family, the form the measured character sizes are stored under.
@@ -1172,7 +1172,7 @@ namespace Syncfusion.Blazor.HeatMap
             for (int i = 0; i < this.XAxisLabel.Count; ++i)
             {
                 var sizeX = HeatMapHelper.MeasureText(this.XAxisLabel[i], pixelFontSize, 0, fontString);
-                if (sizeX.Width > CellWidth)
+                if (sizeX.Width > cellWidth)
                 {
                     isXLabelIntersect = true;
                     break;
@@ -1184,11 +1184,11 @@ namespace Syncfusion.Blazor.HeatMap
                 // With trim as the intersect action, labels are cut to the width of Interval
                 // cells, unless EnableTrim is set. In that case the MaxLabelLength branch below is
                 // used.
-                this.TrimmedXLabel = TrimLabels(XAxisLabel.ToArray(), pixelFontSize, this.SfHeatMapXAxis.Interval * CellWidth);
+                this.TrimmedXLabel = TrimLabels(XAxisLabel.ToArray(), pixelFontSize, this.SfHeatMapXAxis.Interval * cellWidth);
             }
             else
             {
-                this.TrimmedXLabel = this.SfHeatMapXAxis.EnableTrim ? TrimLabels(XAxisLabel.ToArray(), pixelFontSize, this.SfHeatMapXAxis.MaxLabelLength) : this.SfHeatMapXAxis.HeatMapTextStyle.TextOverflow == Syncfusion.Blazor.HeatMap.TextOverflow.Trim ? TrimLabels(XAxisLabel.ToArray(), pixelFontSize, CellWidth) : this.XAxisLabel.ToArray();
+                this.TrimmedXLabel = this.SfHeatMapXAxis.EnableTrim ? TrimLabels(XAxisLabel.ToArray(), pixelFontSize, this.SfHeatMapXAxis.MaxLabelLength) : this.SfHeatMapXAxis.HeatMapTextStyle.TextOverflow == Syncfusion.Blazor.HeatMap.TextOverflow.Trim ? TrimLabels(XAxisLabel.ToArray(), pixelFontSize, cellWidth) : this.XAxisLabel.ToArray();
             }
 
             double.TryParse(this.SfHeatMapYAxis.HeatMapTextStyle.Size?.Split("px")[0], out pixelFontSize);
