@@ -222,7 +222,7 @@ namespace Syncfusion.Blazor.HeatMap
                             // action is Rotate45, and no wrap, trim, EnableTrim or line break
                             // applies; otherwise it is the configured rotation, with 360 treated
                             // as 0.
-                            double xAxisLabelSize = SfHeatMapXAxis.LabelIntersectAction == LabelIntersectAction.Rotate45 && IsLabelInterSect && SfHeatMapXAxis.HeatMapTextStyle.TextOverflow != TextOverflow.Wrap && SfHeatMapXAxis.HeatMapTextStyle.TextOverflow != TextOverflow.Trim && !SfHeatMapXAxis.EnableTrim && !(isLabelLintBreak) ? 45 : (SfHeatMapXAxis.LabelRotation == 360 ? 0 : SfHeatMapXAxis.LabelRotation);
+                            double xAxisLabelAngle = SfHeatMapXAxis.LabelIntersectAction == LabelIntersectAction.Rotate45 && IsLabelInterSect && SfHeatMapXAxis.HeatMapTextStyle.TextOverflow != TextOverflow.Wrap && SfHeatMapXAxis.HeatMapTextStyle.TextOverflow != TextOverflow.Trim && !SfHeatMapXAxis.EnableTrim && !(isLabelLintBreak) ? 45 : (SfHeatMapXAxis.LabelRotation == 360 ? 0 : SfHeatMapXAxis.LabelRotation);
                             // An opposed axis sits above the clip plus any multi-level label
                             // height. A bottom horizontal gradient legend puts labels just under
                             // the clip; otherwise they are placed up from the bottom margin by the
@@ -264,7 +264,7 @@ namespace Syncfusion.Blazor.HeatMap
                             {
                                 List<string> labels = new List<string>();
                                 double y = 0;
-                                double top = 0;
+                                double left = 0;
                                 bool enableWrap = SfHeatMapXAxis.HeatMapTextStyle.TextOverflow == TextOverflow.Wrap;
                                 bool enableTrim = SfHeatMapXAxis.HeatMapTextStyle.TextOverflow == TextOverflow.Trim;
                                 for (int i = 0; i < customXLabel.Length; i++)
@@ -283,7 +283,7 @@ namespace Syncfusion.Blazor.HeatMap
                                     y = 0;
                                     string textanchor = string.Empty;
                                     // To calculate position for the labels.
-                                    y = (xAxisLabelSize > 45 && xAxisLabelSize < 315) ? yAxisPosition + (SfHeatMapXAxis.OpposedPosition ? xAxisLabelSize == 180 ? -textSize.Height / 2 : 0 : -textSize.Height / 2) : yAxisPosition;
+                                    y = (xAxisLabelAngle > 45 && xAxisLabelAngle < 315) ? yAxisPosition + (SfHeatMapXAxis.OpposedPosition ? xAxisLabelAngle == 180 ? -textSize.Height / 2 : 0 : -textSize.Height / 2) : yAxisPosition;
                                     // The measured width is capped at the widest allowed axis
                                     // label so the centring offset stays inside the band.
                                     double textLength = textSize.Width > XAxisMaxWidth ? XAxisMaxWidth : textSize.Width;
@@ -293,39 +293,39 @@ namespace Syncfusion.Blazor.HeatMap
                                     // minus half the text length, which centres the label in its
                                     // slot. For example a 50-wide slot and 30-wide text give rLeft
                                     // + 25 - 15.
-                                    double xAxisLabelSizeHalf = (xAxisLabelSize >= 0 && xAxisLabelSize < 90) || (xAxisLabelSize > 180 && xAxisLabelSize < 270) ? (-textLength / 2) : (xAxisLabelSize > 90 && xAxisLabelSize <= 180) || (xAxisLabelSize > 270 && xAxisLabelSize <= 360) ? (xAxisLabelSize == 180 ? textSize.Width / 2 : textLength / 2) - textSize.Height / 2 : -(textSize.Height / 2);
-                                    top = rLeft + (xAxisRectHalfSize + xAxisLabelSizeHalf);
+                                    double xAxisLabelOffset = (xAxisLabelAngle >= 0 && xAxisLabelAngle < 90) || (xAxisLabelAngle > 180 && xAxisLabelAngle < 270) ? (-textLength / 2) : (xAxisLabelAngle > 90 && xAxisLabelAngle <= 180) || (xAxisLabelAngle > 270 && xAxisLabelAngle <= 360) ? (xAxisLabelAngle == 180 ? textSize.Width / 2 : textLength / 2) - textSize.Height / 2 : -(textSize.Height / 2);
+                                    left = rLeft + (xAxisRectHalfSize + xAxisLabelOffset);
                                     // Angles past 90 add padding, except for a 360 rotation that
                                     // collides with the Trim action.
-                                    top = xAxisLabelSize > 90 ? top + ((SfHeatMapXAxis.LabelRotation == 360 && SfHeatMapXAxis.LabelIntersectAction == LabelIntersectAction.Trim && this.IsLabelInterSect) ? 0 : Padding) : top;
+                                    left = xAxisLabelAngle > 90 ? left + ((SfHeatMapXAxis.LabelRotation == 360 && SfHeatMapXAxis.LabelIntersectAction == LabelIntersectAction.Trim && this.IsLabelInterSect) ? 0 : Padding) : left;
                                     // A label never starts left of its own slot.
-                                    top = top > InitialClipRect.X + (i * widthPopulation) ? top : InitialClipRect.X + (i * widthPopulation);
+                                    left = left > InitialClipRect.X + (i * widthPopulation) ? left : InitialClipRect.X + (i * widthPopulation);
                                     // With a label format, labels at 0 or 180 degrees snap to the
                                     // slot centre, matching the "middle" anchor chosen below.
-                                    top = !string.IsNullOrEmpty(SfHeatMapXAxis.LabelFormat) && ((xAxisLabelSize == 0 || xAxisLabelSize == 180) && (!enableWrap || SfHeatMapXAxis.HeatMapTextStyle.TextAlignment == Alignment.Center || (xAxisLabelSize == 180 && SfHeatMapXAxis.HeatMapTextStyle.TextAlignment != Alignment.Center))) ? (InitialClipRect.X + i * widthPopulation) + (widthPopulation / 2) :
-                                    top;
+                                    left = !string.IsNullOrEmpty(SfHeatMapXAxis.LabelFormat) && ((xAxisLabelAngle == 0 || xAxisLabelAngle == 180) && (!enableWrap || SfHeatMapXAxis.HeatMapTextStyle.TextAlignment == Alignment.Center || (xAxisLabelAngle == 180 && SfHeatMapXAxis.HeatMapTextStyle.TextAlignment != Alignment.Center))) ? (InitialClipRect.X + i * widthPopulation) + (widthPopulation / 2) :
+                                    left;
                                     // Near and Far alignment at 0 degrees override the position
                                     // with the slot's left or right edge, but not while a
                                     // 45-degree collision rotation is active. Numeric axes nudge
                                     // Near labels by half the padding.
-                                    top = (SfHeatMapXAxis.HeatMapTextStyle.TextAlignment == Alignment.Near && xAxisLabelSize == 0) && (SfHeatMapXAxis.LabelIntersectAction != LabelIntersectAction.Rotate45 || !this.IsLabelInterSect || SfHeatMapXAxis.EnableTrim || enableWrap || isLabelLintBreak || (enableTrim && SfHeatMapXAxis.LabelIntersectAction == LabelIntersectAction.Rotate45)) ? (InitialClipRect.X + (i * widthPopulation * interval) + (SfHeatMapXAxis.ValueType == ValueType.Numeric ? Padding / 2 : 0)) : (SfHeatMapXAxis.HeatMapTextStyle.TextAlignment == Alignment.Far && xAxisLabelSize == 0) && (SfHeatMapXAxis.LabelIntersectAction != LabelIntersectAction.Rotate45 || !this.IsLabelInterSect || SfHeatMapXAxis.EnableTrim || enableWrap || isLabelLintBreak || (enableTrim && SfHeatMapXAxis.LabelIntersectAction == LabelIntersectAction.Rotate45)) ? (InitialClipRect.X + (i * widthPopulation * interval) + widthPopulation) :
-                                     top;
+                                    left = (SfHeatMapXAxis.HeatMapTextStyle.TextAlignment == Alignment.Near && xAxisLabelAngle == 0) && (SfHeatMapXAxis.LabelIntersectAction != LabelIntersectAction.Rotate45 || !this.IsLabelInterSect || SfHeatMapXAxis.EnableTrim || enableWrap || isLabelLintBreak || (enableTrim && SfHeatMapXAxis.LabelIntersectAction == LabelIntersectAction.Rotate45)) ? (InitialClipRect.X + (i * widthPopulation * interval) + (SfHeatMapXAxis.ValueType == ValueType.Numeric ? Padding / 2 : 0)) : (SfHeatMapXAxis.HeatMapTextStyle.TextAlignment == Alignment.Far && xAxisLabelAngle == 0) && (SfHeatMapXAxis.LabelIntersectAction != LabelIntersectAction.Rotate45 || !this.IsLabelInterSect || SfHeatMapXAxis.EnableTrim || enableWrap || isLabelLintBreak || (enableTrim && SfHeatMapXAxis.LabelIntersectAction == LabelIntersectAction.Rotate45)) ? (InitialClipRect.X + (i * widthPopulation * interval) + widthPopulation) :
+                                     left;
                                     // Only the last label is clamped to the right edge of the
                                     // clip.
-                                    top = top > InitialClipRect.Width + InitialClipRect.X && i == customXLabel.Length - 1 ? InitialClipRect.Width + InitialClipRect.X : top;
-                                    // The anchor must agree with how top was computed above;
+                                    left = left > InitialClipRect.Width + InitialClipRect.X && i == customXLabel.Length - 1 ? InitialClipRect.Width + InitialClipRect.X : left;
+                                    // The anchor must agree with how left was computed above;
                                     // changing one without the other misplaces labels.
-                                    textanchor = (xAxisLabelSize == 0 && !string.IsNullOrEmpty(SfHeatMapXAxis.LabelFormat) && SfHeatMapXAxis.HeatMapTextStyle.TextAlignment == Alignment.Center) ? "middle" : (xAxisLabelSize == 180 && !string.IsNullOrEmpty(SfHeatMapXAxis.LabelFormat)) ? "middle" : ((SfHeatMapXAxis.LabelRotation == 0 || SfHeatMapXAxis.LabelRotation == 360) && SfHeatMapXAxis.HeatMapTextStyle.TextAlignment == Alignment.Far) ? "end" : xAxisLabelSize > 180 ? "end" : "start";
+                                    textanchor = (xAxisLabelAngle == 0 && !string.IsNullOrEmpty(SfHeatMapXAxis.LabelFormat) && SfHeatMapXAxis.HeatMapTextStyle.TextAlignment == Alignment.Center) ? "middle" : (xAxisLabelAngle == 180 && !string.IsNullOrEmpty(SfHeatMapXAxis.LabelFormat)) ? "middle" : ((SfHeatMapXAxis.LabelRotation == 0 || SfHeatMapXAxis.LabelRotation == 360) && SfHeatMapXAxis.HeatMapTextStyle.TextAlignment == Alignment.Far) ? "end" : xAxisLabelAngle > 180 ? "end" : "start";
                                     // To set anchor angle
-                                    double angle = xAxisLabelSize == 0 ? (SfHeatMapXAxis.LabelIntersectAction == LabelIntersectAction.Rotate45 && this.IsLabelInterSect && !enableWrap && !enableTrim && !isLabelLintBreak) ? 45 : 0 : xAxisLabelSize;
+                                    double angle = xAxisLabelAngle == 0 ? (SfHeatMapXAxis.LabelIntersectAction == LabelIntersectAction.Rotate45 && this.IsLabelInterSect && !enableWrap && !enableTrim && !isLabelLintBreak) ? 45 : 0 : xAxisLabelAngle;
                                     // To set label transform
-                                    string transform = (SfHeatMapXAxis.LabelIntersectAction == LabelIntersectAction.Rotate45 && this.IsLabelInterSect && !SfHeatMapXAxis.EnableTrim) || xAxisLabelSize != 0 ? "rotate(" + string.Format(Culture, "{0}", angle) + "," + string.Format(Culture, "{0}", top) + "," + string.Format(Culture, "{0}", y) + ")" : string.Empty;
+                                    string transform = (SfHeatMapXAxis.LabelIntersectAction == LabelIntersectAction.Rotate45 && this.IsLabelInterSect && !SfHeatMapXAxis.EnableTrim) || xAxisLabelAngle != 0 ? "rotate(" + string.Format(Culture, "{0}", angle) + "," + string.Format(Culture, "{0}", left) + "," + string.Format(Culture, "{0}", y) + ")" : string.Empty;
                                     // A label is drawn on interval steps or whenever the labels
                                     // were regenerated from a range or with an interval.
                                     if (i % SfHeatMapXAxis.Interval == 0 || ((SfHeatMapXAxis.ValueType == ValueType.Category && SfHeatMapXAxis.Labels == null || SfHeatMapXAxis.ValueType == ValueType.Numeric) && (SfHeatMapXAxis.Minimum != null || SfHeatMapXAxis.Maximum != null)) || SfHeatMapXAxis.ValueType == ValueType.Category && SfHeatMapXAxis.Interval != 1 && (SfHeatMapXAxis.Minimum == null || SfHeatMapXAxis.Maximum == null))
                                     {
                                         // To calculate x,y position of the each labels.
-                                        if (Math.Round(top) <= Math.Round(InitialClipRect.Width + InitialClipRect.X))
+                                        if (Math.Round(left) <= Math.Round(InitialClipRect.Width + InitialClipRect.X))
                                         {
                                             // Wrapped and multi-line labels go through
                                             // DrawAxisLabels so each line becomes its own span;
@@ -333,24 +333,24 @@ namespace Syncfusion.Blazor.HeatMap
                                             if ((enableWrap || isLabelLintBreak) && !(SfHeatMapXAxis.EnableTrim))
                                             {
                                                 double yPosition = yAxisPosition;
-                                                if (xAxisLabelSize != 0 || (SfHeatMapXAxis.HeatMapTextStyle.TextAlignment == Alignment.Center && labels.Count > 1))
+                                                if (xAxisLabelAngle != 0 || (SfHeatMapXAxis.HeatMapTextStyle.TextAlignment == Alignment.Center && labels.Count > 1))
                                                 {
                                                     // Multi-line labels re-centre on the slot, and at 90
                                                     // or 270 degrees shift by half the extra lines'
                                                     // height, since the lines stack sideways.
-                                                    top = (InitialClipRect.X + (i * widthPopulation * interval) + (widthPopulation / 2)) + (angle == 90 ? ((textSize.Height * (labels.Count - 1)) / 2) : angle == 270 ? -((textSize.Height * (labels.Count - 1)) / 2) : 0);
+                                                    left = (InitialClipRect.X + (i * widthPopulation * interval) + (widthPopulation / 2)) + (angle == 90 ? ((textSize.Height * (labels.Count - 1)) / 2) : angle == 270 ? -((textSize.Height * (labels.Count - 1)) / 2) : 0);
                                                     textanchor = "middle";
                                                     // Rotated multi-line labels are vertically centred
                                                     // in the axis height, except near 180 degrees, where
                                                     // the block offset is not subtracted.
-                                                    yPosition = xAxisLabelSize != 0 ?
-                                                       yAxisPosition + (XAxisMaxHeight / 2) - ((xAxisLabelSize >= 135 && xAxisLabelSize <= 225) ? 0 : ((textSize.Height * labels.Count) / 2)) : yPosition;
-                                                    transform = xAxisLabelSize != 0 ?
-                                                    "rotate(" + string.Format(Culture, "{0}", angle) + "," + string.Format(Culture, "{0}", top) + "," + string.Format(Culture, "{0}", yPosition) + ")" : string.Empty;
+                                                    yPosition = xAxisLabelAngle != 0 ?
+                                                       yAxisPosition + (XAxisMaxHeight / 2) - ((xAxisLabelAngle >= 135 && xAxisLabelAngle <= 225) ? 0 : ((textSize.Height * labels.Count) / 2)) : yPosition;
+                                                    transform = xAxisLabelAngle != 0 ?
+                                                    "rotate(" + string.Format(Culture, "{0}", angle) + "," + string.Format(Culture, "{0}", left) + "," + string.Format(Culture, "{0}", yPosition) + ")" : string.Empty;
                                                 }
                                                 // These coordinates use the default ToString rather
                                                 // than Culture, unlike the single-line path.
-                                                var xAxisLabelsAttributes = new Syncfusion.Blazor.DataVizCommon.TextOptions() { Id = ID + "_XAxis_Label" + i, TextAnchor = textanchor, X = top.ToString(), Y = yPosition.ToString(), TextCollection = labels, LabelRotation = xAxisLabelSize.ToString(), Transform = transform, Fill = SfHeatMapXAxis.HeatMapTextStyle.Color, FontFamily = SfHeatMapXAxis.HeatMapTextStyle.FontFamily, FontSize = SfHeatMapXAxis.HeatMapTextStyle.Size, FontStyle = SfHeatMapXAxis.HeatMapTextStyle.FontStyle, FontWeight = SfHeatMapXAxis.HeatMapTextStyle.FontWeight, Text = text, DominantBaseline = "auto" };
+                                                var xAxisLabelsAttributes = new Syncfusion.Blazor.DataVizCommon.TextOptions() { Id = ID + "_XAxis_Label" + i, TextAnchor = textanchor, X = left.ToString(), Y = yPosition.ToString(), TextCollection = labels, LabelRotation = xAxisLabelAngle.ToString(), Transform = transform, Fill = SfHeatMapXAxis.HeatMapTextStyle.Color, FontFamily = SfHeatMapXAxis.HeatMapTextStyle.FontFamily, FontSize = SfHeatMapXAxis.HeatMapTextStyle.Size, FontStyle = SfHeatMapXAxis.HeatMapTextStyle.FontStyle, FontWeight = SfHeatMapXAxis.HeatMapTextStyle.FontWeight, Text = text, DominantBaseline = "auto" };
                                                 __builder.AddContent(64, HeatMapAxisModule.DrawAxisLabels(xAxisLabelsAttributes));
                                             }
                                             else
@@ -366,7 +366,7 @@ namespace Syncfusion.Blazor.HeatMap
                                                 __builder.AddAttribute(73, "text-anchor", textanchor);
                                                 __builder.AddAttribute(74, "dominant-baseline", "auto");
                                                 __builder.AddAttribute(75, "font-family", SfHeatMapXAxis.HeatMapTextStyle.FontFamily);
-                                                __builder.AddAttribute(76, "x", string.Format(Culture, "{0}", top));
+                                                __builder.AddAttribute(76, "x", string.Format(Culture, "{0}", left));
                                                 __builder.AddAttribute(77, "y", string.Format(Culture, "{0}", y));
                                                 __builder.AddAttribute(78, "transform", transform);
                                                 __builder.AddContent(79, text);
@@ -422,7 +422,7 @@ namespace Syncfusion.Blazor.HeatMap
                             // TextOverflow is Trim; unlike the x-axis, a collision alone does not
                             // select them.
                             string[] customYLabel = (SfHeatMapYAxis.EnableTrim || (SfHeatMapYAxis.EnableTrim && SfHeatMapYAxis.LabelIntersectAction == LabelIntersectAction.Trim || SfHeatMapYAxis.HeatMapTextStyle.TextOverflow == TextOverflow.Trim)) && TrimmedYLabel != null ? TrimmedYLabel.ToArray() : YAxisLabel.ToArray();
-                            double yAxisLabelSize = SfHeatMapYAxis.LabelRotation;
+                            double yAxisLabelAngle = SfHeatMapYAxis.LabelRotation;
                             // Same capping rule as the x-axis, but the count uses YAxisLabel's
                             // length, not the customised array.
                             int count = this.YAxisLabel.Count <= (this.YAxisCellLength) ? ((SfHeatMapYAxis.ValueType == ValueType.DateTime || (SfHeatMapYAxis.ValueType == ValueType.Category && SfHeatMapYAxis.Interval == 1)) ? this.YAxisLabel.Count : this.YAxisCellLength) : this.YAxisCellLength;
@@ -491,7 +491,7 @@ namespace Syncfusion.Blazor.HeatMap
                                     // labels end before it, with half padding when multi-level
                                     // labels need the room. Rotated labels are shifted by half the
                                     // maximum width.
-                                    left = SfHeatMapYAxis.OpposedPosition ? (InitialClipRect.Width + Padding + InitialClipRect.X) + ((yAxisLabelSize == 0 || yAxisLabelSize == 180 || yAxisLabelSize == 360) ? 0 : YAxisMaxWidth / 2) : InitialClipRect.X - ((yAxisLabelSize == 0 || yAxisLabelSize == 180 || yAxisLabelSize == 360) ? 0 : YAxisMaxWidth / 2) - (SfHeatMapYAxis.SfMultiLevelLabels.Count > 0 ? (Padding / 2) : Padding);
+                                    left = SfHeatMapYAxis.OpposedPosition ? (InitialClipRect.Width + Padding + InitialClipRect.X) + ((yAxisLabelAngle == 0 || yAxisLabelAngle == 180 || yAxisLabelAngle == 360) ? 0 : YAxisMaxWidth / 2) : InitialClipRect.X - ((yAxisLabelAngle == 0 || yAxisLabelAngle == 180 || yAxisLabelAngle == 360) ? 0 : YAxisMaxWidth / 2) - (SfHeatMapYAxis.SfMultiLevelLabels.Count > 0 ? (Padding / 2) : Padding);
                                     // Row i's centre counts up from the bottom of the clip. For
                                     // example a clip at Y 50 with height 300 and 30px rows gives
                                     // 335 for i = 0. An opposed x-axis pushes rows down by its
@@ -500,18 +500,18 @@ namespace Syncfusion.Blazor.HeatMap
                                     // Near puts the label at the top of its row plus half the
                                     // label height and a third of the padding; Far puts it at the
                                     // row bottom minus half the label height.
-                                    top = (SfHeatMapYAxis.HeatMapTextStyle.TextAlignment == Alignment.Near && yAxisLabelSize == 0) ?
+                                    top = (SfHeatMapYAxis.HeatMapTextStyle.TextAlignment == Alignment.Near && yAxisLabelAngle == 0) ?
                                     (InitialClipRect.Y + InitialClipRect.Height - (i * heightPopulation * interval) - heightPopulation) + (labelSize / 2) + (SfHeatMapXAxis.OpposedPosition ? XAxisMaxHeight + GetMultiLevelLabelMaxHeight(this.XAxisMultiLevelLabelMaxHeight) : 0) + (Padding / 3)
-                                        : ((SfHeatMapYAxis.HeatMapTextStyle.TextAlignment == Alignment.Far && yAxisLabelSize == 0) ?
+                                        : ((SfHeatMapYAxis.HeatMapTextStyle.TextAlignment == Alignment.Far && yAxisLabelAngle == 0) ?
                                         (InitialClipRect.Y + InitialClipRect.Height - (i * heightPopulation * interval) - (labelSize / 2)) + (SfHeatMapXAxis.OpposedPosition ? XAxisMaxHeight + GetMultiLevelLabelMaxHeight(this.XAxisMultiLevelLabelMaxHeight) : 0) :
                                         top);
-                                    yAnchor = ((yAxisLabelSize == 0 || yAxisLabelSize == 360) ? (SfHeatMapYAxis.OpposedPosition ? "start" : "end") : (yAxisLabelSize == 180 ? (SfHeatMapYAxis.OpposedPosition ? "end" : "start") : "middle"));
-                                    string rotation = yAxisLabelSize != 0 ? "rotate(" + yAxisLabelSize.ToString() + "," + left.ToString() + "," + top.ToString() + ")" : string.Empty;
-                                    double labelCollection = top;
+                                    yAnchor = ((yAxisLabelAngle == 0 || yAxisLabelAngle == 360) ? (SfHeatMapYAxis.OpposedPosition ? "start" : "end") : (yAxisLabelAngle == 180 ? (SfHeatMapYAxis.OpposedPosition ? "end" : "start") : "middle"));
+                                    string rotation = yAxisLabelAngle != 0 ? "rotate(" + yAxisLabelAngle.ToString() + "," + left.ToString() + "," + top.ToString() + ")" : string.Empty;
+                                    double alignedTop = top;
                                     // Multi-line blocks are shifted up so the block, not its first
                                     // line, sits at the chosen alignment point.
-                                    double labelOffset = (SfHeatMapYAxis.HeatMapTextStyle.TextAlignment == Alignment.Center || (SfHeatMapYAxis.HeatMapTextStyle.TextAlignment == Alignment.Near && yAxisLabelSize != 0)) ? (labels.Count > 1 ? textSize.Height / 2 * labels.Count / 2 : 0) : (SfHeatMapYAxis.HeatMapTextStyle.TextAlignment == Alignment.Far && labels.Count > 1) ? (yAxisLabelSize != 0 ? textSize.Height * (labels.Count - 1) / 2 : textSize.Height * (labels.Count - 1)) : 0;
-                                    top = labelCollection - labelOffset;
+                                    double labelOffset = (SfHeatMapYAxis.HeatMapTextStyle.TextAlignment == Alignment.Center || (SfHeatMapYAxis.HeatMapTextStyle.TextAlignment == Alignment.Near && yAxisLabelAngle != 0)) ? (labels.Count > 1 ? textSize.Height / 2 * labels.Count / 2 : 0) : (SfHeatMapYAxis.HeatMapTextStyle.TextAlignment == Alignment.Far && labels.Count > 1) ? (yAxisLabelAngle != 0 ? textSize.Height * (labels.Count - 1) / 2 : textSize.Height * (labels.Count - 1)) : 0;
+                                    top = alignedTop - labelOffset;
                                     // i < count stops labels beyond the visible rows on interval
                                     // steps; regenerated labels bypass both the skip and this
                                     // limit.
@@ -523,7 +523,7 @@ namespace Syncfusion.Blazor.HeatMap
                                         {
                                             if ((SfHeatMapYAxis.HeatMapTextStyle.TextOverflow == TextOverflow.Wrap || isLabelLintBreak) && !(SfHeatMapYAxis.EnableTrim))
                                             {
-                                                var yAxisLabelsAttributes = new Syncfusion.Blazor.DataVizCommon.TextOptions() { Id = ID + "_YAxis_Label" + i, TextAnchor = yAnchor, X = left.ToString(), Y = top.ToString(), TextCollection = labels, LabelRotation = yAxisLabelSize.ToString(), Transform = rotation, Fill = SfHeatMapYAxis.HeatMapTextStyle.Color, FontFamily = SfHeatMapYAxis.HeatMapTextStyle.FontFamily, FontSize = SfHeatMapYAxis.HeatMapTextStyle.Size, FontStyle = SfHeatMapYAxis.HeatMapTextStyle.FontStyle, FontWeight = SfHeatMapYAxis.HeatMapTextStyle.FontWeight, Text = text, DominantBaseline = "auto" };
+                                                var yAxisLabelsAttributes = new Syncfusion.Blazor.DataVizCommon.TextOptions() { Id = ID + "_YAxis_Label" + i, TextAnchor = yAnchor, X = left.ToString(), Y = top.ToString(), TextCollection = labels, LabelRotation = yAxisLabelAngle.ToString(), Transform = rotation, Fill = SfHeatMapYAxis.HeatMapTextStyle.Color, FontFamily = SfHeatMapYAxis.HeatMapTextStyle.FontFamily, FontSize = SfHeatMapYAxis.HeatMapTextStyle.Size, FontStyle = SfHeatMapYAxis.HeatMapTextStyle.FontStyle, FontWeight = SfHeatMapYAxis.HeatMapTextStyle.FontWeight, Text = text, DominantBaseline = "auto" };
                                                 __builder.AddContent(89, HeatMapAxisModule.DrawAxisLabels(yAxisLabelsAttributes));
                                             }
                                             else
