@@ -50,9 +50,9 @@ namespace Syncfusion.Blazor.HeatMap.Internal
         {
             return (builder) =>
             {
-                int intType = 0;
+                int cellIndex = 0;
                 int count = 0;
-                double pathY = 0;
+                double labelX = 0;
                 double posX = 0;
                 double posY = 0;
                 var anchor = string.Empty;
@@ -76,7 +76,7 @@ namespace Syncfusion.Blazor.HeatMap.Internal
                 bool isWrap = isXAxis ? parent.SfHeatMapXAxis.HeatMapTextStyle.TextOverflow == TextOverflow.Wrap : parent.SfHeatMapYAxis.HeatMapTextStyle.TextOverflow == TextOverflow.Wrap;
                 bool isTrim = isXAxis ? parent.SfHeatMapXAxis.HeatMapTextStyle.TextOverflow == TextOverflow.Trim : parent.SfHeatMapYAxis.HeatMapTextStyle.TextOverflow == TextOverflow.Trim;
                 TextOptions textOptions = new TextOptions();
-                // intType is the cell index of the current label and count is the index into the
+                // cellIndex is the cell index of the current label and count is the index into the
                 // interval list. The loop stops when the list runs out, or earlier when the check
                 // at the end of the loop fails.
                 while (count < timeIntervalData.Count && check)
@@ -86,8 +86,8 @@ namespace Syncfusion.Blazor.HeatMap.Internal
                     // exists; otherwise the raw label at the current cell index is read. For X,
                     // trimming on overlap applies only to horizontal or upside-down labels (0, 180
                     // or 360 degrees), and wrap without EnableTrim turns it off.
-                    var axisLabel = !isXAxis ? (((parent.SfHeatMapYAxis.LabelIntersectAction == LabelIntersectAction.Trim && parent.SfHeatMapYAxis.EnableTrim) || parent.SfHeatMapYAxis.EnableTrim || (parent.SfHeatMapYAxis.HeatMapTextStyle.TextOverflow == TextOverflow.Trim)) && parent.TrimmedYLabel != null ? parent.TrimmedYLabel[intType] : parent.YAxisLabel[intType])
-                        : (((currentLabelRotation == 0 || currentLabelRotation == 180 || currentLabelRotation == 360) && parent.SfHeatMapXAxis.LabelIntersectAction == LabelIntersectAction.Trim && parent.IsLabelInterSect) || parent.SfHeatMapXAxis.EnableTrim || parent.SfHeatMapXAxis.HeatMapTextStyle.TextOverflow == TextOverflow.Trim) && (!(parent.SfHeatMapXAxis.HeatMapTextStyle.TextOverflow == TextOverflow.Wrap && !parent.SfHeatMapXAxis.EnableTrim)) && parent.TrimmedXLabel != null ? parent.TrimmedXLabel[intType] : parent.XAxisLabel[intType];
+                    var axisLabel = !isXAxis ? (((parent.SfHeatMapYAxis.LabelIntersectAction == LabelIntersectAction.Trim && parent.SfHeatMapYAxis.EnableTrim) || parent.SfHeatMapYAxis.EnableTrim || (parent.SfHeatMapYAxis.HeatMapTextStyle.TextOverflow == TextOverflow.Trim)) && parent.TrimmedYLabel != null ? parent.TrimmedYLabel[cellIndex] : parent.YAxisLabel[cellIndex])
+                        : (((currentLabelRotation == 0 || currentLabelRotation == 180 || currentLabelRotation == 360) && parent.SfHeatMapXAxis.LabelIntersectAction == LabelIntersectAction.Trim && parent.IsLabelInterSect) || parent.SfHeatMapXAxis.EnableTrim || parent.SfHeatMapXAxis.HeatMapTextStyle.TextOverflow == TextOverflow.Trim) && (!(parent.SfHeatMapXAxis.HeatMapTextStyle.TextOverflow == TextOverflow.Wrap && !parent.SfHeatMapXAxis.EnableTrim)) && parent.TrimmedXLabel != null ? parent.TrimmedXLabel[cellIndex] : parent.XAxisLabel[cellIndex];
                     Rect bounds = SfHeatMap<TValue>.MeasureTextSize(axisLabel, isXAxis ? parent.SfHeatMapXAxis.HeatMapTextStyle.Size : parent.SfHeatMapYAxis.HeatMapTextStyle.Size);
                     bool isLineBreakLabel = axisLabel.Contains("<br>", StringComparison.InvariantCulture) || axisLabel.Contains("<br/>", StringComparison.InvariantCulture);
                     List<string> labelCollection = new List<string>();
@@ -120,24 +120,24 @@ namespace Syncfusion.Blazor.HeatMap.Internal
                         // their height so the rotation pivot sits on the text. When opposed, only
                         // a 180 degree label is moved.
                         posX = (!(isWrap || isLineBreakLabel || currentLabelRotation <= 45 || currentLabelRotation >= 315)) ? posX + (parent.SfHeatMapXAxis.OpposedPosition ? (currentLabelRotation == 180 ? -bounds.Height / 2 : 0) : (-bounds.Height / 2)) : posX;
-                        var acPos = parent.InitialClipRect.X + (intType * interval);
+                        var cellStart = parent.InitialClipRect.X + (cellIndex * interval);
                         var padding = (interval / 2);
                         // This offset depends on the quadrant of the rotation. Labels between 0
                         // and 90 degrees, or between 180 and 270, shift left by half the widest
                         // label, and other angles shift right so the rotated text stays centred on
                         // its cell.
-                        var seria = (currentLabelRotation >= 0 && currentLabelRotation < 90) || (currentLabelRotation > 180 && currentLabelRotation < 270) ? -(parent.XAxisMaxWidth / 2) : (currentLabelRotation > 90 && currentLabelRotation <= 180) || (currentLabelRotation > 270 && currentLabelRotation <= 360) ? (currentLabelRotation == 180 ? bounds.Width / 2 : parent.XAxisMaxWidth / 2) - (bounds.Height / 2) : -bounds.Height / 2;
-                        pathY = acPos + (padding + seria);
-                        pathY = currentLabelRotation > 90 ? (pathY + (currentLabelRotation == 360 && (parent.SfHeatMapXAxis.LabelIntersectAction == LabelIntersectAction.Trim && parent.IsLabelInterSect) ? 0 : parent.Padding)) : pathY;
+                        var rotationOffset = (currentLabelRotation >= 0 && currentLabelRotation < 90) || (currentLabelRotation > 180 && currentLabelRotation < 270) ? -(parent.XAxisMaxWidth / 2) : (currentLabelRotation > 90 && currentLabelRotation <= 180) || (currentLabelRotation > 270 && currentLabelRotation <= 360) ? (currentLabelRotation == 180 ? bounds.Width / 2 : parent.XAxisMaxWidth / 2) - (bounds.Height / 2) : -bounds.Height / 2;
+                        labelX = cellStart + (padding + rotationOffset);
+                        labelX = currentLabelRotation > 90 ? (labelX + (currentLabelRotation == 360 && (parent.SfHeatMapXAxis.LabelIntersectAction == LabelIntersectAction.Trim && parent.IsLabelInterSect) ? 0 : parent.Padding)) : labelX;
                         // The label is never placed left of its own cell's start.
-                        pathY = (pathY > parent.InitialClipRect.X + (intType * interval)) ? pathY : parent.InitialClipRect.X + (intType * interval);
+                        labelX = (labelX > parent.InitialClipRect.X + (cellIndex * interval)) ? labelX : parent.InitialClipRect.X + (cellIndex * interval);
                         // Formatted labels at 0, 180 or 360 degrees are always centred in their
                         // cell, which overrides the quadrant offsets above.
-                        pathY = (!string.IsNullOrEmpty(parent.SfHeatMapXAxis.LabelFormat) && (currentLabelRotation == 0 || currentLabelRotation == 180 || currentLabelRotation == 360)) ? parent.InitialClipRect.X + (intType * interval) + ((interval / 2)) : pathY;
+                        labelX = (!string.IsNullOrEmpty(parent.SfHeatMapXAxis.LabelFormat) && (currentLabelRotation == 0 || currentLabelRotation == 180 || currentLabelRotation == 360)) ? parent.InitialClipRect.X + (cellIndex * interval) + ((interval / 2)) : labelX;
                         // Near and Far alignment pin the label to the cell's left or right edge,
                         // inset by half the padding. This happens only when the label stays
                         // horizontal and rotation on overlap is not taking effect.
-                        pathY = (parent.SfHeatMapXAxis.HeatMapTextStyle.TextAlignment == Alignment.Near && (currentLabelRotation == 0 || currentLabelRotation == 360) && (parent.SfHeatMapXAxis.LabelIntersectAction != LabelIntersectAction.Rotate45 || !parent.IsLabelInterSect || parent.SfHeatMapXAxis.EnableTrim || isWrap || (isTrim && (parent.SfHeatMapXAxis.LabelIntersectAction == LabelIntersectAction.Rotate45)))) ? (parent.InitialClipRect.X + (intType * interval)) + (parent.Padding / 2) : (parent.SfHeatMapXAxis.HeatMapTextStyle.TextAlignment == Alignment.Far && (currentLabelRotation == 0 || currentLabelRotation == 360) && (parent.SfHeatMapXAxis.LabelIntersectAction != LabelIntersectAction.Rotate45 || !parent.IsLabelInterSect || parent.SfHeatMapXAxis.EnableTrim || isWrap || (isTrim && (parent.SfHeatMapXAxis.LabelIntersectAction == LabelIntersectAction.Rotate45)))) ? parent.InitialClipRect.X + ((intType + 1) * interval) - (parent.Padding / 2) : pathY;
+                        labelX = (parent.SfHeatMapXAxis.HeatMapTextStyle.TextAlignment == Alignment.Near && (currentLabelRotation == 0 || currentLabelRotation == 360) && (parent.SfHeatMapXAxis.LabelIntersectAction != LabelIntersectAction.Rotate45 || !parent.IsLabelInterSect || parent.SfHeatMapXAxis.EnableTrim || isWrap || (isTrim && (parent.SfHeatMapXAxis.LabelIntersectAction == LabelIntersectAction.Rotate45)))) ? (parent.InitialClipRect.X + (cellIndex * interval)) + (parent.Padding / 2) : (parent.SfHeatMapXAxis.HeatMapTextStyle.TextAlignment == Alignment.Far && (currentLabelRotation == 0 || currentLabelRotation == 360) && (parent.SfHeatMapXAxis.LabelIntersectAction != LabelIntersectAction.Rotate45 || !parent.IsLabelInterSect || parent.SfHeatMapXAxis.EnableTrim || isWrap || (isTrim && (parent.SfHeatMapXAxis.LabelIntersectAction == LabelIntersectAction.Rotate45)))) ? parent.InitialClipRect.X + ((cellIndex + 1) * interval) - (parent.Padding / 2) : labelX;
                         // The text anchor must match the X chosen above. Middle goes with centred
                         // formatted labels, end goes with Far and with angles past 180, and start
                         // covers the rest.
@@ -159,7 +159,7 @@ namespace Syncfusion.Blazor.HeatMap.Internal
                                 // Multi-line rotated labels are centred on the cell and moved
                                 // along the rotation axis by half the extra lines. At 270 degrees
                                 // the shift is negative, and at 90 it is positive.
-                                pathY = isMultiLineLabel ? parent.InitialClipRect.X + (intType * interval) + (interval / 2) + (currentLabelRotation == 270 ? -(bounds.Height * (labelCollection.Count - 1) / 2) : currentLabelRotation == 90 ? bounds.Height * (labelCollection.Count - 1) / 2 : 0) : pathY;
+                                labelX = isMultiLineLabel ? parent.InitialClipRect.X + (cellIndex * interval) + (interval / 2) + (currentLabelRotation == 270 ? -(bounds.Height * (labelCollection.Count - 1) / 2) : currentLabelRotation == 90 ? bounds.Height * (labelCollection.Count - 1) / 2 : 0) : labelX;
                                 anchor = isMultiLineLabel ? "middle" : anchor;
                                 if (isMultiLineLabel && currentLabelRotation != 0)
                                 {
@@ -179,14 +179,14 @@ namespace Syncfusion.Blazor.HeatMap.Internal
 
                                 // The rotation pivots on the label's own anchor point, so the
                                 // label turns in place.
-                                transform = currentLabelRotation != 0 ? "rotate(" + string.Format(parent.Culture, "{0}", currentLabelRotation) + "," + string.Format(parent.Culture, "{0}", pathY) + "," + string.Format(parent.Culture, "{0}", labelY) + ")" : string.Empty;
+                                transform = currentLabelRotation != 0 ? "rotate(" + string.Format(parent.Culture, "{0}", currentLabelRotation) + "," + string.Format(parent.Culture, "{0}", labelX) + "," + string.Format(parent.Culture, "{0}", labelY) + ")" : string.Empty;
                             }
 
                             textOptions = new TextOptions()
                             {
                                 Id = parent.ID + idName + count.ToString(),
                                 TextAnchor = anchor,
-                                X = pathY.ToString(CultureInfo.InvariantCulture),
+                                X = labelX.ToString(CultureInfo.InvariantCulture),
                                 Y = labelY.ToString(CultureInfo.InvariantCulture),
                                 TextCollection = labelCollection,
                                 LabelRotation = currentLabelRotation.ToString(CultureInfo.InvariantCulture),
@@ -224,11 +224,11 @@ namespace Syncfusion.Blazor.HeatMap.Internal
                         posX = actPosX;
                         // Y labels sit in the middle of their row. An opposed X axis pushes the
                         // whole column down by the X label band plus the multi-level heights.
-                        posY = parent.SfHeatMapXAxis.OpposedPosition ? heatmapHeight / 2 + parent.InitialClipRect.Y + SfHeatMap<TValue>.GetMultiLevelLabelMaxHeight(parent.XAxisMultiLevelLabelMaxHeight) + (heatmapHeight * intType) + parent.XAxisMaxHeight : heatmapHeight / 2 + parent.InitialClipRect.Y + (heatmapHeight * intType);
+                        posY = parent.SfHeatMapXAxis.OpposedPosition ? heatmapHeight / 2 + parent.InitialClipRect.Y + SfHeatMap<TValue>.GetMultiLevelLabelMaxHeight(parent.XAxisMultiLevelLabelMaxHeight) + (heatmapHeight * cellIndex) + parent.XAxisMaxHeight : heatmapHeight / 2 + parent.InitialClipRect.Y + (heatmapHeight * cellIndex);
                         // Far and Near alignment of unrotated Y labels move them to the bottom or
                         // top of the row instead of the centre, with the same opposed-axis offset
                         // applied.
-                        posY = parent.SfHeatMapYAxis.HeatMapTextStyle.TextAlignment == Alignment.Far && currentLabelRotation == 0 ? parent.InitialClipRect.Y + ((intType + 1) * heatmapHeight) + (bounds.Height / 2) + (parent.SfHeatMapXAxis.OpposedPosition ? parent.XAxisMaxHeight + SfHeatMap<TValue>.GetMultiLevelLabelMaxHeight(parent.XAxisMultiLevelLabelMaxHeight) - bounds.Height : -bounds.Height) : (parent.SfHeatMapYAxis.HeatMapTextStyle.TextAlignment == Alignment.Near && currentLabelRotation == 0 ? parent.InitialClipRect.Y + (intType * heatmapHeight) + parent.Padding + (parent.SfHeatMapXAxis.OpposedPosition ? parent.XAxisMaxHeight + SfHeatMap<TValue>.GetMultiLevelLabelMaxHeight(parent.XAxisMultiLevelLabelMaxHeight) : 0) : posY);
+                        posY = parent.SfHeatMapYAxis.HeatMapTextStyle.TextAlignment == Alignment.Far && currentLabelRotation == 0 ? parent.InitialClipRect.Y + ((cellIndex + 1) * heatmapHeight) + (bounds.Height / 2) + (parent.SfHeatMapXAxis.OpposedPosition ? parent.XAxisMaxHeight + SfHeatMap<TValue>.GetMultiLevelLabelMaxHeight(parent.XAxisMultiLevelLabelMaxHeight) - bounds.Height : -bounds.Height) : (parent.SfHeatMapYAxis.HeatMapTextStyle.TextAlignment == Alignment.Near && currentLabelRotation == 0 ? parent.InitialClipRect.Y + (cellIndex * heatmapHeight) + parent.Padding + (parent.SfHeatMapXAxis.OpposedPosition ? parent.XAxisMaxHeight + SfHeatMap<TValue>.GetMultiLevelLabelMaxHeight(parent.XAxisMultiLevelLabelMaxHeight) : 0) : posY);
                         anchor = (currentLabelRotation == 0 || currentLabelRotation == 360) ?
                             (parent.SfHeatMapYAxis.OpposedPosition ? "start" : "end") :
                             (currentLabelRotation == 180 ?
@@ -265,7 +265,7 @@ namespace Syncfusion.Blazor.HeatMap.Internal
                     }
                     // Only every position-th cell gets a label. position is never 0 on the first
                     // branch, but a configured interval of 0 would make this modulo throw.
-                    if (intType % position == 0)
+                    if (cellIndex % position == 0)
                     {
                         // A wrapped or broken label that fits on one line is written as a plain
                         // text element, because the tspan path only emits lines after the first.
@@ -289,9 +289,9 @@ namespace Syncfusion.Blazor.HeatMap.Internal
                                     { "text-anchor", anchor },
                                     { "dominant-baseline", isXAxis ? "auto" : "middle"},
                                     { "font-family", isXAxis ? parent.SfHeatMapXAxis.HeatMapTextStyle.FontFamily : parent.SfHeatMapYAxis.HeatMapTextStyle.FontFamily },
-                                    { "x", string.Format(parent.Culture, "{0}", isXAxis ? pathY : posX) },
+                                    { "x", string.Format(parent.Culture, "{0}", isXAxis ? labelX : posX) },
                                     { "y", string.Format(parent.Culture, "{0}", isXAxis ? posX : posY)},
-                                    { "transform" , "rotate(" + currentLabelRotation.ToString() + ", " + string.Format(parent.Culture, "{0}", isXAxis ? pathY : posX) + "," + string.Format(parent.Culture, "{0}", isXAxis ? posX : posY) + ")" },
+                                    { "transform" , "rotate(" + currentLabelRotation.ToString() + ", " + string.Format(parent.Culture, "{0}", isXAxis ? labelX : posX) + "," + string.Format(parent.Culture, "{0}", isXAxis ? posX : posY) + ")" },
                                     { "fill" , isXAxis ? !string.IsNullOrEmpty(parent.SfHeatMapXAxis.HeatMapTextStyle.Color) ? parent.SfHeatMapXAxis.HeatMapTextStyle.Color : parent.HeatmapThemeStyle.AxisLabel : !string.IsNullOrEmpty(parent.SfHeatMapYAxis.HeatMapTextStyle.Color) ? parent.SfHeatMapYAxis.HeatMapTextStyle.Color : parent.HeatmapThemeStyle.AxisLabel },
                                 };
                                 builder.AddMultipleAttributes(renderCount++, attributes);
@@ -311,9 +311,9 @@ namespace Syncfusion.Blazor.HeatMap.Internal
                                     { "text-anchor", anchor },
                                     { "dominant-baseline", isXAxis ? "auto" : "middle"},
                                     { "font-family", isXAxis ? parent.SfHeatMapXAxis.HeatMapTextStyle.FontFamily : parent.SfHeatMapYAxis.HeatMapTextStyle.FontFamily },
-                                    { "x", string.Format(parent.Culture, "{0}", isXAxis ? pathY : posX) },
+                                    { "x", string.Format(parent.Culture, "{0}", isXAxis ? labelX : posX) },
                                     { "y", string.Format(parent.Culture, "{0}", isXAxis ? posX : posY)},
-                                    { "transform", "rotate(" + currentLabelRotation.ToString() + ", " + string.Format(parent.Culture, "{0}", isXAxis ? pathY : posX) + "," +  string.Format(parent.Culture, "{0}", isXAxis ? posX : posY) + ")" },
+                                    { "transform", "rotate(" + currentLabelRotation.ToString() + ", " + string.Format(parent.Culture, "{0}", isXAxis ? labelX : posX) + "," +  string.Format(parent.Culture, "{0}", isXAxis ? posX : posY) + ")" },
                                     { "fill" , isXAxis ? !string.IsNullOrEmpty(parent.SfHeatMapXAxis.HeatMapTextStyle.Color) ? parent.SfHeatMapXAxis.HeatMapTextStyle.Color : parent.HeatmapThemeStyle.AxisLabel : !string.IsNullOrEmpty(parent.SfHeatMapYAxis.HeatMapTextStyle.Color) ? parent.SfHeatMapYAxis.HeatMapTextStyle.Color : parent.HeatmapThemeStyle.AxisLabel },
                             };
                             builder.AddMultipleAttributes(renderCount++, attributes);
@@ -322,12 +322,12 @@ namespace Syncfusion.Blazor.HeatMap.Internal
                         }
                     }
                     // Move to the next label's cell by the span stored for the current one.
-                    intType += timeIntervalData[count];
+                    cellIndex += timeIntervalData[count];
                     count++;
                     // Without a minimum and maximum, and with an interval other than 1, the loop
                     // also stops once the cell index passes the interval count. Otherwise only the
                     // list length bounds it.
-                    check = isXAxis ? ((parent.SfHeatMapXAxis.Minimum == null && parent.SfHeatMapXAxis.Maximum == null) && parent.SfHeatMapXAxis.Interval != 1) ? intType < timeIntervalData.Count : true : ((parent.SfHeatMapYAxis.Minimum == null && parent.SfHeatMapYAxis.Maximum == null) && parent.SfHeatMapYAxis.Interval != 1) ? (intType < timeIntervalData.Count) : true;
+                    check = isXAxis ? ((parent.SfHeatMapXAxis.Minimum == null && parent.SfHeatMapXAxis.Maximum == null) && parent.SfHeatMapXAxis.Interval != 1) ? cellIndex < timeIntervalData.Count : true : ((parent.SfHeatMapYAxis.Minimum == null && parent.SfHeatMapYAxis.Maximum == null) && parent.SfHeatMapYAxis.Interval != 1) ? (cellIndex < timeIntervalData.Count) : true;
                 }
             };
         }
@@ -509,32 +509,32 @@ namespace Syncfusion.Blazor.HeatMap.Internal
         /// <returns>int</returns>
         internal int GetMultiLevelLabelHeight(HeatMapCommonAxis axis, Rect InitialClipRect, int index, bool isXAxis)
         {
-            var bounds2 = new Rect();
+            var bounds = new Rect();
             double actualMaximumTextSize, startingPoint, endX, startLabelX, endLabelX;
             double maxHeight = 0;
             int padding = isXAxis ? 10 : 20;
             for (int j = 0; j < axis.SfMultiLevelLabels[index].SfCategories.Count; j++)
             {
-                var productList = axis.SfMultiLevelLabels[index].SfCategories[j];
-                startingPoint = productList.Start;
-                endLabelX = productList.End;
-                if (!string.IsNullOrEmpty(productList.Text))
+                var category = axis.SfMultiLevelLabels[index].SfCategories[j];
+                startingPoint = category.Start;
+                endLabelX = category.End;
+                if (!string.IsNullOrEmpty(category.Text))
                 {
                     // Wrapped Y categories are measured by their longest word, since that word
                     // sets the narrowest column they can wrap into.
-                    bounds2 = SfHeatMap<TValue>.MeasureTextSize(isXAxis ? productList.Text : axis.SfMultiLevelLabels[index].Overflow == TextOverflow.Wrap ? GetMultiLevelCategoryLabel(productList.Text, axis.SfMultiLevelLabels[index].HeatMapTextStyle.Size) : productList.Text, axis.SfMultiLevelLabels[index].HeatMapTextStyle.Size);
+                    bounds = SfHeatMap<TValue>.MeasureTextSize(isXAxis ? category.Text : axis.SfMultiLevelLabels[index].Overflow == TextOverflow.Wrap ? GetMultiLevelCategoryLabel(category.Text, axis.SfMultiLevelLabels[index].HeatMapTextStyle.Size) : category.Text, axis.SfMultiLevelLabels[index].HeatMapTextStyle.Size);
                     // For Y, a positive maximum text width caps the measured width. Labels with no
                     // overflow handling also use their full width. X uses the text height.
-                    actualMaximumTextSize = !isXAxis ? (productList.MaximumTextWidth > 0 || (axis.SfMultiLevelLabels[index].Overflow != TextOverflow.Wrap && axis.SfMultiLevelLabels[index].Overflow != TextOverflow.Trim)) ? (!(bounds2.Width < productList.MaximumTextWidth) && axis.SfMultiLevelLabels[index].Overflow != TextOverflow.None) ? productList.MaximumTextWidth : bounds2.Width : bounds2.Width : bounds2.Height;
-                    startLabelX = CalculateLeftPosition(axis, InitialClipRect, startingPoint, productList.Start, isXAxis);
+                    actualMaximumTextSize = !isXAxis ? (category.MaximumTextWidth > 0 || (axis.SfMultiLevelLabels[index].Overflow != TextOverflow.Wrap && axis.SfMultiLevelLabels[index].Overflow != TextOverflow.Trim)) ? (!(bounds.Width < category.MaximumTextWidth) && axis.SfMultiLevelLabels[index].Overflow != TextOverflow.None) ? category.MaximumTextWidth : bounds.Width : bounds.Width : bounds.Height;
+                    startLabelX = CalculateLeftPosition(axis, InitialClipRect, startingPoint, category.Start, isXAxis);
                     endLabelX = isXAxis ? (parent.XAxisCellLength > endLabelX) ? endLabelX : parent.XAxisCellLength - 1 : (parent.YAxisCellLength > endLabelX) ? endLabelX : parent.YAxisCellLength - 1;
-                    endX = CalculateWidth(axis, InitialClipRect, endLabelX, productList.End, isXAxis);
+                    endX = CalculateWidth(axis, InitialClipRect, endLabelX, category.End, isXAxis);
                     // A positive maximum text width overrides the span width for deciding whether
                     // to wrap.
-                    startLabelX = (productList.MaximumTextWidth > 0) ? productList.MaximumTextWidth : Math.Abs(endX - startLabelX);
+                    startLabelX = (category.MaximumTextWidth > 0) ? category.MaximumTextWidth : Math.Abs(endX - startLabelX);
                     // Wrapped X categories wider than their span need one line height per wrapped
                     // line. For example, 3 lines of 14px need 42px.
-                    endX = (bounds2.Width > startLabelX - padding && axis.SfMultiLevelLabels[index].Overflow == TextOverflow.Wrap) && isXAxis ? actualMaximumTextSize * WrapText(productList.Text, startLabelX, axis.SfMultiLevelLabels[index].HeatMapTextStyle.Size).Count : actualMaximumTextSize;
+                    endX = (bounds.Width > startLabelX - padding && axis.SfMultiLevelLabels[index].Overflow == TextOverflow.Wrap) && isXAxis ? actualMaximumTextSize * WrapText(category.Text, startLabelX, axis.SfMultiLevelLabels[index].HeatMapTextStyle.Size).Count : actualMaximumTextSize;
                     // Only a larger band replaces the current maximum, and padding is added each
                     // time.
                     maxHeight = maxHeight == 0 ? endX + padding : maxHeight < endX ? endX + padding : maxHeight;
@@ -684,11 +684,11 @@ namespace Syncfusion.Blazor.HeatMap.Internal
             {
                 var bottomSpace = parent.XAxisMaxHeight + padding;
                 // The offset to the next row is the height of the previous row.
-                var maxLabelMax = index != 0 ? parent.XAxisMultiLevelLabelMaxHeight[index - 1] : parent.XAxisMultiLevelLabelMaxHeight[index];
+                var previousRowHeight = index != 0 ? parent.XAxisMultiLevelLabelMaxHeight[index - 1] : parent.XAxisMultiLevelLabelMaxHeight[index];
                 position.X = axis.IsInversed ? (parent.InitialClipRect.X + parent.InitialClipRect.Width) : parent.InitialClipRect.X;
                 // When opposed, X rows stack upward, and later rows rise by their own height.
                 // Below the plot, rows stack downward from the label band.
-                position.Y = index == 0 ? parent.InitialClipRect.Y + (axis.OpposedPosition ? (SfHeatMap<TValue>.GetMultiLevelLabelMaxHeight(parent.XAxisMultiLevelLabelMaxHeight) - parent.XAxisMultiLevelLabelMaxHeight[0] - padding - (padding / 2)) : (bottomSpace + parent.InitialClipRect.Height)) : parent.XMultiLevelPosition[index - 1].Y + (axis.OpposedPosition ? (-parent.XAxisMultiLevelLabelMaxHeight[index]) : (maxLabelMax));
+                position.Y = index == 0 ? parent.InitialClipRect.Y + (axis.OpposedPosition ? (SfHeatMap<TValue>.GetMultiLevelLabelMaxHeight(parent.XAxisMultiLevelLabelMaxHeight) - parent.XAxisMultiLevelLabelMaxHeight[0] - padding - (padding / 2)) : (bottomSpace + parent.InitialClipRect.Height)) : parent.XMultiLevelPosition[index - 1].Y + (axis.OpposedPosition ? (-parent.XAxisMultiLevelLabelMaxHeight[index]) : (previousRowHeight));
             }
             else
             {
@@ -911,10 +911,10 @@ namespace Syncfusion.Blazor.HeatMap.Internal
                 var boundaryType = isXAxis ? axis.SfMultiLevelLabels[i].XAxisMultiLevelLabelBorder.Type.ToString() : axis.SfMultiLevelLabels[i].YAxisMultiLevelLabelBorder.Type.ToString();
                 for (int j = 0; j < axis.SfMultiLevelLabels[i].SfCategories.Count; j++)
                 {
-                    var productList = axis.SfMultiLevelLabels[i].SfCategories[j];
-                    start = productList.Start;
-                    endLabelX = productList.End;
-                    if (!string.IsNullOrEmpty(productList.Text))
+                    var category = axis.SfMultiLevelLabels[i].SfCategories[j];
+                    start = category.Start;
+                    endLabelX = category.End;
+                    if (!string.IsNullOrEmpty(category.Text))
                     {
                         if (start <= (isXAxis ? parent.XAxisCellLength : parent.YAxisCellLength))
                         {
@@ -922,10 +922,10 @@ namespace Syncfusion.Blazor.HeatMap.Internal
                             // drawn before that.
                             if (parent.XMultiLevelPosition.Count > 0 || parent.YMultiLevelPosition.Count > 0)
                             {
-                                startLabelX = CalculateLeftPosition(axis, parent.InitialClipRect, start, productList.Start, isXAxis);
+                                startLabelX = CalculateLeftPosition(axis, parent.InitialClipRect, start, category.Start, isXAxis);
                                 // The end index is clamped to the last cell.
                                 endLabelX = isXAxis ? (parent.XAxisCellLength > endLabelX) ? endLabelX : parent.XAxisCellLength - 1 : (parent.YAxisCellLength > endLabelX) ? endLabelX : parent.YAxisCellLength - 1;
-                                endX1 = CalculateWidth(axis, parent.InitialClipRect, endLabelX, productList.End, isXAxis);
+                                endX1 = CalculateWidth(axis, parent.InitialClipRect, endLabelX, category.End, isXAxis);
                                 // The Y border's X is based on the row position and then adjusted
                                 // for legend placement, title presence and side. Any change here
                                 // must keep the border aligned with the label columns.
@@ -941,12 +941,12 @@ namespace Syncfusion.Blazor.HeatMap.Internal
                                 // Text width falls back to the border span minus padding when no
                                 // maximum is set or the maximum exceeds the span. Trimmed labels
                                 // that are not centred lose another half padding.
-                                maximumTextWidth = productList.MaximumTextWidth <= 0 || productList.MaximumTextWidth > (Math.Abs(endX - startX) - parent.Padding) ? (Math.Abs(endX - startX) - (parent.Padding + (axis.SfMultiLevelLabels[i].Alignment != Alignment.Center && axis.SfMultiLevelLabels[i].Overflow == TextOverflow.Trim ? (parent.Padding / 2) : 0))) : productList.MaximumTextWidth;
-                                bounds = SfHeatMap<TValue>.MeasureTextSize(productList.Text, axis.SfMultiLevelLabels[i].HeatMapTextStyle.Size);
+                                maximumTextWidth = category.MaximumTextWidth <= 0 || category.MaximumTextWidth > (Math.Abs(endX - startX) - parent.Padding) ? (Math.Abs(endX - startX) - (parent.Padding + (axis.SfMultiLevelLabels[i].Alignment != Alignment.Center && axis.SfMultiLevelLabels[i].Overflow == TextOverflow.Trim ? (parent.Padding / 2) : 0))) : category.MaximumTextWidth;
+                                bounds = SfHeatMap<TValue>.MeasureTextSize(category.Text, axis.SfMultiLevelLabels[i].HeatMapTextStyle.Size);
                                 labelCollection.Clear();
                                 if (axis.SfMultiLevelLabels[i].Overflow == TextOverflow.Wrap)
                                 {
-                                    labelCollection = WrapText(productList.Text, maximumTextWidth, axis.SfMultiLevelLabels[i].HeatMapTextStyle.Size);
+                                    labelCollection = WrapText(category.Text, maximumTextWidth, axis.SfMultiLevelLabels[i].HeatMapTextStyle.Size);
                                     if (!isXAxis)
                                     {
                                         // Wrapped Y text is popped from the end until it fits the
@@ -970,12 +970,12 @@ namespace Syncfusion.Blazor.HeatMap.Internal
                                 }
                                 else if (axis.SfMultiLevelLabels[i].Overflow == TextOverflow.Trim)
                                 {
-                                    axisLabel = TrimText(maximumTextWidth, productList.Text, axis.SfMultiLevelLabels[i].HeatMapTextStyle.Size);
+                                    axisLabel = TrimText(maximumTextWidth, category.Text, axis.SfMultiLevelLabels[i].HeatMapTextStyle.Size);
                                     labelCollection.Add(axisLabel);
                                 }
                                 else
                                 {
-                                    axisLabel = productList.Text;
+                                    axisLabel = category.Text;
                                     labelCollection.Add(axisLabel);
                                 }
 
@@ -1030,7 +1030,7 @@ namespace Syncfusion.Blazor.HeatMap.Internal
                                     }
 
                                     treebuilder.OpenElement(sequence++, "text");
-                                    var attributes2 = new Dictionary<string, object>()
+                                    var textAttributes = new Dictionary<string, object>()
                                     {
                                         { "id", parent.ID + (isXAxis ? "_XAxis_MultiLevel" : "_YAxis_MultiLevel") },
                                         { "font-weight", isXAxis ? !string.IsNullOrEmpty(axis.SfMultiLevelLabels[i].HeatMapTextStyle.FontWeight) ? axis.SfMultiLevelLabels[i].HeatMapTextStyle.FontWeight : parent.HeatmapThemeStyle.FontWeight : !string.IsNullOrEmpty(axis.SfMultiLevelLabels[i].HeatMapTextStyle.FontWeight) ? axis.SfMultiLevelLabels[i].HeatMapTextStyle.FontWeight : parent.HeatmapThemeStyle.FontWeight },
@@ -1045,7 +1045,7 @@ namespace Syncfusion.Blazor.HeatMap.Internal
                                         { "role", "region" },
                                         { "fill", isXAxis ? !string.IsNullOrEmpty(axis.SfMultiLevelLabels[i].HeatMapTextStyle.Color) ? axis.SfMultiLevelLabels[i].HeatMapTextStyle.Color : parent.HeatmapThemeStyle.AxisLabel : !string.IsNullOrEmpty(axis.SfMultiLevelLabels[i].HeatMapTextStyle.Color) ? axis.SfMultiLevelLabels[i].HeatMapTextStyle.Color : parent.HeatmapThemeStyle.AxisLabel },
                                     };
-                                    treebuilder.AddMultipleAttributes(sequence++, attributes2);
+                                    treebuilder.AddMultipleAttributes(sequence++, textAttributes);
                                     treebuilder.AddContent(sequence++, labelCollection[index]);
                                     treebuilder.CloseElement();
                                 }
