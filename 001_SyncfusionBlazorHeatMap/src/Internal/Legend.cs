@@ -255,17 +255,17 @@ namespace Syncfusion.Blazor.HeatMap.Internal {
                     tempLabels = parent.IsColorRange ? Math.Round(Convert.ToDecimal(colorCollection[i].StartValue, System.Globalization.CultureInfo.InvariantCulture), 2).ToString(parent.Culture) + "-" + (Math.Round(Convert.ToDecimal(colorCollection[i].EndValue, System.Globalization.CultureInfo.InvariantCulture), 2).ToString(parent.Culture)) : tempLabels;
                     // Only numeric labels get LabelFormat applied. Custom text labels are kept as
                     // they are.
-                    bool tempinfinity = double.TryParse(tempLabels.ToString(System.Globalization.CultureInfo.InvariantCulture), out double result);
+                    bool isNumericLabel = double.TryParse(tempLabels.ToString(System.Globalization.CultureInfo.InvariantCulture), out double result);
                     // For a vertical point legend, the last label is moved up when it reaches the
                     // data maximum so it stays inside the bar, and moved down otherwise.
-                    y = parent.IsHorizontalGradient || i != colorCollection.Count - 1 || parent.IsColorRange ? y : ((Convert.ToDouble(tempinfinity ? tempLabels : colorCollection[i].Value?.ToString(System.Globalization.CultureInfo.InvariantCulture), System.Globalization.CultureInfo.InvariantCulture) >= parent.DataSourceMaxValue) ? y - (parent.Padding / 4) : (y + (parent.Padding / 2)));
+                    y = parent.IsHorizontalGradient || i != colorCollection.Count - 1 || parent.IsColorRange ? y : ((Convert.ToDouble(isNumericLabel ? tempLabels : colorCollection[i].Value?.ToString(System.Globalization.CultureInfo.InvariantCulture), System.Globalization.CultureInfo.InvariantCulture) >= parent.DataSourceMaxValue) ? y - (parent.Padding / 4) : (y + (parent.Padding / 2)));
                     // A horizontal last label at or past the data maximum is right-aligned so it
                     // does not run past the legend end.
-                    if ((parent.IsHorizontalGradient && i == colorCollection.Count - 1) && (!parent.IsColorRange && Convert.ToDouble(tempinfinity ? tempLabels : colorCollection[i].Value?.ToString(System.Globalization.CultureInfo.InvariantCulture), System.Globalization.CultureInfo.InvariantCulture) >= parent.DataSourceMaxValue))
+                    if ((parent.IsHorizontalGradient && i == colorCollection.Count - 1) && (!parent.IsColorRange && Convert.ToDouble(isNumericLabel ? tempLabels : colorCollection[i].Value?.ToString(System.Globalization.CultureInfo.InvariantCulture), System.Globalization.CultureInfo.InvariantCulture) >= parent.DataSourceMaxValue))
                     {
                         textAnchor = "end";
                     }
-                    tempLabels = tempinfinity ? FormatValue(tempLabels, legendSetting.LabelFormat) : tempLabels;
+                    tempLabels = isNumericLabel ? FormatValue(tempLabels, legendSetting.LabelFormat) : tempLabels;
                     if (parent.IsLegendInitiateRender)
                     {
                         LegendRenderEventArgs eventProperty = parent.LegendRenderEventData(tempLabels);

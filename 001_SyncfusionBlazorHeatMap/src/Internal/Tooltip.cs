@@ -223,14 +223,14 @@ namespace Syncfusion.Blazor.HeatMap.Internal
                         // mapping, used for SizeAndColor bubble cells. Next comes ValueMapping,
                         // for Cell data. Otherwise the hovered y label is used as the field name,
                         // which is the Table layout where each y label is a column of the row.
-                        string value1 = (this.heatMapInstance.SfDataSourceSettings.AdaptorType == AdaptorType.Cell) && (this.heatMapInstance.SfCellSettings.TileType == CellType.Bubble) && (this.heatMapInstance.SfCellSettings.BubbleType == BubbleType.SizeAndColor) && this.heatMapInstance.SfDataSourceSettings.SfBubbleDataMapping != null && !string.IsNullOrEmpty(this.heatMapInstance.SfDataSourceSettings.SfBubbleDataMapping.Size) ? Convert.ToString(this.heatMapInstance.GetValue(value, this.heatMapInstance.SfDataSourceSettings.SfBubbleDataMapping.Size), CultureInfo.InvariantCulture) : (this.heatMapInstance.SfDataSourceSettings.AdaptorType == AdaptorType.Cell) && !string.IsNullOrEmpty(this.heatMapInstance.SfDataSourceSettings.ValueMapping) ? Convert.ToString(this.heatMapInstance.GetValue(value, this.heatMapInstance.SfDataSourceSettings.ValueMapping), CultureInfo.InvariantCulture) : Convert.ToString(this.heatMapInstance.GetValue(value, this.YLabelCell), CultureInfo.InvariantCulture);
+                        string cellValue = (this.heatMapInstance.SfDataSourceSettings.AdaptorType == AdaptorType.Cell) && (this.heatMapInstance.SfCellSettings.TileType == CellType.Bubble) && (this.heatMapInstance.SfCellSettings.BubbleType == BubbleType.SizeAndColor) && this.heatMapInstance.SfDataSourceSettings.SfBubbleDataMapping != null && !string.IsNullOrEmpty(this.heatMapInstance.SfDataSourceSettings.SfBubbleDataMapping.Size) ? Convert.ToString(this.heatMapInstance.GetValue(value, this.heatMapInstance.SfDataSourceSettings.SfBubbleDataMapping.Size), CultureInfo.InvariantCulture) : (this.heatMapInstance.SfDataSourceSettings.AdaptorType == AdaptorType.Cell) && !string.IsNullOrEmpty(this.heatMapInstance.SfDataSourceSettings.ValueMapping) ? Convert.ToString(this.heatMapInstance.GetValue(value, this.heatMapInstance.SfDataSourceSettings.ValueMapping), CultureInfo.InvariantCulture) : Convert.ToString(this.heatMapInstance.GetValue(value, this.YLabelCell), CultureInfo.InvariantCulture);
                         // A missing or empty value becomes "0", so an empty cell can still match a
                         // hovered CellValue of "0".
-                        value1 = string.IsNullOrEmpty(value1) ? "0" : value1;
+                        cellValue = string.IsNullOrEmpty(cellValue) ? "0" : cellValue;
                         // A row matches only when value, x and y are all string-equal to the
                         // hovered cell. If no row matches, the div stays empty, and the first
                         // matching row wins.
-                        if (this.CellValue == value1 && xLabelCell == x && y == yLabelCell)
+                        if (this.CellValue == cellValue && xLabelCell == x && y == yLabelCell)
                         {
                             builder.AddContent(seq++, this.heatMapInstance.SfTooltipSettings.Template(data[i]));
                             break;
