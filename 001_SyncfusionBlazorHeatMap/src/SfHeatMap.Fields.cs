@@ -338,11 +338,11 @@ namespace Syncfusion.Blazor.HeatMap
                         // Y text at the next step is likewise looked up by XIndex. The index swap
                         // must be kept to match how cells store their indexes.
                         string labelValue = currentRect.XLabel == null ? Legend<TValue>.FormatValue(
-                           this.XAxisLabel[(int)currentRect.YIndex],
+                           this.XAxisLabel[currentRect.YIndex],
                            this.SfHeatMapXAxis.LabelFormat)
                             : Convert.ToString(currentRect.XLabel, CultureInfo.CurrentCulture);
                         string yLabelValue = currentRect.YLabel == null ? Legend<TValue>.FormatValue(
-                           this.YAxisLabel[(int)currentRect.XIndex],
+                           this.YAxisLabel[currentRect.XIndex],
                            this.SfHeatMapYAxis.LabelFormat)
                             : Convert.ToString(currentRect.YLabel, CultureInfo.CurrentCulture);
                         // Click events are suppressed while a drag-selection rectangle is active,

@@ -162,7 +162,7 @@ namespace Syncfusion.Blazor.HeatMap
                 __builder.OpenComponent<Syncfusion.Blazor.DataVizCommon.SvgRect>(31);
                 __builder.AddComponentParameter(32, "Id", ID + "_HeatmapBorder");
                 __builder.AddComponentParameter(33, "Fill", string.IsNullOrEmpty(BackgroundColor) ? HeatmapThemeStyle.Background : BackgroundColor);
-                __builder.AddComponentParameter(34, "Opacity", (double)Opacity);
+                __builder.AddComponentParameter(34, "Opacity", Opacity);
                 __builder.AddComponentParameter(35, "StrokeWidth", 0d);
                 __builder.AddComponentParameter(36, "Stroke", "undefined");
                 __builder.AddComponentParameter(37, "X", 0d);
@@ -735,10 +735,10 @@ namespace Syncfusion.Blazor.HeatMap
                         double legendTitleHeight = LegendRectValues.Y;
                         __builder.OpenComponent<Syncfusion.Blazor.DataVizCommon.SvgRect>(146);
                         __builder.AddComponentParameter(147, "Id", ID + "_LegendBound");
-                        __builder.AddComponentParameter(148, "X", (double)LegendRectValues.X);
+                        __builder.AddComponentParameter(148, "X", LegendRectValues.X);
                         __builder.AddComponentParameter(149, "Y", legendTitleHeight);
-                        __builder.AddComponentParameter(150, "Width", (double)LegendRectValues.Width);
-                        __builder.AddComponentParameter(151, "Height", (double)LegendRectValues.Height);
+                        __builder.AddComponentParameter(150, "Width", LegendRectValues.Width);
+                        __builder.AddComponentParameter(151, "Height", LegendRectValues.Height);
                         __builder.AddComponentParameter(152, "Rx", 0d);
                         __builder.AddComponentParameter(153, "Ry", 0d);
                         __builder.AddComponentParameter(154, "StrokeWidth", 0d);
@@ -789,11 +789,11 @@ namespace Syncfusion.Blazor.HeatMap
                     __builder.OpenComponent<Syncfusion.Blazor.DataVizCommon.SvgRect>(169);
                     __builder.AddComponentParameter(170, "Id", ID + "_Gradient_Legend");
                     __builder.AddComponentParameter(171, "Fill", "url(#" + ID + "_lineargradient)");
-                    __builder.AddComponentParameter(172, "X", (double)LegendRectValues.X);
-                    __builder.AddComponentParameter(173, "Y", (double)LegendRectValues.Y);
+                    __builder.AddComponentParameter(172, "X", LegendRectValues.X);
+                    __builder.AddComponentParameter(173, "Y", LegendRectValues.Y);
                     // The gradient bar is 10px thick along whichever axis it does not span.
-                    __builder.AddComponentParameter(174, "Width", IsHorizontalGradient ? (double)LegendRectValues.Width : 10d);
-                    __builder.AddComponentParameter(175, "Height", IsHorizontalGradient ? 10d : (double)LegendRectValues.Height);
+                    __builder.AddComponentParameter(174, "Width", IsHorizontalGradient ? LegendRectValues.Width : 10d);
+                    __builder.AddComponentParameter(175, "Height", IsHorizontalGradient ? 10d : LegendRectValues.Height);
                     __builder.AddComponentParameter(176, "Rx", 0d);
                     __builder.AddComponentParameter(177, "Ry", 0d);
                     __builder.AddComponentParameter(178, "StrokeWidth", 0d);
@@ -860,9 +860,9 @@ namespace Syncfusion.Blazor.HeatMap
                             legendRectValuesHeight += +Padding + height;
                         }
                         __builder.OpenComponent<Syncfusion.Blazor.DataVizCommon.SvgRect>(195);
-                        __builder.AddComponentParameter(196, "X", (double)LegendRectValues.X);
+                        __builder.AddComponentParameter(196, "X", LegendRectValues.X);
                         __builder.AddComponentParameter(197, "Y", legendTitleHeight);
-                        __builder.AddComponentParameter(198, "Width", (double)LegendRectValues.Width);
+                        __builder.AddComponentParameter(198, "Width", LegendRectValues.Width);
                         __builder.AddComponentParameter(199, "Height", legendRectValuesHeight);
                         __builder.AddComponentParameter(200, "AriaHidden", "false");
                         __builder.CloseComponent();

@@ -81,7 +81,7 @@ namespace Syncfusion.Blazor.HeatMap.Internal
                 // at the end of the loop fails.
                 while (count < timeIntervalData.Count && check)
                 {
-                    int renderCount = default(int);
+                    int renderCount = 0;
                     // The trimmed label list is used only when trimming applies and that list
                     // exists; otherwise the raw label at the current cell index is read. For X,
                     // trimming on overlap applies only to horizontal or upside-down labels (0, 180

@@ -92,12 +92,12 @@ namespace Syncfusion.Blazor.HeatMap.Internal {
                     // A vertical legend is never taller than the plot area.
                     legHeight = legHeight > rectValues.Height ? rectValues.Height : legHeight;
                     //According to position to find x
-                    rect.X = (int)parent.SfLegendSettings.Position == 0 ? rectValues.Width + rectValues.X + parent.Padding + (parent.SfHeatMapYAxis.OpposedPosition
+                    rect.X = parent.SfLegendSettings.Position == LegendPosition.Right ? rectValues.Width + rectValues.X + parent.Padding + (parent.SfHeatMapYAxis.OpposedPosition
                         ? parent.YAxisMaxWidth + SfHeatMap<TValue>.GetMultiLevelLabelMaxHeight(parent.YAxisMultiLevelLabelMaxWidth) + SfHeatMap<TValue>.MeasureTextSize(parent.SfHeatMapYAxis.HeatMapTitle.Text,
                         parent.SfHeatMapYAxis.HeatMapTitle.HeatMapTextStyle.Size).Height + parent.Padding : 0) : parent.Padding;
 
                     //According to alignment to find y
-                    rect.Y = (int)parent.SfLegendSettings.Alignment == 0 ? rectValues.Y : parent.SfLegendSettings.Alignment == Alignment.Far ?
+                    rect.Y = parent.SfLegendSettings.Alignment == Alignment.Near ? rectValues.Y : parent.SfLegendSettings.Alignment == Alignment.Far ?
                                 rectValues.Y + (rectValues.Height - legHeight) : rectValues.Y + parent.Padding + ((rectValues.Height / 2) -
                                 (legHeight / 2));
                     // Measures the tallest X axis label, so a legend with automatic height ends
@@ -138,7 +138,7 @@ namespace Syncfusion.Blazor.HeatMap.Internal {
                     legWidth = legWidth > rectValues.Width ? rectValues.Width : legWidth;
                     rect.Width = legendMaxWidth > 0 ? legendMaxWidth : (parent.InitialClipRect.Width - parent.Padding * 2);
                     rect.Height = parent.LegendHeight;
-                    rect.X = (int)parent.SfLegendSettings.Alignment == 0 ? rectValues.X + parent.Padding : parent.SfLegendSettings.Alignment == Alignment.Far ? rectValues.X +
+                    rect.X = parent.SfLegendSettings.Alignment == Alignment.Near ? rectValues.X + parent.Padding : parent.SfLegendSettings.Alignment == Alignment.Far ? rectValues.X +
                         parent.Padding + (rectValues.Width - legWidth) : rectValues.X + parent.Padding + ((rectValues.Width / 2) - (legWidth / 2));
 
                     // A top legend sits 6 px below the chart title. A bottom legend sits flush
@@ -874,10 +874,10 @@ namespace Syncfusion.Blazor.HeatMap.Internal {
                     y = legendRect.Y - ((textHeight + parent.Padding) / 2);
                     x = legendRect.X + (legendRect.Width / 2);
                 }
-                x = (!parent.IsHorizontalGradient || LegendTrim || (int)parent.SfLegendSettings.HeatMapTitle.HeatMapTextStyle.TextAlignment == 0)
+                x = (!parent.IsHorizontalGradient || LegendTrim || parent.SfLegendSettings.HeatMapTitle.HeatMapTextStyle.TextAlignment == Alignment.Near)
                     ? legendRect.X : parent.SfLegendSettings.HeatMapTitle.HeatMapTextStyle.TextAlignment == Alignment.Far ? legendRect.Width + legendRect.X : x;
                 string alignment = !parent.IsHorizontalGradient || LegendTrim ? "start" :
-                     ((int)parent.SfLegendSettings.HeatMapTitle.HeatMapTextStyle.TextAlignment == 0) ? "start" : (parent.SfLegendSettings.HeatMapTitle.HeatMapTextStyle.TextAlignment == Alignment.Far ? "end" : "middle");
+                     (parent.SfLegendSettings.HeatMapTitle.HeatMapTextStyle.TextAlignment == Alignment.Near) ? "start" : (parent.SfLegendSettings.HeatMapTitle.HeatMapTextStyle.TextAlignment == Alignment.Far ? "end" : "middle");
                 treebuilder.OpenElement(BuilderIndex++, "text");
                 var titleProperties = new Dictionary<string, object>()
                 {
@@ -923,9 +923,9 @@ namespace Syncfusion.Blazor.HeatMap.Internal {
             LegendTrim = titleText.Contains("...", System.StringComparison.InvariantCulture);
             // This shift only affects a centred title. Start and far alignments overwrite x below.
             x = x + (!parent.SfLegendSettings.EnableSmartLegend ? -parent.Padding : parent.Padding);
-            string alignment = !parent.IsHorizontalGradient || LegendTrim || (int)parent.SfLegendSettings.HeatMapTitle.HeatMapTextStyle.TextAlignment == 0 ? "start" :
-                 ((int)parent.SfLegendSettings.HeatMapTitle.HeatMapTextStyle.TextAlignment == 0) ? "start" : (parent.SfLegendSettings.HeatMapTitle.HeatMapTextStyle.TextAlignment == Alignment.Far ? "end" : "middle");
-            x = (!parent.IsHorizontalGradient || LegendTrim || (int)parent.SfLegendSettings.HeatMapTitle.HeatMapTextStyle.TextAlignment == 0)
+            string alignment = !parent.IsHorizontalGradient || LegendTrim || parent.SfLegendSettings.HeatMapTitle.HeatMapTextStyle.TextAlignment == Alignment.Near ? "start" :
+                 (parent.SfLegendSettings.HeatMapTitle.HeatMapTextStyle.TextAlignment == Alignment.Near) ? "start" : (parent.SfLegendSettings.HeatMapTitle.HeatMapTextStyle.TextAlignment == Alignment.Far ? "end" : "middle");
+            x = (!parent.IsHorizontalGradient || LegendTrim || parent.SfLegendSettings.HeatMapTitle.HeatMapTextStyle.TextAlignment == Alignment.Near)
                 ? legendRect.X : parent.SfLegendSettings.HeatMapTitle.HeatMapTextStyle.TextAlignment == Alignment.Far ? (legendRect.X + legendRect.Width +
                 (!parent.SfLegendSettings.EnableSmartLegend ? -parent.Padding : 0)) : x;
             renderTreeBuilder.OpenElement(BuilderIndex++, "text");
