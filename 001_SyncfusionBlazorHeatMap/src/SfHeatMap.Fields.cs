@@ -390,7 +390,6 @@ namespace Syncfusion.Blazor.HeatMap
                                 this._shouldRender = true;
                             }
                         }
-                        _ = e.Target;
                         this.Opacity = 0.3;
 
                         if (this.AllowSelection)
@@ -488,8 +487,6 @@ namespace Syncfusion.Blazor.HeatMap
                                 bool isTextXY = ((e.ClientX >= this.LegendTextRange[i].X) && (e.ClientX <= this.LegendTextRange[i].Width + this.LegendTextRange[i].X) && (e.ClientY >= this.LegendTextRange[i].Y - 5) && (e.ClientY <= this.LegendTextRange[i].Height + this.LegendTextRange[i].Y - 5));
                                 if ((isXY || isTextXY) && this.SfLegendSettings.ToggleVisibility)
                                 {
-                                    int index = 0;
-                                    index = i;
                                     // A toggle entry is matched by colour value, not by position.
                                     // ColorCollection entries with no matching toggle entry are
                                     // ignored and change nothing.

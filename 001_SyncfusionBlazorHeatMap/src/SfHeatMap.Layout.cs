@@ -363,8 +363,7 @@ namespace Syncfusion.Blazor.HeatMap
         {
             // The X position is half the available width so that the middle anchor centres the
             // title.
-            var font = new Dictionary<string, object> { { "id", this.ID + "_HeatmapTitle" }, { "font-size", "15px" }, { "font-style", this.SfTitleSettings.HeatMapTextStyle.FontStyle }, { "font-weight", 500 }, { "fill", "#424242" }, { "x", this.AvailableWidth / 2 }, { "y", 25 }, { "dominant-baselin", "auto" }, { "text-anchor", "middle" }, { "font-family", "Segoe UI" } };
-            return font;
+            return new Dictionary<string, object> { { "id", this.ID + "_HeatmapTitle" }, { "font-size", "15px" }, { "font-style", this.SfTitleSettings.HeatMapTextStyle.FontStyle }, { "font-weight", 500 }, { "fill", "#424242" }, { "x", this.AvailableWidth / 2 }, { "y", 25 }, { "dominant-baselin", "auto" }, { "text-anchor", "middle" }, { "font-family", "Segoe UI" } };
         }
         #endregion
 
@@ -390,13 +389,12 @@ namespace Syncfusion.Blazor.HeatMap
         /// <returns>The value.</returns>
         private Dictionary<string, object> GetLegendProperties()
         {
-            var legendProperties = new Dictionary<string, object>
+            return new Dictionary<string, object>
             {
                 { "IsLegendOnlyRender", true },
                 { "LegendLabels", this.LabelCollections.ToArray() },
                 { "LegendTextStyle", this.SfLegendSettings.HeatMapTextStyle },
             };
-            return legendProperties;
         }
 
         /// <summary>

@@ -513,7 +513,7 @@ namespace Syncfusion.Blazor.HeatMap
 			// parsing uses.
 			for (int i = 0; i < 558 * uniqueKeys.Count; i++)
 			{
-				Helper.GetCharacterList.TryAdd(Convert.ToChar(charAsciiNumber) + "_" + uniqueKeys[keyCount], new Size { Width = Convert.ToInt16("64"), Height = 133 });
+				Helper.GetCharacterList.TryAdd(Convert.ToChar(charAsciiNumber) + "_" + uniqueKeys[keyCount], new Size { Width = 64, Height = 133 });
 				charAsciiNumber++;
 				if (charAsciiNumber > 590)
 				{

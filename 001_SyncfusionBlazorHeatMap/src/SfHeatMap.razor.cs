@@ -855,8 +855,7 @@ namespace Syncfusion.Blazor.HeatMap
             // A numeric Height or Width gets "px" added. For example, "500" becomes
             // "height:500px;", while "50%" is used as it is. Positioning rules are always
             // appended.
-            string style = string.Empty + (!string.IsNullOrEmpty(this.Height) ? "height:" + (double.TryParse(this.Height, out _) ? this.Height.ToString(this.Culture) + "px" : this.Height.ToString(this.Culture)) + ";" : string.Empty) + (!string.IsNullOrEmpty(this.Width) ? "width:" + (double.TryParse(this.Width, out _) ? this.Width.ToString(this.Culture) + "px" : this.Width.ToString(this.Culture)) + ";" : string.Empty) + "position: relative; display: block;";
-            return style;
+            return (!string.IsNullOrEmpty(this.Height) ? "height:" + (double.TryParse(this.Height, out _) ? this.Height.ToString(this.Culture) + "px" : this.Height.ToString(this.Culture)) + ";" : string.Empty) + (!string.IsNullOrEmpty(this.Width) ? "width:" + (double.TryParse(this.Width, out _) ? this.Width.ToString(this.Culture) + "px" : this.Width.ToString(this.Culture)) + ";" : string.Empty) + "position: relative; display: block;";
         }
 
         internal async Task Initialize()
