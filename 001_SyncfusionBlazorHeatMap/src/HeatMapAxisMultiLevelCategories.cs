@@ -53,11 +53,11 @@ namespace Syncfusion.Blazor.HeatMap
         /// Last values forwarded to the chart; the numeric fields start at 0, so Start, End or
         /// MaximumTextWidth left at 0 are not reported on the first pass.
         /// </summary>
-        private int maximumTextWidth = new int();
+        private int maximumTextWidth;
 
-        private int start = new int();
+        private int start;
 
-        private int end = new int();
+        private int end;
 
         private string? text;
 

@@ -313,8 +313,8 @@ namespace Syncfusion.Blazor.HeatMap
         /// <param name="isRightClick">Default value is false.</param>
         /// <param name="isDoubleTap">Default value is false.</param>
         /// <param name="isCellTapHold">Default value is false.</param>
-        /// <returns>Task for mouse move.</returns>
-        internal async Task MouseMove(HeatMapMouseEventArgs e, Dictionary<string, int> elementSize, bool isScroll, bool isSelectionRectCreated, bool isRightClick = false, bool isDoubleTap = false, bool isCellTapHold = false)
+        /// <returns>Task for mouse click.</returns>
+        internal async Task MouseClick(HeatMapMouseEventArgs e, Dictionary<string, int> elementSize, bool isScroll, bool isSelectionRectCreated, bool isRightClick = false, bool isDoubleTap = false, bool isCellTapHold = false)
         {
             // Opacity is dimmed on every pointer event before any hit testing, so a later render
             // that ignores the selection still uses the dimmed value.

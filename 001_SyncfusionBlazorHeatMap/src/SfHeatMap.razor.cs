@@ -1004,7 +1004,7 @@ namespace Syncfusion.Blazor.HeatMap
         {
             // Clicks go through the pointer handler, which raises the click, double-click and
             // selection events for the cell under the pointer.
-            await this.MouseMove(e, elementSize, false, isSelectionRectCreated, isRightClick, isDoubleTap, isCellTapHold);
+            await this.MouseClick(e, elementSize, false, isSelectionRectCreated, isRightClick, isDoubleTap, isCellTapHold);
         }
 
         private async Task RemoveOpacity(IEnumerable<RectModel> selectedRectPosition)
