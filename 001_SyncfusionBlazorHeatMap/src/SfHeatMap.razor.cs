@@ -693,11 +693,11 @@ namespace Syncfusion.Blazor.HeatMap
         {
             // The element size is read from the browser first. Layout, legend and selection state
             // are rebuilt from that size, and all legend items become visible again.
-            string obj = await this.InvokeMethod<string>("sfBlazor.HeatMap.getElementSize", false, this.Element, this.ID);
+            string elementSize = await this.InvokeMethod<string>("sfBlazor.HeatMap.getElementSize", false, this.Element, this.ID);
             this.cellDetails?.Clear();
             this.IsLegendInitiateRender = true;
             this.LegendDetails?.Clear();
-            this.CalculateAvailableSize(obj);
+            this.CalculateAvailableSize(elementSize);
             this.UpdateInitialClipRect();
             this.selectedRectPosition?.Clear();
             this.isSingleCellSelected = false;
@@ -924,10 +924,10 @@ namespace Syncfusion.Blazor.HeatMap
             this.HeatMapLegendModule.GetLegendLabels();
             this.CalculateMaxSize();
             int cellWidth = this.XAxisLabel.Count != 0 ? Convert.ToInt32(this.InitialClipRect.Width) / this.XAxisLabel.Count : 0;
-            bool interSect = this.IsLabelInterSect;
+            bool wasLabelInterSect = this.IsLabelInterSect;
             this.InterSectLabels(cellWidth);
             if (((this.SfHeatMapXAxis.LabelIntersectAction == LabelIntersectAction.Trim && (this.SfHeatMapXAxis.LabelRotation == 0 || this.SfHeatMapXAxis.LabelRotation == 180 || this.SfHeatMapXAxis.LabelRotation == 360)) || this.SfHeatMapXAxis.LabelIntersectAction == LabelIntersectAction.Rotate45) && this.IsLabelInterSect
-                || this.SfHeatMapXAxis.EnableTrim || this.SfHeatMapYAxis.EnableTrim || this.SfHeatMapXAxis.HeatMapTextStyle.TextOverflow == TextOverflow.Trim || this.SfHeatMapYAxis.HeatMapTextStyle.TextOverflow == TextOverflow.Trim || interSect != this.IsLabelInterSect)
+                || this.SfHeatMapXAxis.EnableTrim || this.SfHeatMapYAxis.EnableTrim || this.SfHeatMapXAxis.HeatMapTextStyle.TextOverflow == TextOverflow.Trim || this.SfHeatMapYAxis.HeatMapTextStyle.TextOverflow == TextOverflow.Trim || wasLabelInterSect != this.IsLabelInterSect)
             {
                 this.CalculateMaxSize();
             }
