@@ -693,11 +693,11 @@ namespace Syncfusion.Blazor.HeatMap
         {
             // The element size is read from the browser first. Layout, legend and selection state
             // are rebuilt from that size, and all legend items become visible again.
-            string obj = await this.InvokeMethod<string>("sfBlazor.HeatMap.getElementSize", false, this.Element, this.ID);
+            string elementSize = await this.InvokeMethod<string>("sfBlazor.HeatMap.getElementSize", false, this.Element, this.ID);
             this.cellDetails?.Clear();
             this.IsLegendInitiateRender = true;
             this.LegendDetails?.Clear();
-            this.CalculateAvailableSize(obj);
+            this.CalculateAvailableSize(elementSize);
             this.UpdateInitialClipRect();
             this.selectedRectPosition?.Clear();
             this.isSingleCellSelected = false;
@@ -855,8 +855,7 @@ namespace Syncfusion.Blazor.HeatMap
             // A numeric Height or Width gets "px" added. For example, "500" becomes
             // "height:500px;", while "50%" is used as it is. Positioning rules are always
             // appended.
-            string style = string.Empty + (!string.IsNullOrEmpty(this.Height) ? "height:" + (double.TryParse(this.Height, out _) ? this.Height.ToString(this.Culture) + "px" : this.Height.ToString(this.Culture)) + ";" : string.Empty) + (!string.IsNullOrEmpty(this.Width) ? "width:" + (double.TryParse(this.Width, out _) ? this.Width.ToString(this.Culture) + "px" : this.Width.ToString(this.Culture)) + ";" : string.Empty) + "position: relative; display: block;";
-            return style;
+            return (!string.IsNullOrEmpty(this.Height) ? "height:" + (double.TryParse(this.Height, out _) ? this.Height.ToString(this.Culture) + "px" : this.Height.ToString(this.Culture)) + ";" : string.Empty) + (!string.IsNullOrEmpty(this.Width) ? "width:" + (double.TryParse(this.Width, out _) ? this.Width.ToString(this.Culture) + "px" : this.Width.ToString(this.Culture)) + ";" : string.Empty) + "position: relative; display: block;";
         }
 
         internal async Task Initialize()
@@ -924,11 +923,11 @@ namespace Syncfusion.Blazor.HeatMap
             if (!this.SfHeatMapYAxis.IsInversed) { this.YAxisLabel.Reverse(); }
             this.HeatMapLegendModule.GetLegendLabels();
             this.CalculateMaxSize();
-            int interVal = this.XAxisLabel.Count != 0 ? Convert.ToInt32(this.InitialClipRect.Width) / this.XAxisLabel.Count : 0;
-            bool interSect = this.IsLabelInterSect;
-            this.InterSectLabels(interVal);
+            int cellWidth = this.XAxisLabel.Count != 0 ? Convert.ToInt32(this.InitialClipRect.Width) / this.XAxisLabel.Count : 0;
+            bool wasLabelInterSect = this.IsLabelInterSect;
+            this.InterSectLabels(cellWidth);
             if (((this.SfHeatMapXAxis.LabelIntersectAction == LabelIntersectAction.Trim && (this.SfHeatMapXAxis.LabelRotation == 0 || this.SfHeatMapXAxis.LabelRotation == 180 || this.SfHeatMapXAxis.LabelRotation == 360)) || this.SfHeatMapXAxis.LabelIntersectAction == LabelIntersectAction.Rotate45) && this.IsLabelInterSect
-                || this.SfHeatMapXAxis.EnableTrim || this.SfHeatMapYAxis.EnableTrim || this.SfHeatMapXAxis.HeatMapTextStyle.TextOverflow == TextOverflow.Trim || this.SfHeatMapYAxis.HeatMapTextStyle.TextOverflow == TextOverflow.Trim || interSect != this.IsLabelInterSect)
+                || this.SfHeatMapXAxis.EnableTrim || this.SfHeatMapYAxis.EnableTrim || this.SfHeatMapXAxis.HeatMapTextStyle.TextOverflow == TextOverflow.Trim || this.SfHeatMapYAxis.HeatMapTextStyle.TextOverflow == TextOverflow.Trim || wasLabelInterSect != this.IsLabelInterSect)
             {
                 this.CalculateMaxSize();
             }
@@ -1005,7 +1004,7 @@ namespace Syncfusion.Blazor.HeatMap
         {
             // Clicks go through the pointer handler, which raises the click, double-click and
             // selection events for the cell under the pointer.
-            await this.MouseMove(e, elementSize, false, isSelectionRectCreated, isRightClick, isDoubleTap, isCellTapHold);
+            await this.MouseClick(e, elementSize, false, isSelectionRectCreated, isRightClick, isDoubleTap, isCellTapHold);
         }
 
         private async Task RemoveOpacity(IEnumerable<RectModel> selectedRectPosition)
@@ -1160,7 +1159,7 @@ namespace Syncfusion.Blazor.HeatMap
             this.RemoveGradientLegendArrow();
         }
 
-        private void InterSectLabels(int CellWidth)
+        private void InterSectLabels(int cellWidth)
         {
             bool isXLabelIntersect = false;
             // The key is built as weight_style_family, the form the measured character sizes are stored under.
@@ -1172,7 +1171,7 @@ namespace Syncfusion.Blazor.HeatMap
             for (int i = 0; i < this.XAxisLabel.Count; ++i)
             {
                 var sizeX = HeatMapHelper.MeasureText(this.XAxisLabel[i], pixelFontSize, 0, fontString);
-                if (sizeX.Width > CellWidth)
+                if (sizeX.Width > cellWidth)
                 {
                     isXLabelIntersect = true;
                     break;
@@ -1184,11 +1183,11 @@ namespace Syncfusion.Blazor.HeatMap
                 // With trim as the intersect action, labels are cut to the width of Interval
                 // cells, unless EnableTrim is set. In that case the MaxLabelLength branch below is
                 // used.
-                this.TrimmedXLabel = TrimLabels(XAxisLabel.ToArray(), pixelFontSize, this.SfHeatMapXAxis.Interval * CellWidth);
+                this.TrimmedXLabel = TrimLabels(XAxisLabel.ToArray(), pixelFontSize, this.SfHeatMapXAxis.Interval * cellWidth);
             }
             else
             {
-                this.TrimmedXLabel = this.SfHeatMapXAxis.EnableTrim ? TrimLabels(XAxisLabel.ToArray(), pixelFontSize, this.SfHeatMapXAxis.MaxLabelLength) : this.SfHeatMapXAxis.HeatMapTextStyle.TextOverflow == Syncfusion.Blazor.HeatMap.TextOverflow.Trim ? TrimLabels(XAxisLabel.ToArray(), pixelFontSize, CellWidth) : this.XAxisLabel.ToArray();
+                this.TrimmedXLabel = this.SfHeatMapXAxis.EnableTrim ? TrimLabels(XAxisLabel.ToArray(), pixelFontSize, this.SfHeatMapXAxis.MaxLabelLength) : this.SfHeatMapXAxis.HeatMapTextStyle.TextOverflow == Syncfusion.Blazor.HeatMap.TextOverflow.Trim ? TrimLabels(XAxisLabel.ToArray(), pixelFontSize, cellWidth) : this.XAxisLabel.ToArray();
             }
 
             double.TryParse(this.SfHeatMapYAxis.HeatMapTextStyle.Size?.Split("px")[0], out pixelFontSize);

@@ -92,12 +92,12 @@ namespace Syncfusion.Blazor.HeatMap.Internal {
                     // A vertical legend is never taller than the plot area.
                     legHeight = legHeight > rectValues.Height ? rectValues.Height : legHeight;
                     //According to position to find x
-                    rect.X = (int)parent.SfLegendSettings.Position == 0 ? rectValues.Width + rectValues.X + parent.Padding + (parent.SfHeatMapYAxis.OpposedPosition
+                    rect.X = parent.SfLegendSettings.Position == LegendPosition.Right ? rectValues.Width + rectValues.X + parent.Padding + (parent.SfHeatMapYAxis.OpposedPosition
                         ? parent.YAxisMaxWidth + SfHeatMap<TValue>.GetMultiLevelLabelMaxHeight(parent.YAxisMultiLevelLabelMaxWidth) + SfHeatMap<TValue>.MeasureTextSize(parent.SfHeatMapYAxis.HeatMapTitle.Text,
                         parent.SfHeatMapYAxis.HeatMapTitle.HeatMapTextStyle.Size).Height + parent.Padding : 0) : parent.Padding;
 
                     //According to alignment to find y
-                    rect.Y = (int)parent.SfLegendSettings.Alignment == 0 ? rectValues.Y : parent.SfLegendSettings.Alignment == Alignment.Far ?
+                    rect.Y = parent.SfLegendSettings.Alignment == Alignment.Near ? rectValues.Y : parent.SfLegendSettings.Alignment == Alignment.Far ?
                                 rectValues.Y + (rectValues.Height - legHeight) : rectValues.Y + parent.Padding + ((rectValues.Height / 2) -
                                 (legHeight / 2));
                     // Measures the tallest X axis label, so a legend with automatic height ends
@@ -138,7 +138,7 @@ namespace Syncfusion.Blazor.HeatMap.Internal {
                     legWidth = legWidth > rectValues.Width ? rectValues.Width : legWidth;
                     rect.Width = legendMaxWidth > 0 ? legendMaxWidth : (parent.InitialClipRect.Width - parent.Padding * 2);
                     rect.Height = parent.LegendHeight;
-                    rect.X = (int)parent.SfLegendSettings.Alignment == 0 ? rectValues.X + parent.Padding : parent.SfLegendSettings.Alignment == Alignment.Far ? rectValues.X +
+                    rect.X = parent.SfLegendSettings.Alignment == Alignment.Near ? rectValues.X + parent.Padding : parent.SfLegendSettings.Alignment == Alignment.Far ? rectValues.X +
                         parent.Padding + (rectValues.Width - legWidth) : rectValues.X + parent.Padding + ((rectValues.Width / 2) - (legWidth / 2));
 
                     // A top legend sits 6 px below the chart title. A bottom legend sits flush
@@ -255,17 +255,17 @@ namespace Syncfusion.Blazor.HeatMap.Internal {
                     tempLabels = parent.IsColorRange ? Math.Round(Convert.ToDecimal(colorCollection[i].StartValue, System.Globalization.CultureInfo.InvariantCulture), 2).ToString(parent.Culture) + "-" + (Math.Round(Convert.ToDecimal(colorCollection[i].EndValue, System.Globalization.CultureInfo.InvariantCulture), 2).ToString(parent.Culture)) : tempLabels;
                     // Only numeric labels get LabelFormat applied. Custom text labels are kept as
                     // they are.
-                    bool tempinfinity = double.TryParse(tempLabels.ToString(System.Globalization.CultureInfo.InvariantCulture), out double result);
+                    bool isNumericLabel = double.TryParse(tempLabels.ToString(System.Globalization.CultureInfo.InvariantCulture), out double result);
                     // For a vertical point legend, the last label is moved up when it reaches the
                     // data maximum so it stays inside the bar, and moved down otherwise.
-                    y = parent.IsHorizontalGradient || i != colorCollection.Count - 1 || parent.IsColorRange ? y : ((Convert.ToDouble(tempinfinity ? tempLabels : colorCollection[i].Value?.ToString(System.Globalization.CultureInfo.InvariantCulture), System.Globalization.CultureInfo.InvariantCulture) >= parent.DataSourceMaxValue) ? y - (parent.Padding / 4) : (y + (parent.Padding / 2)));
+                    y = parent.IsHorizontalGradient || i != colorCollection.Count - 1 || parent.IsColorRange ? y : ((Convert.ToDouble(isNumericLabel ? tempLabels : colorCollection[i].Value?.ToString(System.Globalization.CultureInfo.InvariantCulture), System.Globalization.CultureInfo.InvariantCulture) >= parent.DataSourceMaxValue) ? y - (parent.Padding / 4) : (y + (parent.Padding / 2)));
                     // A horizontal last label at or past the data maximum is right-aligned so it
                     // does not run past the legend end.
-                    if ((parent.IsHorizontalGradient && i == colorCollection.Count - 1) && (!parent.IsColorRange && Convert.ToDouble(tempinfinity ? tempLabels : colorCollection[i].Value?.ToString(System.Globalization.CultureInfo.InvariantCulture), System.Globalization.CultureInfo.InvariantCulture) >= parent.DataSourceMaxValue))
+                    if ((parent.IsHorizontalGradient && i == colorCollection.Count - 1) && (!parent.IsColorRange && Convert.ToDouble(isNumericLabel ? tempLabels : colorCollection[i].Value?.ToString(System.Globalization.CultureInfo.InvariantCulture), System.Globalization.CultureInfo.InvariantCulture) >= parent.DataSourceMaxValue))
                     {
                         textAnchor = "end";
                     }
-                    tempLabels = tempinfinity ? FormatValue(tempLabels, legendSetting.LabelFormat) : tempLabels;
+                    tempLabels = isNumericLabel ? FormatValue(tempLabels, legendSetting.LabelFormat) : tempLabels;
                     if (parent.IsLegendInitiateRender)
                     {
                         LegendRenderEventArgs eventProperty = parent.LegendRenderEventData(tempLabels);
@@ -874,10 +874,10 @@ namespace Syncfusion.Blazor.HeatMap.Internal {
                     y = legendRect.Y - ((textHeight + parent.Padding) / 2);
                     x = legendRect.X + (legendRect.Width / 2);
                 }
-                x = (!parent.IsHorizontalGradient || LegendTrim || (int)parent.SfLegendSettings.HeatMapTitle.HeatMapTextStyle.TextAlignment == 0)
+                x = (!parent.IsHorizontalGradient || LegendTrim || parent.SfLegendSettings.HeatMapTitle.HeatMapTextStyle.TextAlignment == Alignment.Near)
                     ? legendRect.X : parent.SfLegendSettings.HeatMapTitle.HeatMapTextStyle.TextAlignment == Alignment.Far ? legendRect.Width + legendRect.X : x;
                 string alignment = !parent.IsHorizontalGradient || LegendTrim ? "start" :
-                     ((int)parent.SfLegendSettings.HeatMapTitle.HeatMapTextStyle.TextAlignment == 0) ? "start" : (parent.SfLegendSettings.HeatMapTitle.HeatMapTextStyle.TextAlignment == Alignment.Far ? "end" : "middle");
+                     (parent.SfLegendSettings.HeatMapTitle.HeatMapTextStyle.TextAlignment == Alignment.Near) ? "start" : (parent.SfLegendSettings.HeatMapTitle.HeatMapTextStyle.TextAlignment == Alignment.Far ? "end" : "middle");
                 treebuilder.OpenElement(BuilderIndex++, "text");
                 var titleProperties = new Dictionary<string, object>()
                 {
@@ -923,9 +923,9 @@ namespace Syncfusion.Blazor.HeatMap.Internal {
             LegendTrim = titleText.Contains("...", System.StringComparison.InvariantCulture);
             // This shift only affects a centred title. Start and far alignments overwrite x below.
             x = x + (!parent.SfLegendSettings.EnableSmartLegend ? -parent.Padding : parent.Padding);
-            string alignment = !parent.IsHorizontalGradient || LegendTrim || (int)parent.SfLegendSettings.HeatMapTitle.HeatMapTextStyle.TextAlignment == 0 ? "start" :
-                 ((int)parent.SfLegendSettings.HeatMapTitle.HeatMapTextStyle.TextAlignment == 0) ? "start" : (parent.SfLegendSettings.HeatMapTitle.HeatMapTextStyle.TextAlignment == Alignment.Far ? "end" : "middle");
-            x = (!parent.IsHorizontalGradient || LegendTrim || (int)parent.SfLegendSettings.HeatMapTitle.HeatMapTextStyle.TextAlignment == 0)
+            string alignment = !parent.IsHorizontalGradient || LegendTrim || parent.SfLegendSettings.HeatMapTitle.HeatMapTextStyle.TextAlignment == Alignment.Near ? "start" :
+                 (parent.SfLegendSettings.HeatMapTitle.HeatMapTextStyle.TextAlignment == Alignment.Near) ? "start" : (parent.SfLegendSettings.HeatMapTitle.HeatMapTextStyle.TextAlignment == Alignment.Far ? "end" : "middle");
+            x = (!parent.IsHorizontalGradient || LegendTrim || parent.SfLegendSettings.HeatMapTitle.HeatMapTextStyle.TextAlignment == Alignment.Near)
                 ? legendRect.X : parent.SfLegendSettings.HeatMapTitle.HeatMapTextStyle.TextAlignment == Alignment.Far ? (legendRect.X + legendRect.Width +
                 (!parent.SfLegendSettings.EnableSmartLegend ? -parent.Padding : 0)) : x;
             renderTreeBuilder.OpenElement(BuilderIndex++, "text");

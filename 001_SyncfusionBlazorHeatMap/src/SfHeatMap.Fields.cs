@@ -313,8 +313,8 @@ namespace Syncfusion.Blazor.HeatMap
         /// <param name="isRightClick">Default value is false.</param>
         /// <param name="isDoubleTap">Default value is false.</param>
         /// <param name="isCellTapHold">Default value is false.</param>
-        /// <returns>Task for mouse move.</returns>
-        internal async Task MouseMove(HeatMapMouseEventArgs e, Dictionary<string, int> elementSize, bool isScroll, bool isSelectionRectCreated, bool isRightClick = false, bool isDoubleTap = false, bool isCellTapHold = false)
+        /// <returns>Task for mouse click.</returns>
+        internal async Task MouseClick(HeatMapMouseEventArgs e, Dictionary<string, int> elementSize, bool isScroll, bool isSelectionRectCreated, bool isRightClick = false, bool isDoubleTap = false, bool isCellTapHold = false)
         {
             // Opacity is dimmed on every pointer event before any hit testing, so a later render
             // that ignores the selection still uses the dimmed value.
@@ -338,11 +338,11 @@ namespace Syncfusion.Blazor.HeatMap
                         // Y text at the next step is likewise looked up by XIndex. The index swap
                         // must be kept to match how cells store their indexes.
                         string labelValue = currentRect.XLabel == null ? Legend<TValue>.FormatValue(
-                           this.XAxisLabel[(int)currentRect.YIndex],
+                           this.XAxisLabel[currentRect.YIndex],
                            this.SfHeatMapXAxis.LabelFormat)
                             : Convert.ToString(currentRect.XLabel, CultureInfo.CurrentCulture);
                         string yLabelValue = currentRect.YLabel == null ? Legend<TValue>.FormatValue(
-                           this.YAxisLabel[(int)currentRect.XIndex],
+                           this.YAxisLabel[currentRect.XIndex],
                            this.SfHeatMapYAxis.LabelFormat)
                             : Convert.ToString(currentRect.YLabel, CultureInfo.CurrentCulture);
                         // Click events are suppressed while a drag-selection rectangle is active,
@@ -390,7 +390,6 @@ namespace Syncfusion.Blazor.HeatMap
                                 this._shouldRender = true;
                             }
                         }
-                        _ = e.Target;
                         this.Opacity = 0.3;
 
                         if (this.AllowSelection)
@@ -488,8 +487,6 @@ namespace Syncfusion.Blazor.HeatMap
                                 bool isTextXY = ((e.ClientX >= this.LegendTextRange[i].X) && (e.ClientX <= this.LegendTextRange[i].Width + this.LegendTextRange[i].X) && (e.ClientY >= this.LegendTextRange[i].Y - 5) && (e.ClientY <= this.LegendTextRange[i].Height + this.LegendTextRange[i].Y - 5));
                                 if ((isXY || isTextXY) && this.SfLegendSettings.ToggleVisibility)
                                 {
-                                    int index = 0;
-                                    index = i;
                                     // A toggle entry is matched by colour value, not by position.
                                     // ColorCollection entries with no matching toggle entry are
                                     // ignored and change nothing.
