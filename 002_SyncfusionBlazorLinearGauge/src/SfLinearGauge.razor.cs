@@ -729,11 +729,11 @@ namespace Syncfusion.Blazor.LinearGauge
             RectOptions lineRect = AxisRender.LineBounds[axisIndex];
             // Marker pointers are measured from their centre. Other pointers use the top edge, or
             // the bottom edge when the axis is inversed outside a thermometer container.
-            double actualTop = pointerElement.Contains("MarkerPointer", comparison) ? (double)pointerRect.Height / 2 : Container.Type == ContainerType.Thermometer || !axis.IsInversed ? 0 : pointerRect.Height;
+            double actualTop = pointerElement.Contains("MarkerPointer", comparison) ? pointerRect.Height / 2 : Container.Type == ContainerType.Thermometer || !axis.IsInversed ? 0 : pointerRect.Height;
             // Horizontal counterpart of the offset above: marker pointers use half their width,
             // and bars use their right edge unless the axis is inversed outside a thermometer
             // container.
-            double acutalLeft = pointerElement.Contains("MarkerPointer", comparison) ? (double)pointerRect.Width / 2 : Container.Type == ContainerType.Thermometer || !axis.IsInversed ? pointerRect.Width : 0;
+            double acutalLeft = pointerElement.Contains("MarkerPointer", comparison) ? pointerRect.Width / 2 : Container.Type == ContainerType.Thermometer || !axis.IsInversed ? pointerRect.Width : 0;
             Size actualSize = new Size { Width = lineRect.Width, Height = lineRect.Height };
             // For "drag" the location is already relative to the gauge element, so only the line
             // origin is removed. For any other type the pointer's client rectangle is converted to
@@ -747,7 +747,7 @@ namespace Syncfusion.Blazor.LinearGauge
             // downward while values grow upward; an inversed axis inside a non-thermometer
             // container uses the unflipped form instead. Example: line height 200, offset 50,
             // vertical and not inversed gives 1 - 50/200 = 0.75.
-            double value = orientation == Orientation.Vertical ? ((Container.Type != ContainerType.Thermometer && axis.IsInversed)) ? (double)pixelLocation / size : 1 - pixelLocation / size : ((Container.Type != ContainerType.Thermometer && axis.IsInversed)) ? (double)1 - pixelLocation / size : pixelLocation / size;
+            double value = orientation == Orientation.Vertical ? ((Container.Type != ContainerType.Thermometer && axis.IsInversed)) ? pixelLocation / size : 1 - pixelLocation / size : ((Container.Type != ContainerType.Thermometer && axis.IsInversed)) ? 1 - pixelLocation / size : pixelLocation / size;
             // Scales the fraction onto the visible range. Example: fraction 0.75, Min 0, Delta 100
             // gives 75.
             value = value * AxisRender.VisibleRange[axisIndex].Delta + AxisRender.VisibleRange[axisIndex].Min;
@@ -765,7 +765,7 @@ namespace Syncfusion.Blazor.LinearGauge
         private async Task BarDrag(LinearGaugeAxis axis, int axisIndex, Syncfusion.Blazor.LinearGauge.Internal.Points point, int pointerIndex, string id)
         {
             AxisRenderer axisRen = AxisRender;
-            double pointerValue = await ConvertPixelToValue(ID, (id ?? string.Empty).ToString(), Orientation, Axes[axisIndex], "drag", point, axisIndex);
+            double pointerValue = await ConvertPixelToValue(ID, id ?? string.Empty, Orientation, Axes[axisIndex], "drag", point, axisIndex);
             RectOptions lineRect = axisRen.LineBounds[axisIndex];
             VisibleRange axisBounds = axisRen.VisibleRange[axisIndex];
             double size = orientation == Orientation.Vertical ? lineRect.Height : lineRect.Width;
@@ -1042,7 +1042,7 @@ namespace Syncfusion.Blazor.LinearGauge
                 AxisIndex = axisIndex,
                 PointerIndex = pointerIndex,
                 PreviousValue = arguments.CurrentValue,
-                CurrentValue = await ConvertPixelToValue(parentId, (pointerId ?? string.Empty).ToString(), Orientation, Axes[axisIndex], "Pointer", new Syncfusion.Blazor.LinearGauge.Internal.Points { X = x, Y = y }, axisIndex)
+                CurrentValue = await ConvertPixelToValue(parentId, pointerId ?? string.Empty, Orientation, Axes[axisIndex], "Pointer", new Syncfusion.Blazor.LinearGauge.Internal.Points { X = x, Y = y }, axisIndex)
             };
             if (LinearGaugeEvents?.OnDragEnd.HasDelegate == true)
             {
@@ -1107,7 +1107,7 @@ namespace Syncfusion.Blazor.LinearGauge
                     AxisIndex = axisIndex,
                     PointerIndex = pointerIndex,
                     PreviousValue = arguments.CurrentValue,
-                    CurrentValue = await ConvertPixelToValue(ID, (id ?? string.Empty).ToString(), Orientation, Axes[axisIndex], "drag", new Syncfusion.Blazor.LinearGauge.Internal.Points { X = x, Y = y }, axisIndex)
+                    CurrentValue = await ConvertPixelToValue(ID, id ?? string.Empty, Orientation, Axes[axisIndex], "drag", new Syncfusion.Blazor.LinearGauge.Internal.Points { X = x, Y = y }, axisIndex)
                 };
                 await LinearGaugeEvents.OnDrag.InvokeAsync(dragEventArguments);
             }
@@ -1396,7 +1396,7 @@ namespace Syncfusion.Blazor.LinearGauge
                 }
                 else
                 {
-                    return ((double)size / 100) * double.Parse(numberString.Replace("%", string.Empty, StringComparison.InvariantCulture), CultureInfo.InvariantCulture);
+                    return (size / 100) * double.Parse(numberString.Replace("%", string.Empty, StringComparison.InvariantCulture), CultureInfo.InvariantCulture);
                 }
             }
 
@@ -1540,7 +1540,7 @@ namespace Syncfusion.Blazor.LinearGauge
                     childBuilder.AddAttribute(23, "x", rectBorder.X.ToString(Culture));
                     childBuilder.AddAttribute(24, "fill", rectBorder.Fill);
                     childBuilder.AddAttribute(25, "stroke", rectBorder.Stroke);
-                    childBuilder.AddAttribute(26, "stroke-width", (object)rectBorder.StrokeWidth);
+                    childBuilder.AddAttribute(26, "stroke-width", rectBorder.StrokeWidth);
                     childBuilder.AddAttribute(27, "stroke-dasharray", rectBorder.DashArray);
                     childBuilder.AddAttribute(28, "height", rectBorder.Height.ToString(Culture));
                     childBuilder.AddAttribute(29, "width", rectBorder.Width.ToString(Culture));
@@ -1552,7 +1552,7 @@ namespace Syncfusion.Blazor.LinearGauge
                         childBuilder.AddAttribute(32, "x", titleOptions.X.ToString(Culture));
                         childBuilder.AddAttribute(33, "y", titleOptions.Y.ToString(Culture));
                         childBuilder.AddAttribute(34, "fill", titleOptions.Fill);
-                        childBuilder.AddAttribute(35, "opacity", (object)titleOptions.Opacity);
+                        childBuilder.AddAttribute(35, "opacity", titleOptions.Opacity);
                         childBuilder.AddAttribute(36, "text-anchor", titleOptions.TextAnchor);
                         childBuilder.AddAttribute(37, "aria-label", titleOptions.Description);
                         childBuilder.AddAttribute(38, "role", "region");
