@@ -458,7 +458,6 @@ namespace Syncfusion.Blazor.LinearGauge
         /// </summary>
         internal Size GetContainerSize(double height, double width)
         {
-            GaugeHelper helper = new GaugeHelper();
             return new Size
             {
                 Width = width != 0 ? width : 600,
@@ -1422,12 +1421,11 @@ namespace Syncfusion.Blazor.LinearGauge
             byte[] bytes = Convert.FromBase64String(data.Split("base64,")[1]);
             using (var initialStream = new MemoryStream(bytes))
             {
-                Stream stre = initialStream;
                 using (PdfDocument document = new PdfDocument())
                 {
                     document.PageSettings.Orientation = orientation;
                     PdfGraphics graphics = document.Pages.Add().Graphics;
-                    using (PdfBitmap image = new PdfBitmap(stre))
+                    using (PdfBitmap image = new PdfBitmap(initialStream))
                     {
                         graphics.DrawImage(image, 0, 0);
                         using (MemoryStream stream = new MemoryStream())

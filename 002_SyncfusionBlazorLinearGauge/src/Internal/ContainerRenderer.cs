@@ -31,7 +31,6 @@ namespace Syncfusion.Blazor.LinearGauge.Internal
             double offset = 10;
             var length = 0d;
             var width = Parent.Container.Width;
-            double angle = 180;
             // The theme's own container background is used only when the configured colour is
             // exactly "transparent" and the theme is one of those listed. Any other colour, or any
             // other theme, keeps the configured value, including "transparent" itself.
@@ -162,7 +161,6 @@ namespace Syncfusion.Blazor.LinearGauge.Internal
             // pointer value always gets an empty string.
             if ((pointerValue >= axis.Minimum && pointerValue <= axis.Maximum && boxName == ContainerType.Thermometer) || pointerValue == null || ((pointerValue > axis.Minimum && pointerValue <= axis.Maximum) && boxName == ContainerType.RoundedRectangle))
             {
-                var circle = cornerRadius;
                 if (boxName != ContainerType.Thermometer)
                 {
                     if (boxName == ContainerType.RoundedRectangle)
@@ -172,10 +170,10 @@ namespace Syncfusion.Blazor.LinearGauge.Internal
                         var width = location.Width;
                         var height = location.Height;
 
-                        var endpointX = startPointX + width - circle;
-                        var endpointY = startPointY + height - circle;
-                        var startpointY = circle + startPointY;
-                        var startpointX = circle + startPointX;
+                        var endpointX = startPointX + width - cornerRadius;
+                        var endpointY = startPointY + height - cornerRadius;
+                        var startpointY = cornerRadius + startPointY;
+                        var startpointX = cornerRadius + startPointX;
 
                         // Clamps the corner inset to half the box so opposite corners never cross.
                         // For example, width 10 with radius 8 puts both the start and end X at the
@@ -193,14 +191,14 @@ namespace Syncfusion.Blazor.LinearGauge.Internal
                         // visible rounded cap, and the direction follows IsInversed.
                         if (type == Point.Bar && (orientation == Orientation.Vertical && height == 0 || orientation == Orientation.Horizontal && width == 0))
                         {
-                            if (width < circle / 2 && !axis.IsInversed)
-                                endpointX = endpointX + circle + (circle / 2);
-                            else if (width < circle / 2 && axis.IsInversed)
-                                startpointX = startPointX - Math.Ceiling(circle / 4);
-                            if (height < circle / 2 && !axis.IsInversed)
-                                startpointY = startPointY - Math.Ceiling(circle / 4);
-                            else if (height < circle / 2 && axis.IsInversed)
-                                endpointY = endpointY + circle + (circle / 2);
+                            if (width < cornerRadius / 2 && !axis.IsInversed)
+                                endpointX = endpointX + cornerRadius + (cornerRadius / 2);
+                            else if (width < cornerRadius / 2 && axis.IsInversed)
+                                startpointX = startPointX - Math.Ceiling(cornerRadius / 4);
+                            if (height < cornerRadius / 2 && !axis.IsInversed)
+                                startpointY = startPointY - Math.Ceiling(cornerRadius / 4);
+                            else if (height < cornerRadius / 2 && axis.IsInversed)
+                                endpointY = endpointY + cornerRadius + (cornerRadius / 2);
                         }
 
                         // Every number is formatted with the invariant culture, so the SVG path

@@ -32,7 +32,6 @@ namespace Syncfusion.Blazor.LinearGauge.Internal
         /// </summary>
         internal void CalculateRangesBounds(LinearGaugeAxis axis, int axisIndex)
         {
-            GaugeHelper gaugeHelper = new GaugeHelper();
             LinearGaugeRange range;
             double rStart;
             double rEnd;

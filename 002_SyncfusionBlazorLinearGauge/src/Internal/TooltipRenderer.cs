@@ -279,14 +279,13 @@ namespace Syncfusion.Blazor.LinearGauge.Internal
             // In a vertical gauge narrower than 600, X moves left by half the shortfall plus the
             // left margin: for a width of 400 and a margin of 10, that is 100 + 10 = 110 to the
             // left of the area.
-            DomRect toolTip = new DomRect
+            return new DomRect
             {
                 X = this.parent!.Orientation == Orientation.Vertical ? areaRect.Left - ((this.parent!.AxisRender.AvailableSize.Width < 600) ? (600 - this.parent!.AxisRender.AvailableSize.Width) / 2 + this.parent.Margin!.Left : 0) : this.TooltipSetting.Location.X,
                 Y = this.parent.Orientation == Orientation.Vertical ? this.TooltipSetting.Location.Y : (tooltipPos == "Bottom" ? this.TooltipSetting.Location.Y : areaRect.Top),
                 Width = tooltipPos == "Right" ? Math.Abs(areaRect.Left - this.TooltipSetting.Location.X) : areaRect.Width,
                 Height = areaRect.Height,
             };
-            return toolTip;
         }
 
         private string GetTooltipPosition(LinearGaugeAxis axis)
@@ -317,24 +316,21 @@ namespace Syncfusion.Blazor.LinearGauge.Internal
             }
             else
             {
-                var tickRect = tickElement;
-                x = !this.parent!.Axes[axisIndex].OpposedPosition ? tickRect.Left + tickRect.Width : tickRect.Left;
-                y = !this.parent.Axes[axisIndex].OpposedPosition ? tickRect.Top + tickRect.Height : tickRect.Top;
+                x = !this.parent!.Axes[axisIndex].OpposedPosition ? tickElement.Left + tickElement.Width : tickElement.Left;
+                y = !this.parent.Axes[axisIndex].OpposedPosition ? tickElement.Top + tickElement.Height : tickElement.Top;
             }
-            var pointelmRect = pointElement;
-            var parentelmRect = parentElement;
             // Pointer coordinates are relative to the parent element; one of them is then replaced
             // by the axis line anchor, so the tooltip sits on the axis.
-            pointerX = pointelmRect.Left - parentelmRect.Left;
-            pointerY = pointelmRect.Top - parentelmRect.Top;
-            height = pointelmRect.Height;
-            width = pointelmRect.Width;
+            pointerX = pointElement.Left - parentElement.Left;
+            pointerY = pointElement.Top - parentElement.Top;
+            height = pointElement.Height;
+            width = pointElement.Width;
             // The element id decides which settings apply: an id containing "Range" uses the range
             // tooltip position.
             TooltipPosition position = pointerId.Contains("Range", StringComparison.InvariantCulture) ? this.parent!.TooltipSettings.RangeSettings.Position : this.parent!.TooltipSettings.Position;
             if (this.parent.Orientation == Orientation.Vertical)
             {
-                pointerX = x - parentelmRect.Left;
+                pointerX = x - parentElement.Left;
                 if (pointerId.Contains("Range", StringComparison.InvariantCulture) || pointerId.Contains("Bar", StringComparison.InvariantCulture))
                 {
                     // On a vertical axis, End means the top edge when not inversed and the bottom
@@ -351,7 +347,7 @@ namespace Syncfusion.Blazor.LinearGauge.Internal
             }
             else
             {
-                pointerY = y - parentelmRect.Top;
+                pointerY = y - parentElement.Top;
                 if (pointerId.Contains("Range", StringComparison.InvariantCulture) || pointerId.Contains("Bar", StringComparison.InvariantCulture))
                 {
                     // On a horizontal axis, End is the right edge when not inversed and the left
