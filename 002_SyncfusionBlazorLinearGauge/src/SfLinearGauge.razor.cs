@@ -777,14 +777,12 @@ namespace Syncfusion.Blazor.LinearGauge
             bool pointerRange;
             if (orientation == Orientation.Vertical)
             {
-                point.Y = Container.Type == ContainerType.Thermometer || !axis.IsInversed ? point.Y : point.Y;
                 // On a vertical, non-inversed axis the maximum sits at the smaller y, so the point
                 // must fall between max and min. On an inversed axis the order reverses.
                 pointerRange = Container.Type == ContainerType.Thermometer || !axis.IsInversed ? point.Y >= max && point.Y <= min : point.Y >= min && point.Y <= max;
             }
             else
             {
-                point.X = Container.Type == ContainerType.Thermometer || !axis.IsInversed ? point.X : point.X;
                 // Horizontal axes grow left to right unless inversed, which is the reverse of the
                 // vertical comparison above.
                 pointerRange = Container.Type == ContainerType.Thermometer || !axis.IsInversed ? point.X >= min && point.X <= max : point.X >= max && point.X <= min;
