@@ -636,7 +636,7 @@ namespace Syncfusion.Blazor.LinearGauge.Internal
                         {
                             // When no prefix fits, a single space is returned rather than a bare
                             // "...".
-                            result = " ".ToString(this.culture);
+                            result = SPACE;
                         }
 
                         return result;
