@@ -531,17 +531,17 @@ namespace Syncfusion.Blazor.LinearGauge.Internal
         {
             // Walks back recursively to the nearest earlier axis with the same alignment string.
             // Returns -1 when none exists, including for the first axis.
-            int align = axisIndex - 1;
-            if (align >= 0)
+            int previousIndex = axisIndex - 1;
+            if (previousIndex >= 0)
             {
-                align = this.checkAlign[align] == currentAlign ? align : this.CheckPreviousAxes(currentAlign, align);
+                previousIndex = this.checkAlign[previousIndex] == currentAlign ? previousIndex : this.CheckPreviousAxes(currentAlign, previousIndex);
             }
             else
             {
-                align = -1;
+                previousIndex = -1;
             }
 
-            return align;
+            return previousIndex;
         }
 
         /// <summary>
@@ -564,12 +564,12 @@ namespace Syncfusion.Blazor.LinearGauge.Internal
             double minorTempInterval = minorTicks.Interval;
             // The axis length along the orientation drives the automatic interval. lineWidth is
             // half the stroke thickness, so the ticks sit just outside the stroke.
-            double minimumValue = this.parent.Orientation == Orientation.Vertical ? lineBounds.Height : lineBounds.Width;
+            double lineLength = this.parent.Orientation == Orientation.Vertical ? lineBounds.Height : lineBounds.Width;
             double lineWidth = (this.parent.Orientation == Orientation.Vertical ? lineBounds.Width : lineBounds.Height) / 2;
 
             // A major interval of 0 means automatic. The minor interval defaults to half the major
             // interval. For example, a major interval of 5 gives minor ticks every 2.5.
-            tempInterval = tempInterval == 0 ? CalculateNiceInterval(minimum, maximum, minimumValue, this.parent.Orientation) : majorTicks.Interval;
+            tempInterval = tempInterval == 0 ? CalculateNiceInterval(minimum, maximum, lineLength, this.parent.Orientation) : majorTicks.Interval;
             // VisibleRange entries are appended per axis. Later steps index them by axis index, so
             // this must run exactly once per axis, in order.
             this.VisibleRange.Add(new VisibleRange { Min = minimum, Max = maximum, Interval = tempInterval, Delta = maximum - minimum });
@@ -629,9 +629,9 @@ namespace Syncfusion.Blazor.LinearGauge.Internal
             // Labels are generated from min to max, stepping by the interval. The interval > 0
             // guard stops a zero or negative interval from looping forever. Repeated addition can
             // drift, so values are not guaranteed to be exact multiples.
-            for (double interval = minimum; interval <= maximum && actualInterval > 0; interval += actualInterval)
+            for (double labelValue = minimum; labelValue <= maximum && actualInterval > 0; labelValue += actualInterval)
             {
-                double axisValue = interval;
+                double axisValue = labelValue;
 
                 // Accumulated floating-point error can leave a value printed in exponent form, for
                 // example a tiny residue near zero. When no global format is set, such a value
@@ -639,7 +639,7 @@ namespace Syncfusion.Blazor.LinearGauge.Internal
                 // a whole number.
                 if (axisValue.ToString(this.culture).Contains('E', StringComparison.InvariantCulture) && string.IsNullOrEmpty(this.parent.Format))
                 {
-                    decimal m = decimal.Parse(interval.ToString(this.culture), System.Globalization.NumberStyles.Float, this.culture);
+                    decimal m = decimal.Parse(labelValue.ToString(this.culture), System.Globalization.NumberStyles.Float, this.culture);
                     axisValue = Convert.ToInt32(m, this.culture);
                 }
 
@@ -776,9 +776,9 @@ namespace Syncfusion.Blazor.LinearGauge.Internal
                 }
 
                 LinearGaugeAxisLabelFont font = axis.LabelStyle.Font;
-                string fontWeight = !string.IsNullOrEmpty(font.Size) ? font.Size : this.parent.AxisRender.ThemeStyle.FontSize;
-                string fontStyle = !string.IsNullOrEmpty(font.FontWeight) ? font.FontWeight : this.parent.AxisRender.ThemeStyle.FontWeight;
-                string style = !string.IsNullOrEmpty(font.FontStyle) ? font.FontStyle : this.parent.AxisRender.ThemeStyle.FontStyle;
+                string fontSize = !string.IsNullOrEmpty(font.Size) ? font.Size : this.parent.AxisRender.ThemeStyle.FontSize;
+                string fontWeight = !string.IsNullOrEmpty(font.FontWeight) ? font.FontWeight : this.parent.AxisRender.ThemeStyle.FontWeight;
+                string fontStyle = !string.IsNullOrEmpty(font.FontStyle) ? font.FontStyle : this.parent.AxisRender.ThemeStyle.FontStyle;
                 string fontFamily = !string.IsNullOrEmpty(font.FontFamily) ? font.FontFamily : this.parent.AxisRender.ThemeStyle.FontFamily;
                 double opacity = font.Opacity == 0 ? 1 : font.Opacity;
                 // When grouping separators are disabled, commas are stripped from the final text.
@@ -795,9 +795,9 @@ namespace Syncfusion.Blazor.LinearGauge.Internal
                     TextAnchor = "Middle",
                     Fill = color,
                     FontFamily = fontFamily,
-                    FontSize = fontWeight,
-                    FontStyle = style,
-                    FontWeight = fontStyle,
+                    FontSize = fontSize,
+                    FontStyle = fontStyle,
+                    FontWeight = fontWeight,
                     Text = label,
                     Opacity = opacity,
                 });
