@@ -28,9 +28,9 @@ namespace Syncfusion.Blazor.LinearGauge
         /// <summary>
         /// Appends only. The pointer computes its own Index as Count - 1 right after this call.
         /// </summary>
-        internal void UpdateChildProperty(LinearGaugePointer pointerValue)
+        internal void UpdateChildProperty(LinearGaugePointer pointer)
         {
-            this.Pointers.Add(pointerValue);
+            this.Pointers.Add(pointer);
         }
 
         protected override void Dispose(bool disposing)

@@ -297,10 +297,10 @@ namespace Syncfusion.Blazor.LinearGauge.Internal
             double stroke = 10;
             // The pointer offset is read into this variable and applied as a shift on the cross
             // axis below.
-            double borderWidth = System.Convert.ToDouble(pointer.Offset, CultureInfo.InvariantCulture);
+            double offset = System.Convert.ToDouble(pointer.Offset, CultureInfo.InvariantCulture);
             RectOptions lineBounds = render.LineBounds[axisIndex];
             VisibleRange range = render.VisibleRange[axisIndex];
-            DomRect majorTickBounds = render.ContainerBounds;
+            DomRect containerBounds = render.ContainerBounds;
             Orientation orientation = this.parent.Orientation;
             double value;
             double pointerHeight;
@@ -312,16 +312,16 @@ namespace Syncfusion.Blazor.LinearGauge.Internal
                 {
                     // With a visible container the bar is centred within it. Otherwise it sits one
                     // stroke gap right of the line, or left of it on an opposed axis.
-                    barXPos = majorTickBounds.Width > 0 ? majorTickBounds.X + ((majorTickBounds.Width / 2) - (pointer.Width / 2)) : !axis.OpposedPosition ? lineBounds.X + stroke : lineBounds.X - pointer.Width - stroke;
-                    barXPos += borderWidth;
+                    barXPos = containerBounds.Width > 0 ? containerBounds.X + ((containerBounds.Width / 2) - (pointer.Width / 2)) : !axis.OpposedPosition ? lineBounds.X + stroke : lineBounds.X - pointer.Width - stroke;
+                    barXPos += offset;
                 }
                 else
                 {
                     barXPos = pointer.Position == Position.Cross
-                    ? lineBounds.X - (pointer.Width / 2) - borderWidth
+                    ? lineBounds.X - (pointer.Width / 2) - offset
                     : (pointer.Position == Position.Inside && !axis.OpposedPosition) || (pointer.Position == Position.Outside && axis.OpposedPosition)
-                        ? (lineBounds.X - (lineBounds.Width / 2)) - pointer.Width - borderWidth
-                        : (lineBounds.X + (lineBounds.Width / 2)) + borderWidth;
+                        ? (lineBounds.X - (lineBounds.Width / 2)) - pointer.Width - offset
+                        : (lineBounds.X + (lineBounds.Width / 2)) + offset;
                 }
 
                 barYPos = (GaugeHelper.ValueToCoefficient(this.parent.Axes[axisIndex].AxisValues.PointerValue[pointerIndex], axis, orientation, range, this.parent.Container.Type) * lineBounds.Height) + lineBounds.Y;
@@ -342,16 +342,16 @@ namespace Syncfusion.Blazor.LinearGauge.Internal
                 {
                     // The horizontal counterpart: centred in the container's height, or offset
                     // from the line by the stroke gap.
-                    barYPos = majorTickBounds.Height > 0 ? majorTickBounds.Y + (majorTickBounds.Height / 2) - (pointer.Height / 2) : !axis.OpposedPosition ? lineBounds.Y + stroke : lineBounds.Y - pointer.Height - stroke;
-                    barYPos += borderWidth;
+                    barYPos = containerBounds.Height > 0 ? containerBounds.Y + (containerBounds.Height / 2) - (pointer.Height / 2) : !axis.OpposedPosition ? lineBounds.Y + stroke : lineBounds.Y - pointer.Height - stroke;
+                    barYPos += offset;
                 }
                 else
                 {
                     barYPos = pointer.Position == Position.Cross
-                    ? lineBounds.Y - (pointer.Height / 2) - borderWidth
+                    ? lineBounds.Y - (pointer.Height / 2) - offset
                     : (pointer.Position == Position.Inside && !axis.OpposedPosition) || (pointer.Position == Position.Outside && axis.OpposedPosition)
-                        ? (lineBounds.Y - (lineBounds.Height / 2)) - pointer.Height - borderWidth
-                        : (lineBounds.Y + (lineBounds.Height / 2)) + borderWidth;
+                        ? (lineBounds.Y - (lineBounds.Height / 2)) - pointer.Height - offset
+                        : (lineBounds.Y + (lineBounds.Height / 2)) + offset;
                 }
 
                 pointerHeight = pointer.Height;
