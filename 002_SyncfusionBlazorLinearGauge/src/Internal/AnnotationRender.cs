@@ -20,10 +20,10 @@ namespace Syncfusion.Blazor.LinearGauge.Internal
             {
                 // Opacity starts at 0 when animation is on, so the annotations stay hidden until
                 // they are animated in.
-                string enableAnimation = this.LinearGauge.AllowAnimation ? "0" : "1";
+                string opacity = this.LinearGauge.AllowAnimation ? "0" : "1";
                 __builder.OpenElement(0, "div");
                 __builder.AddAttribute(1, "id", this.LinearGauge!.ID + "_AnnotationGroup");
-                __builder.AddAttribute(2, "style", "opacity: " + enableAnimation);
+                __builder.AddAttribute(2, "style", "opacity: " + opacity);
                 // Annotations[i] is read in step with AnnotationSettings[i]; the two lists must
                 // have the same order and at least the same length.
                 for (int i = 0; i < this.LinearGauge!.AxisRender!.AnnotationSettings.Count; i++)

@@ -19,10 +19,10 @@ namespace Syncfusion.Blazor.LinearGauge.Internal
             {
                 // The "_Animation" class on the group is how axis animation is hooked in; an empty
                 // class turns it off.
-                string isEnableanimation = this.LinearGauge.AllowAnimation ? this.LinearGauge.ID + "_Animation" : string.Empty;
+                string animationClass = this.LinearGauge.AllowAnimation ? this.LinearGauge.ID + "_Animation" : string.Empty;
                 __builder.OpenElement(0, "g");
                 __builder.AddAttribute(1, "id", this.LinearGauge.ID + "_Axis_Collections");
-                __builder.AddAttribute(2, "class", isEnableanimation);
+                __builder.AddAttribute(2, "class", animationClass);
                 // The axis line list drives the loop, so the major tick, minor tick and label
                 // lists must hold at least as many entries in the same axis order.
                 for (int i = 0; i < this.LinearGauge.AxisRender!.AxisLineOptions.Count; i++)
