@@ -37,16 +37,16 @@ namespace Syncfusion.Blazor.LinearGauge.Internal
             double rEnd;
             double xLocation;
             Position rangePosition;
-            double styleWidth;
+            double startWidth;
             double endWidth;
             // Requires the axis line bounds and visible range for this axis index to have been
             // computed already; the parent is dereferenced without a null check.
             RectOptions bounds = this.parent!.AxisRender.LineBounds[axisIndex];
             string path = string.Empty;
-            string[] polallete;
+            string[] palette;
             string color = string.Empty;
             double offset;
-            List<RectOptions> range_list = new List<RectOptions>();
+            List<RectOptions> rangeList = new List<RectOptions>();
             VisibleRange visible = this.parent.AxisRender.VisibleRange[axisIndex];
             if (axis.Ranges.Count > 0)
             {
@@ -78,13 +78,13 @@ namespace Syncfusion.Blazor.LinearGauge.Internal
                         rStart = Math.Min(rStart, range.End);
                         rEnd = Math.Max(rStart, rEnd);
                         rangePosition = range.Position;
-                        styleWidth = range.StartWidth;
+                        startWidth = range.StartWidth;
                         endWidth = range.EndWidth;
                         // A range without its own colour takes the palette entry at its index,
                         // wrapping with modulo, so with four palette colours the fifth range
                         // reuses the first.
-                        polallete = (this.parent.RangePalettes == null || this.parent.RangePalettes.Length == 0) ? GaugeHelper.GetRangePalette(this.parent.Theme) : this.parent.RangePalettes;
-                        color = !IsNullOrEmpty(range.Color) ? range.Color : polallete[j % polallete.Length];
+                        palette = (this.parent.RangePalettes == null || this.parent.RangePalettes.Length == 0) ? GaugeHelper.GetRangePalette(this.parent.Theme) : this.parent.RangePalettes;
+                        color = !IsNullOrEmpty(range.Color) ? range.Color : palette[j % palette.Length];
                         if (this.parent.Orientation == Orientation.Vertical)
                         {
                             double xPosition = bounds.X + offset;
@@ -105,7 +105,7 @@ namespace Syncfusion.Blazor.LinearGauge.Internal
                             }
                             else
                             {
-                                xLocation = styleWidth / 2;
+                                xLocation = startWidth / 2;
                             }
 
                             double x = xPosition + xLocation;
@@ -118,8 +118,8 @@ namespace Syncfusion.Blazor.LinearGauge.Internal
                             // sets the edge at the end value, which lets a range taper along the
                             // axis.
                             double endX = !axis.OpposedPosition
-                                ? rangePosition == Position.Auto ? x - styleWidth : rangePosition == Position.Inside ? x + styleWidth : x - styleWidth
-                                : rangePosition == Position.Auto || rangePosition == Position.Inside ? x - styleWidth : x + styleWidth;
+                                ? rangePosition == Position.Auto ? x - startWidth : rangePosition == Position.Inside ? x + startWidth : x - startWidth
+                                : rangePosition == Position.Auto || rangePosition == Position.Inside ? x - startWidth : x + startWidth;
                             double secEndX = !axis.OpposedPosition
                                 ? rangePosition == Position.Auto ? x - endWidth : rangePosition == Position.Inside ? x + endWidth : x - endWidth
                                 : rangePosition == Position.Auto || rangePosition == Position.Inside ? x - endWidth : x + endWidth;
@@ -148,15 +148,15 @@ namespace Syncfusion.Blazor.LinearGauge.Internal
                             }
                             else
                             {
-                                xLocation = styleWidth / 2;
+                                xLocation = startWidth / 2;
                             }
 
                             double y = yPosition + xLocation;
                             double left = (GaugeHelper.ValueToCoefficient(rStart, axis, this.parent.Orientation, visible, this.parent.Container.Type) * bounds.Width) + bounds.X;
                             double normLeft = rightPosition - left;
                             double endY = !axis.OpposedPosition
-                                ? rangePosition == Position.Cross ? y - styleWidth : rangePosition == Position.Inside ? y + styleWidth : y - styleWidth
-                                : rangePosition == Position.Cross ? y - styleWidth : rangePosition == Position.Inside ? y - styleWidth : y + styleWidth;
+                                ? rangePosition == Position.Cross ? y - startWidth : rangePosition == Position.Inside ? y + startWidth : y - startWidth
+                                : rangePosition == Position.Cross ? y - startWidth : rangePosition == Position.Inside ? y - startWidth : y + startWidth;
                             double endY1 = !axis.OpposedPosition
                                 ? rangePosition == Position.Cross ? y - endWidth : rangePosition == Position.Inside ? y + endWidth : y - endWidth
                                 : rangePosition == Position.Cross ? y - endWidth : rangePosition == Position.Inside ? y - endWidth : y + endWidth;
@@ -170,7 +170,7 @@ namespace Syncfusion.Blazor.LinearGauge.Internal
                     // An entry is added even when the range falls outside the visible span, so
                     // list indexes stay aligned with axis.Ranges; such an entry has an empty path
                     // and colour, so nothing is drawn for it.
-                    range_list.Add(new RectOptions
+                    rangeList.Add(new RectOptions
                     {
                         Path = path,
                         Fill = color,
@@ -178,7 +178,7 @@ namespace Syncfusion.Blazor.LinearGauge.Internal
                 }
             }
 
-            this.parent!.AxisRender.RangeBound.Add(range_list);
+            this.parent!.AxisRender.RangeBound.Add(rangeList);
         }
 
         /// <summary>
@@ -264,16 +264,16 @@ namespace Syncfusion.Blazor.LinearGauge.Internal
         internal string GetRadialGradientColor(LinearGaugeRange range, int index)
         {
             this.radialColorString = string.Empty;
-            RadialGradient radialRang = range.RadialGradient!;
-            radialRang.Radius = !IsNullOrEmpty(radialRang.Radius) ? this.ProcessGradientString(radialRang.Radius) : string.Empty;
+            RadialGradient radialGradient = range.RadialGradient!;
+            radialGradient.Radius = !IsNullOrEmpty(radialGradient.Radius) ? this.ProcessGradientString(radialGradient.Radius) : string.Empty;
             // A gradient without position tags has no OuterPosition or InnerPosition; those
             // values are then left unset.
-            radialRang.OuterPosition?.X = (radialRang.OuterPosition != null && !IsNullOrEmpty(radialRang.OuterPosition.X)) ? this.ProcessGradientString(radialRang.OuterPosition.X) : string.Empty;
-            radialRang.OuterPosition?.Y = (radialRang.OuterPosition != null && !IsNullOrEmpty(radialRang.OuterPosition.Y)) ? this.ProcessGradientString(radialRang.OuterPosition.Y) : string.Empty;
-            radialRang.InnerPosition?.X = (radialRang.InnerPosition != null && !IsNullOrEmpty(radialRang.InnerPosition.X)) ? this.ProcessGradientString(radialRang.InnerPosition.X) : string.Empty;
-            radialRang.InnerPosition?.Y = (radialRang.InnerPosition != null && !IsNullOrEmpty(radialRang.InnerPosition.Y)) ? this.ProcessGradientString(radialRang.InnerPosition.Y) : string.Empty;
+            radialGradient.OuterPosition?.X = (radialGradient.OuterPosition != null && !IsNullOrEmpty(radialGradient.OuterPosition.X)) ? this.ProcessGradientString(radialGradient.OuterPosition.X) : string.Empty;
+            radialGradient.OuterPosition?.Y = (radialGradient.OuterPosition != null && !IsNullOrEmpty(radialGradient.OuterPosition.Y)) ? this.ProcessGradientString(radialGradient.OuterPosition.Y) : string.Empty;
+            radialGradient.InnerPosition?.X = (radialGradient.InnerPosition != null && !IsNullOrEmpty(radialGradient.InnerPosition.X)) ? this.ProcessGradientString(radialGradient.InnerPosition.X) : string.Empty;
+            radialGradient.InnerPosition?.Y = (radialGradient.InnerPosition != null && !IsNullOrEmpty(radialGradient.InnerPosition.Y)) ? this.ProcessGradientString(radialGradient.InnerPosition.Y) : string.Empty;
 
-            this.radialColorString = !IsNullOrEmpty(radialRang.Radius) || !IsNullOrEmpty(radialRang.OuterPosition?.X) || !IsNullOrEmpty(radialRang.OuterPosition?.Y) || !IsNullOrEmpty(radialRang.InnerPosition?.X) || !IsNullOrEmpty(radialRang.InnerPosition?.Y) ? this.parent!.ID + "_RadialGradient_range_" + index.ToString() : string.Empty;
+            this.radialColorString = !IsNullOrEmpty(radialGradient.Radius) || !IsNullOrEmpty(radialGradient.OuterPosition?.X) || !IsNullOrEmpty(radialGradient.OuterPosition?.Y) || !IsNullOrEmpty(radialGradient.InnerPosition?.X) || !IsNullOrEmpty(radialGradient.InnerPosition?.Y) ? this.parent!.ID + "_RadialGradient_range_" + index.ToString() : string.Empty;
             if (this.radialColorString == string.Empty)
             {
                 return string.Empty;
