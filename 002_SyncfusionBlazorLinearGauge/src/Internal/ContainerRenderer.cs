@@ -172,18 +172,18 @@ namespace Syncfusion.Blazor.LinearGauge.Internal
 
                         var endpointX = startPointX + width - cornerRadius;
                         var endpointY = startPointY + height - cornerRadius;
-                        var startpointY = cornerRadius + startPointY;
-                        var startpointX = cornerRadius + startPointX;
+                        var innerStartY = cornerRadius + startPointY;
+                        var innerStartX = cornerRadius + startPointX;
 
                         // Clamps the corner inset to half the box so opposite corners never cross.
                         // For example, width 10 with radius 8 puts both the start and end X at the
                         // midpoint, startX + 5.
                         if (orientation == Orientation.Vertical && height != 0 || orientation == Orientation.Horizontal && width != 0)
                         {
-                            if (startpointX > startPointX + width / 2)
-                                endpointX = startpointX = startPointX + width / 2;
-                            if (startpointY > startPointY + height / 2)
-                                endpointY = startpointY = startPointY + height / 2;
+                            if (innerStartX > startPointX + width / 2)
+                                endpointX = innerStartX = startPointX + width / 2;
+                            if (innerStartY > startPointY + height / 2)
+                                endpointY = innerStartY = startPointY + height / 2;
                         }
 
                         // A bar with zero length along its axis gets its endpoints pushed out by
@@ -194,61 +194,61 @@ namespace Syncfusion.Blazor.LinearGauge.Internal
                             if (width < cornerRadius / 2 && !axis.IsInversed)
                                 endpointX = endpointX + cornerRadius + (cornerRadius / 2);
                             else if (width < cornerRadius / 2 && axis.IsInversed)
-                                startpointX = startPointX - Math.Ceiling(cornerRadius / 4);
+                                innerStartX = startPointX - Math.Ceiling(cornerRadius / 4);
                             if (height < cornerRadius / 2 && !axis.IsInversed)
-                                startpointY = startPointY - Math.Ceiling(cornerRadius / 4);
+                                innerStartY = startPointY - Math.Ceiling(cornerRadius / 4);
                             else if (height < cornerRadius / 2 && axis.IsInversed)
                                 endpointY = endpointY + cornerRadius + (cornerRadius / 2);
                         }
 
                         // Every number is formatted with the invariant culture, so the SVG path
                         // always uses '.' as the decimal separator whatever the user's locale is.
-                        path = "M " + startPointX.ToString(this.culture) + " " + startpointY.ToString(this.culture) + " Q " + startPointX.ToString(this.culture) + " " + startPointY.ToString(this.culture) + " " + startpointX.ToString(this.culture) + " " + startPointY.ToString(this.culture) + " ";
-                        path += " L  " + endpointX.ToString(this.culture) + " " + startPointY.ToString(this.culture) + " Q " + (startPointX + width).ToString(this.culture) + " " + startPointY.ToString(this.culture) + " " + (startPointX + width).ToString(this.culture) + " " + startpointY.ToString(this.culture) + " ";
+                        path = "M " + startPointX.ToString(this.culture) + " " + innerStartY.ToString(this.culture) + " Q " + startPointX.ToString(this.culture) + " " + startPointY.ToString(this.culture) + " " + innerStartX.ToString(this.culture) + " " + startPointY.ToString(this.culture) + " ";
+                        path += " L  " + endpointX.ToString(this.culture) + " " + startPointY.ToString(this.culture) + " Q " + (startPointX + width).ToString(this.culture) + " " + startPointY.ToString(this.culture) + " " + (startPointX + width).ToString(this.culture) + " " + innerStartY.ToString(this.culture) + " ";
                         path += " L " + (startPointX + width).ToString(this.culture) + " " + endpointY.ToString(this.culture) + " Q " + (startPointX + width).ToString(this.culture) + " " + (startPointY + height).ToString(this.culture) + " " + endpointX.ToString(this.culture) + " " + (startPointY + height).ToString(this.culture) + " ";
-                        path += " L " + startpointX.ToString(this.culture) + " " + (startPointY + height).ToString(this.culture) + " Q " + startPointX.ToString(this.culture) + " " + (startPointY + height).ToString(this.culture) + " " + startPointX.ToString(this.culture) + " " + endpointY.ToString(this.culture) + " ";
-                        path += " L  " + startPointX.ToString(this.culture) + " " + startpointY.ToString(this.culture) + "  z ";
+                        path += " L " + innerStartX.ToString(this.culture) + " " + (startPointY + height).ToString(this.culture) + " Q " + startPointX.ToString(this.culture) + " " + (startPointY + height).ToString(this.culture) + " " + startPointX.ToString(this.culture) + " " + endpointY.ToString(this.culture) + " ";
+                        path += " L  " + startPointX.ToString(this.culture) + " " + innerStartY.ToString(this.culture) + "  z ";
                     }
                 }
                 else
                 {
                     // Thermometer
-                    var thethermometerHeight = orientation == Orientation.Vertical ? location.Width : location.Height;
+                    var thermometerHeight = orientation == Orientation.Vertical ? location.Width : location.Height;
                     // The bulb arc radius is h + h/(2π), where h is the tube thickness. For
                     // example, h = 20 gives ≈ 23.18. The far end is capped with a semicircle of
                     // radius h/2.
-                    var thethermometerRadius = thethermometerHeight + (thethermometerHeight / 2 / Math.PI);
-                    var thethermometerWidth = thethermometerHeight / 2;
+                    var thermometerRadius = thermometerHeight + (thermometerHeight / 2 / Math.PI);
+                    var thermometerWidth = thermometerHeight / 2;
                     if (orientation == Orientation.Vertical)
                     {
                         // To calculate the pointer positions
-                        var bottomValue = (containerWidth + (containerWidth / 2 / Math.PI)) - thethermometerRadius;
+                        var bottomValue = (containerWidth + (containerWidth / 2 / Math.PI)) - thermometerRadius;
                         var barValue = type == Point.Bar ? location.Y + (bottomValue) : location.Y;
                         // For bars, the tube top is pushed down by w − w/π, where w is half the
                         // thickness, so the bar's cap stays inside the container's cap.
-                        var shapeBarValue = type == Point.Bar ? location.Y + (thethermometerWidth - (thethermometerWidth / Math.PI)) : location.Y;
+                        var shapeBarValue = type == Point.Bar ? location.Y + (thermometerWidth - (thermometerWidth / Math.PI)) : location.Y;
                         var pointerHeight = location.Height;
 
                         path = "M" + location.X.ToString(this.culture) + " " + (barValue + pointerHeight).ToString(this.culture) +
-                        " A " + thethermometerRadius.ToString(this.culture) + " " + thethermometerRadius.ToString(this.culture) +
+                        " A " + thermometerRadius.ToString(this.culture) + " " + thermometerRadius.ToString(this.culture) +
                        ", 0, 1, 0, " + (location.X + location.Width).ToString(this.culture) + " " + (barValue + pointerHeight).ToString(this.culture) +
                         " L " + (location.X + location.Width).ToString(this.culture) + " " + shapeBarValue.ToString(this.culture) +
-                        " A " + thethermometerWidth.ToString(this.culture) + " " + thethermometerWidth.ToString(this.culture) +
+                        " A " + thermometerWidth.ToString(this.culture) + " " + thermometerWidth.ToString(this.culture) +
                         ", 0, 1, 0, " + location.X.ToString(this.culture) + " " + shapeBarValue.ToString(this.culture) + " z ";
                     }
                     else
                     {
                         // To calculate the pointer positions
-                        var barValue = (type == Point.Bar && axis.IsInversed == false) ? location.X - ((containerWidth + (containerWidth / 2 / Math.PI)) - thethermometerRadius) : location.X;
+                        var barValue = (type == Point.Bar && axis.IsInversed == false) ? location.X - ((containerWidth + (containerWidth / 2 / Math.PI)) - thermometerRadius) : location.X;
                         // A bar's length is shortened by the cap allowance w − w/π. The end X is
                         // then measured from location.X rather than from the shifted start.
-                        var shapeBarValue = type == Point.Bar ? location.Width - (thethermometerWidth - (thethermometerWidth / Math.PI)) : location.Width;
+                        var shapeBarValue = type == Point.Bar ? location.Width - (thermometerWidth - (thermometerWidth / Math.PI)) : location.Width;
 
                         path = "M" + barValue.ToString(this.culture) + " " + location.Y.ToString(this.culture) +
-                        " A " + thethermometerRadius.ToString(this.culture) + " " + thethermometerRadius.ToString(this.culture) + ", 0, 1, 0, " +
+                        " A " + thermometerRadius.ToString(this.culture) + " " + thermometerRadius.ToString(this.culture) + ", 0, 1, 0, " +
                         barValue.ToString(this.culture) + " " + (location.Y + location.Height).ToString(this.culture) +
                         " L " + ((type == Point.Bar ? location.X : barValue) + shapeBarValue).ToString(this.culture) + " " + (location.Y + location.Height).ToString(this.culture) +
-                        " A " + thethermometerWidth.ToString(this.culture) + " " + thethermometerWidth.ToString(this.culture) + ", 0, 1, 0, " +
+                        " A " + thermometerWidth.ToString(this.culture) + " " + thermometerWidth.ToString(this.culture) + ", 0, 1, 0, " +
                         ((type == Point.Bar ? location.X : barValue) + shapeBarValue).ToString(this.culture) + " " + location.Y.ToString(this.culture) + " z ";
                     }
                 }
