@@ -620,11 +620,11 @@ namespace Syncfusion.Blazor.LinearGauge.Internal
             // Text that already fits is returned unchanged, with no ellipsis added.
             if (this.CalculateTextWidth(result, font).Width > width)
             {
-                int label = result.Length;
+                int length = result.Length;
                 // Drops one character at a time from the end and appends "...", stopping at the
                 // first candidate that fits. With "Temperature", the candidates run
                 // "Temperature...", "Temperatur...", and so on down to "...".
-                for (int i = label; i >= 0; i--)
+                for (int i = length; i >= 0; i--)
                 {
                     result = text.Substring(0, i) + "...";
                     // Once i reaches 0 the candidate is only "...", which is 3 characters long. At
@@ -717,7 +717,7 @@ namespace Syncfusion.Blazor.LinearGauge.Internal
             double radius = 0;
             // This is set only for the text marker. It later decides whether a CSS text style
             // string is emitted.
-            LinearGaugeFontSettings textFontSize = null;
+            LinearGaugeFontSettings textFont = null;
             switch (shape)
             {
                 case MarkerType.Circle:
@@ -824,13 +824,13 @@ namespace Syncfusion.Blazor.LinearGauge.Internal
                     // carries only the supplied font family. Its size is then whatever
                     // LinearGaugeMarkerTextStyle defaults to.
                     var gaugeTextStyle = pointer.TextStyle == null ? new LinearGaugeMarkerTextStyle() { FontFamily = markerPointerTextFontFamily } : pointer.TextStyle;
-                    textFontSize = new LinearGaugeFontSettings { Size = gaugeTextStyle.Size, FontFamily = gaugeTextStyle.FontFamily, FontStyle = gaugeTextStyle.FontStyle, FontWeight = gaugeTextStyle.FontWeight };
+                    textFont = new LinearGaugeFontSettings { Size = gaugeTextStyle.Size, FontFamily = gaugeTextStyle.FontFamily, FontStyle = gaugeTextStyle.FontStyle, FontWeight = gaugeTextStyle.FontWeight };
                     // For text markers the passed size is discarded. Width and height come from
                     // the estimated text extent, so the returned Width and Height describe the
                     // text.
-                    var textWidth = this.CalculateTextWidth(pointer.Text, textFontSize);
-                    height = textWidth.Height;
-                    width = textWidth.Width;
+                    var textSize = this.CalculateTextWidth(pointer.Text, textFont);
+                    height = textSize.Height;
+                    width = textSize.Width;
                     // On a vertical axis the text is placed left of the line by its full width, or
                     // by half its width when it crosses the line, depending on whether the axis is
                     // opposed and on the Inside or Outside position. Otherwise x is left as it is.
@@ -871,7 +871,7 @@ namespace Syncfusion.Blazor.LinearGauge.Internal
             rectoptions.ImageUrl = url;
             rectoptions.Text = string.IsNullOrEmpty(pointer.Text) ? string.Empty : pointer.Text;
             // Emitted only for text markers; every other shape gets an empty style.
-            rectoptions.TextStyle = textFontSize != null ? "font-size:" + textFontSize.Size + ";font-family:" + textFontSize.FontFamily + ";font-weight:" + textFontSize.FontWeight + ";font-style:" + textFontSize.FontStyle + ";" : string.Empty;
+            rectoptions.TextStyle = textFont != null ? "font-size:" + textFont.Size + ";font-family:" + textFont.FontFamily + ";font-weight:" + textFont.FontWeight + ";font-style:" + textFont.FontStyle + ";" : string.Empty;
             rectoptions.DashArray = pointer.Border != null && pointer.Border.DashArray != null ? pointer.Border.DashArray : string.Empty;
             return rectoptions;
         }
