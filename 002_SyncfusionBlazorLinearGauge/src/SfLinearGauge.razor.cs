@@ -415,13 +415,13 @@ namespace Syncfusion.Blazor.LinearGauge
         /// <param name="isDrag">Determines whether call from drag object.</param>
         internal async void SetValueToPointer(int axisIndex, int pointerIndex, double pointerValue, bool isDrag)
         {
-            AxisRenderer axis = AxisRender;
-            if (axis.PointerBounds != null)
+            AxisRenderer axisRenderer = AxisRender;
+            if (axisRenderer.PointerBounds != null)
             {
                 // The pointer bounds and draw options for all axes are rebuilt from scratch, since
                 // each axis's entries are appended in index order by the loop below.
-                axis.PointerBounds = new List<List<DomRect>>();
-                axis.PointerRectOptions = new List<List<RectOptions>>();
+                axisRenderer.PointerBounds = new List<List<DomRect>>();
+                axisRenderer.PointerRectOptions = new List<List<RectOptions>>();
                 Axes[axisIndex].AxisValues.PointerValue[pointerIndex] = pointerValue;
                 // A pointer with its own animation duration keeps PointerValue in step so the
                 // animation targets the new value.
@@ -437,10 +437,10 @@ namespace Syncfusion.Blazor.LinearGauge
 
                 for (int k = 0; k < Axes.Count; k++)
                 {
-                    axis.PointerRender.CalculatePointerBounds(Axes[k], k, isDrag);
-                    axis.PointerBounds.Add(AxisRender.PointerRender.PointerBounds);
-                    axis.PointerRender.DrawPointers(Axes[k], k);
-                    axis.PointerRectOptions.Add(AxisRender.PointerRender.PointerOptions);
+                    axisRenderer.PointerRender.CalculatePointerBounds(Axes[k], k, isDrag);
+                    axisRenderer.PointerBounds.Add(AxisRender.PointerRender.PointerBounds);
+                    axisRenderer.PointerRender.DrawPointers(Axes[k], k);
+                    axisRenderer.PointerRectOptions.Add(AxisRender.PointerRender.PointerOptions);
                 }
 
                 await InvokeAsync(StateHasChanged);
