@@ -203,13 +203,13 @@ namespace Syncfusion.Blazor.HeatMap.Internal
         /// draws its first places, one for each of its labels: a category axis from the data index of its Minimum on,
         /// the others from the first data index; a reversed axis from its last label back. The data indexes it does
         /// not show wrap round, so their values stay in the grid; the labels past the data of a category or date-time
-        /// axis get empty cells.
+        /// axis get empty cells. An axis with no data has no cell.
         /// </summary>
         private static int[] Positions(int length, HeatMapCommonAxis axis, bool reversed)
         {
             HeatMapHelper.GetMinMaxValue(axis, length, out double minimum, out _, axis.ValueType != ValueType.Category);
             int shown = HeatMapHelper.GetNumericLabels(length, axis, out _, out _).Count;
-            int cells = axis.ValueType == ValueType.Numeric ? length : Math.Max(length, shown + (int)minimum);
+            int cells = axis.ValueType == ValueType.Numeric || length == 0 ? length : Math.Max(length, shown + (int)minimum);
             shown = Math.Min(cells, shown);
             return Enumerable.Range(0, cells).Select(index => reversed ? shown - 1 - (index - (int)minimum) : index - (int)minimum).Select(place => ((place % cells) + cells) % cells).ToArray();
         }
